@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using Microsoft.Web.Services3;
+using System.ComponentModel;
+
+
+namespace AmazonProductAdvtApi {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("WseWsdl3", "3.0.5305.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://webservices.amazon.com/AWSECommerceService/2011-08-01")]
+    public partial class SellerListingLookupResponse {
+        
+        private OperationRequest operationRequestField;
+        
+        private SellerListings[] sellerListingsField;
+        
+        /// <remarks/>
+        public OperationRequest OperationRequest {
+            get {
+                return this.operationRequestField;
+            }
+            set {
+                this.operationRequestField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("SellerListings")]
+        public SellerListings[] SellerListings {
+            get {
+                return this.sellerListingsField;
+            }
+            set {
+                this.sellerListingsField = value;
+            }
+        }
+    }
+}

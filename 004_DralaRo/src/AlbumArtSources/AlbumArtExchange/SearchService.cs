@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Xml.Linq;
+using System.IO;
+
+namespace DralaRo.AlbumArtSources.AlbumArtExchange
+{
+    public class SearchService
+    {
+        private SearchService()
+        {
+        }
+
+        /// <summary>
+        /// Returns at most resultsRequested results. Any exception is logged and an empty list is
+        /// returned, because ToList finishes before anything is added.
+        /// </summary>
+        public static List<SearchResult> SearchImages(string query, string artist, int resultsRequested)
+        {
+            List<SearchResult> resultsList = new List<SearchResult>();
+
+            string url = string.Empty;
+
+            try
+            {
+                url = "http://www.albumart.org/webservices/ffxml.php?fullstring=" + query;
+
+                var request = (HttpWebRequest)WebRequest.Create(url);
+                // 15000 ms is a 15 second limit for the whole request.
+                request.Timeout = 15000;
+                request.Credentials = CredentialCache.DefaultCredentials;    //Supply ntlm credentials
+                request.Accept = "text/xml";
+
+                var response = (HttpWebResponse)request.GetResponse();
+                var responseStream = response.GetResponseStream();
+                var streamReader = new StreamReader(responseStream);
+                var xmlResponse = XElement.Load(streamReader);
+
+                // Each <image> element becomes one result. A missing artist, imagedesc or
+                // imagetype element throws, which empties the whole search.
+                var resultsQuery = from feedEntries in xmlResponse.Descendants("image")
+                                   select new
+                                   {
+                                       imageDescription = feedEntries,
+                                       imageDirectValue = feedEntries.Element("imagedesc").Value.ToLower()
+                                   } into data
+                                   select new SearchResult
+                                   {
+                                       // NOTE: Explicitly setting ArtistExactMatch to get around SearchResult's default value in its "parameterless" constructor
+                                       ArtistExactMatch = (data.imageDescription.Element("artist").Value.Trim().ToLower() == artist.Trim().ToLower()) ? true : false,
+                                       ImageUrl = (string)data.imageDescription.Element("imagedirectlink"),
+                                       ImageWidth = (int?)data.imageDescription.Element("filedetails").Element("imagewidth") ?? 0,
+                                       ImageHeight = (int?)data.imageDescription.Element("filedetails").Element("imageheight") ?? 0,
+                                       ImageSize = (int?)data.imageDescription.Element("imagesize") ?? 0,
+                                       FileExtension = (data.imageDescription.Element("imagetype").Value.ToLower() == "jpg") ? ".jpg" : (string)data.imageDescription.Element("imagetype"),
+                                       FileName = data.imageDirectValue.Substring(data.imageDirectValue.LastIndexOf("/") + 1, data.imageDirectValue.LastIndexOf(".") - 1 - data.imageDirectValue.LastIndexOf("/"))
+                                   };
+
+
+                resultsList.AddRange(resultsQuery.Take(resultsRequested).ToList());
+
+                // Drops only the first result, and only when its width is known and under 100 px.
+                // A width of 0 means the width was not given, so that result stays.
+                if (resultsList.Count > 0 && resultsList[0].ImageWidth < 100 && resultsList[0].ImageWidth != 0)
+                {
+                    resultsList.RemoveAt(0);
+                }
+            }
+            catch (Exception e) { Logger.Error("Unknown Exception occurred while processing following Uri in AAESearch.SearchImages(): " + Environment.NewLine + url, e); }
+
+            return resultsList;
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using Microsoft.WindowsAPICodePack.Shell;
+using NLog;
+
+namespace DralaRo
+{
+    /// <summary>
+    /// Collects the full paths of files whose extension is in SearchExtensions, from folders,
+    /// single files and Windows libraries.
+    /// </summary>
+    public class FileSearch
+    {
+        private bool mRecursive;
+        private List<string> mSearchExtensions;
+
+        public FileSearch()
+        {
+            this.mSearchExtensions = new List<string>();
+            // Subfolders are searched unless Recursive is turned off.
+            this.mRecursive = true;
+        }
+
+        /// <summary>
+        /// Entries are matched against FileInfo.Extension case-insensitively, so they need the
+        /// leading dot: ".mp3" matches "Song.MP3", but "mp3" never matches.
+        /// </summary>
+        public List<string> SearchExtensions
+        {
+            get
+            {
+                return this.mSearchExtensions;
+            }
+        }
+
+        public bool Recursive
+        {
+            get
+            {
+                return this.mRecursive;
+            }
+            set
+            {
+                this.mRecursive = value;
+            }
+        }
+
+        /// <summary>
+        /// Checks for cancellation before each path, file and subfolder, and then returns what it
+        /// has found so far. A failure on one path is logged and the next path is still searched.
+        /// </summary>
+        public List<String> SearchList(List<string> paths, BackgroundWorker worker)
+        {
+            List<String> mezFilesToAdd = new List<String>();
+
+            foreach (string papath in paths)
+            {
+                try
+                {
+                    if (worker.CancellationPending)
+                    {
+                        break;
+                    }
+                    
+                    if (Directory.Exists(papath))
+                    {
+                        try
+                        {
+                            DirectoryInfo lcDir = new DirectoryInfo(papath);
+                            FileInfo[] fiArr = lcDir.GetFiles();
+
+                            for (int i = 0; i < fiArr.Length; ++i)
+                            {
+                                FileInfo fiFile = fiArr[i];
+                                if (worker.CancellationPending)
+                                {
+                                    break;
+                                }
+
+                                // Duplicates are checked only against this call's list. Results
+                                // from recursive calls are appended without that check.
+                                if (this.mSearchExtensions.Contains(fiFile.Extension, StringComparer.InvariantCultureIgnoreCase)
+                                    && !mezFilesToAdd.Exists(t => t == fiFile.FullName))
+                                {
+                                    mezFilesToAdd.Add(fiFile.FullName);
+                                }
+                            }
+
+                            // A failure listing subfolders is logged without discarding the files
+                            // already found in this folder.
+                            if (this.mRecursive) 
+                            {
+                                try
+                                {
+                                    DirectoryInfo[] diArr = lcDir.GetDirectories();
+
+                                    for (int i = 0; i < diArr.Length; ++i)
+                                    {
+                                        DirectoryInfo diDir = diArr[i];
+                                        if (worker.CancellationPending)
+                                        {
+                                            break;
+                                        }
+
+                                        // Each subfolder is searched through a fresh call with the
+                                        // same rules and the same worker, so cancellation stops
+                                        // every depth.
+                                        List<string> paContents = new List<string>();
+                                        paContents.Add(diDir.FullName);
+                                        mezFilesToAdd.AddRange(this.SearchList(paContents, worker));
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    ErrorLogger.Log("Error trying to search for directories.", ex);
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            ErrorLogger.Log("Error trying to search for files.", ex);
+                        }
+                    }
+                    else if (File.Exists(papath))
+                    {
+                        FileInfo fiFile = new FileInfo(papath);
+                        if (this.mSearchExtensions.Contains(fiFile.Extension, StringComparer.InvariantCultureIgnoreCase)
+                            && !mezFilesToAdd.Exists(t => t == fiFile.FullName))
+                        {
+                            mezFilesToAdd.Add(fiFile.FullName);
+                        }
+                    }
+                    else if (TalvaBex.OSInfo.Is7 && papath.StartsWith(@"::{1cf1260c-4dd0-4ebb-811f-33c572699fde}"))
+                    {
+                        List<string> mezTmpPaths = new List<string>();
+                        ShellLibrary mezShellLibrary = ShellLibrary.Load(KnownFolderHelper.FromParsingName(papath), true);
+                    
+                        foreach (ShellFileSystemFolder item in mezShellLibrary)
+                        {
+                            mezTmpPaths.Add(item.Path);
+                        }
+
+                        mezFilesToAdd.AddRange(this.SearchList(mezTmpPaths, worker));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // This covers a library that fails to load, a file path that cannot be read,
+                    // and a cancellation check that throws.
+                    ErrorLogger.Log("Error file searching files.", ex);
+                }
+            }
+
+            return mezFilesToAdd;
+        }
+    }
+}

@@ -1,0 +1,561 @@
+namespace DralaRo {
+    using System;
+    using System.Windows;
+    using System.Windows.Media.Animation;
+    
+    
+    /// <summary>
+    /// Window1
+    /// </summary>
+    public partial class Window1 : WindowBase, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+        
+        #region Methods
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetDoubleClickTime", ExactSpelling = true)]
+        private static extern int GetDoubleClickTime();
+
+        private void ClearAlbumList_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+            try {
+                this.CurrentAlbums.Clear();
+                this.CurrentAlbums.UpdateCounts();
+                // Only style indexes 1 and 0 rebuild the view here; any other index gets no
+                // rebuild after clearing.
+                if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
+                    // At DataBind priority the rebuild runs before the next render pass.
+                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyle));
+                }
+                else {
+                    if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyle));
+                    }
+                }
+                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, new System.Threading.ThreadStart(delegate { }));
+            }
+            catch (System.Exception exc) {
+                global::A.H.A("ClearAlbumList_Executed", exc);
+            }
+            // The cursor is reset after the catch, so a failure while clearing still restores the
+            // arrow.
+            System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
+            this.go.IsOpen = false;
+        }
+        
+        /// <summary>
+        /// The command is enabled only while fj exists, is busy and supports cancellation.
+        /// Otherwise CanExecute keeps its default of false.
+        /// </summary>
+        private void Cancel_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
+            if ((((this.fj != null) 
+                        && this.fj.IsBusy) 
+                        && this.fj.WorkerSupportsCancellation)) {
+                e.CanExecute = true;
+            }
+        }
+        
+        private void Cancel_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            this.CancelSearch();
+            // This makes command buttons re-evaluate CanExecute now rather than at the next input
+            // event.
+            System.Windows.Input.CommandManager.InvalidateRequerySuggested();
+        }
+        
+        /// <summary>
+        /// Marks all albums as &apos;not to save&apos;
+        /// </summary>
+        private void CheckNoneToSave_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            foreach(AlbumTrack at in this.hb.Items) {
+                at.IsSelectedToSave = false;
+            }
+            this.go.IsOpen = false;
+        }
+        
+        /// <summary>
+        /// Mark all albums to save
+        /// </summary>
+        private void CheckAllToSave_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            foreach(AlbumTrack at in this.hb.Items) {
+                at.IsSelectedToSave = true;
+            }
+            this.go.IsOpen = false;
+        }
+        
+        private void ClearSavedAlbums_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            this.ClearSavedAlbumsFromListBox(this.GetAllAlbumTrackSelectedToSave());
+            System.Windows.Input.CommandManager.InvalidateRequerySuggested();
+            this.go.IsOpen = false;
+        }
+        
+        /// <summary>
+        /// This command is enabled only when hb and hl exist, hl is disabled, and at least one item
+        /// has a non-empty Picture. The loop stops at the first such item.
+        /// </summary>
+        private void DeleteAlbumArtworkFromFilesAlbumOptions_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
+            if ((((this.hb != null) 
+                        && (this.hb.Items != null)) 
+                        && (this.hl != null)) 
+                        && (this.hl.IsEnabled == false)) {
+                if ((this.hb.Items.Count > 0)) {
+                    foreach(AlbumTrack ati in this.hb.Items) {
+                        if (((ati.Picture != null) 
+                                    && (ati.Picture.Length != 0))) {
+                            e.CanExecute = true;
+                            return;
+                        }
+                    }
+                }
+            }
+        }
+        
+        private void DeleteAlbumArtworkFromFilesAlbumOptions_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            // The confirmation result is read with .Value. Every item in hb.Items is queued,
+            // including those without a picture, even though enabling only needed one item with a
+            // picture.
+            if (global::A.LB.A("Are you sure?", "Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
+                System.Collections.Generic.Queue<AlbumTrack> tracksWithPicturesToDelete = new System.Collections.Generic.Queue<AlbumTrack>();
+                foreach(AlbumTrack ati in this.hb.Items) {
+                    tracksWithPicturesToDelete.Enqueue(ati);
+                }
+                this.DeleteArtwork(tracksWithPicturesToDelete);
+            }
+            // The popup closes whether the user answered yes or no.
+            this.go.IsOpen = false;
+        }
+        
+        private void OnlineManual_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            this.ge.IsOpen = false;
+            global::A.H.ta("http://muv.alronor.com.au/Manual.aspx");
+        }
+        
+        private void Support_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            this.ge.IsOpen = false;
+            global::A.H.ta("http://muv.alronor.com.au/forum.aspx?g=categories");
+        }
+
+        private void CheckForUpdates_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            this.ge.IsOpen = false;
+            global::A.H.A(false);
+        }
+        
+        private void About_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
+            this.ge.IsOpen = false;
+            // tg() is read before the modal About dialog opens. A.H.D() runs afterwards only if
+            // that earlier value was not null.
+            Window1 w1 = global::A.H.tg();
+            About w = new About(fi.RegisteredToForAboutDialog);
+            w.Owner = this;
+            w.ShowDialog();
+            if ((w1 != null)) {
+                global::A.H.D();
+            }
+        }
+
+        /// <summary>
+        /// Searching is enabled only when some item's search terms changed since its last search,
+        /// under the same hb/hl gate as the other album commands.
+        /// </summary>
+        private void SearchForAlbumArtMultiple_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
+            if ((((this.hb != null) 
+                        && (this.hb.Items != null)) 
+                        && ((this.hl != null) 
+                            && ((this.hl.IsEnabled == false) 
+                            && (this.hb.Items.Count > 0))))) {
+                foreach(AlbumTrack at in this.hb.Items) {
+                    if (at.SearchTermsChangedSinceLastSearch) {
+                        e.CanExecute = true;
+                        return;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Save is enabled when some item has downloaded art, is not yet saved, and is selected to
+        /// save.
+        /// </summary>
+        private void SaveImages_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
+            if (((((this.hb != null) 
+                        && (this.hb.Items != null)) 
+                        && (this.hl != null)) 
+                        && (this.hl.IsEnabled == false))) {
+                foreach(AlbumTrack at in this.hb.Items) {
+                    if ((((at.DownloadedAlbumArt != null) 
+                                && (at.DownloadedAlbumArt.Count > 0)) 
+                                && ((at.Saved == false) && at.IsSelectedToSave))) {
+                        e.CanExecute = true;
+                        return;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Select-to-save is always available, with no gate on hl.
+        /// </summary>
+        private void SelectToSave_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
+            e.CanExecute = true;
+        }
+        
+        /// <summary>
+        /// This is enabled when at least one item is marked Saved.
+        /// </summary>
+        private void ClearSavedAlbums_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
+            if ((((this.hb != null) 
+                        && (this.hb.Items != null)) 
+                        && ((this.hl != null) 
+                        && (this.hl.IsEnabled == false)))) {
+                foreach(AlbumTrack at in this.hb.Items) {
+                    if (at.Saved) {
+                        e.CanExecute = true;
+                        return;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// An update check is due only when CheckForUpdates is on and the elapsed whole days,
+        /// converted by CheckForUpdateTimeframe, reach GetUpdateNumber(). Timeframe 0 counts days,
+        /// 1 counts weeks as Days / 7, and 2 counts months as Days / 31. Integer division
+        /// truncates, so with timeframe 1 and a count of 2, day 13 gives 1 and is not due, while
+        /// day 14 gives 2 and is. Timeframe values outside 0 to 2 never trigger a check. If the
+        /// stored date is in the future, Days is negative and no check runs.
+        /// </summary>
+        private void CheckForUpdatesForBeta() {
+            bool result = false;
+            if (DralaRo.Properties.Settings.Default.CheckForUpdates){
+
+                TimeSpan timeSinceLastCheckforUpdates = DateTime.Now - DralaRo.Properties.Settings.Default.DateLastCheckedForUpdates;
+                if ((DralaRo.Properties.Settings.Default.CheckForUpdateTimeframe == 0)) {
+                    if (timeSinceLastCheckforUpdates.Days >= this.GetUpdateNumber()) {
+                        result = true;
+                    }
+                }
+                else {
+                    if ((DralaRo.Properties.Settings.Default.CheckForUpdateTimeframe == 1)) {
+                        if ((timeSinceLastCheckforUpdates.Days / 7) >= this.GetUpdateNumber()) {
+                            result = true;
+                        }
+                    }
+                    else {
+                        if ((DralaRo.Properties.Settings.Default.CheckForUpdateTimeframe == 2)) {
+                            if ((timeSinceLastCheckforUpdates.Days / 31) >= this.GetUpdateNumber()) {
+                                result = true;
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (result) {
+                // The date is stamped before the check call and is not reset afterwards, so the
+                // next interval counts from this attempt.
+                DralaRo.Properties.Settings.Default.DateLastCheckedForUpdates = DateTime.Now;
+                global::A.H.A(true);
+            }
+        }
+        
+        /// <summary>
+        /// Maps the stored setting index to a count. Indexes 0 to 9 give index + 1, and 10 to 13
+        /// give 15, 20, 25 and 30. Any other value, including a negative one, falls back to 7.
+        /// </summary>
+        public int GetUpdateNumber() {
+            switch (DralaRo.Properties.Settings.Default.CheckForUpdateNumber) {
+                case 0:
+                    return 1;
+                case 1:
+                    return 2;
+                case 2:
+                    return 3;
+                case 3:
+                    return 4;
+                case 4:
+                    return 5;
+                case 5:
+                    return 6;
+                case 6:
+                    return 7;
+                case 7:
+                    return 8;
+                case 8:
+                    return 9;
+                case 9:
+                    return 10;
+                case 10:
+                    return 15;
+                case 11:
+                    return 20;
+                case 12:
+                    return 25;
+                case 13:
+                    return 30;
+            }
+            return 7;
+        }
+
+        private void textBoxLicenseUsername_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e) {
+            // Every change in either activation box reruns the whole license check.
+            this.ActivateFirst31UsersLicenseCheck();
+        }
+
+        private void textBoxLicenseUsername_PreviewKeyUp(object sender, System.Windows.Input.KeyEventArgs e) {
+        }
+
+        private void textBoxLicenseActivationCode_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e) {
+            this.ActivateFirst31UsersLicenseCheck();
+        }
+        
+        /// <summary>
+        /// Pasted data with no string form is always cancelled. A string is cancelled unless the
+        /// whole pasted text passes the check on its own, without the text already in the box.
+        /// </summary>
+        private void textBoxLicenseActivationCode_Pasting(object sender, System.Windows.DataObjectPastingEventArgs e) {
+            if ((e.DataObject.GetDataPresent(typeof(string)) == true)) {
+                string text = ((string)(e.DataObject.GetData(typeof(string))));
+
+                if (!IsTextAllowedForActivationCode(text)) {
+                    e.CancelCommand();
+                    e.Handled = true;
+                    return;
+                }
+            }
+            else {
+                e.CancelCommand();
+            }
+        }
+
+        /// <summary>
+        /// Typed text that fails the check is marked handled, so it never reaches the box.
+        /// </summary>
+        private void textBoxLicenseActivationCode_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) {
+            if (!IsTextAllowedForActivationCode(e.Text)) {
+                e.Handled = true;
+            }
+        }
+        
+        private void textBoxLicenseActivationCode_PreviewKeyUp(object sender, System.Windows.Input.KeyEventArgs e) {
+            // Enter reruns the check even though text changes already trigger it.
+            if ((e.Key == System.Windows.Input.Key.Return)) {
+                this.ActivateFirst31UsersLicenseCheck();
+            }
+        }
+        
+        /// <summary>
+        /// Validates whether all the text is in allowed range for the activation code
+        /// </summary>
+        /// <param name="text">string to be checked</param>
+        /// <returns>true if it is allowed, otherwise false</returns>
+        private bool IsTextAllowedForActivationCode(string text) {
+            // The text is trimmed only for the match, so " AB-12 " passes while "AB 12" fails. An
+            // empty or all-space string fails, because + needs at least one character.
+            return System.Text.RegularExpressions.Regex.IsMatch(text.Trim(), @"^[a-zA-Z0-9_\-]+$");
+        }
+        
+        /// <summary>
+        /// Only when IsValidLicenseKey passes does IsValidLicenseInformation decide between the
+        /// registered state and the error messages. When it fails, FadeToRed is queued instead.
+        /// Operations queued at the same Normal priority run in the order they were queued, so when
+        /// both boxes are empty the feedback hide runs after FadeToRed.
+        /// </summary>
+        private void ActivateFirst31UsersLicenseCheck() {
+            this.ShowCircularProgressInsteadOfTextCloseButtonRegisterNowButton();
+            if (fi.IsValidLicenseKey(this.ga.Text, this.fz.Text)) {
+                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.ShowOrHideButtonsStandardUsers));
+                if (fi.IsValidLicenseInformation(this.ga.Text, this.fz.Text)) {
+                    this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
+                    this.HideStackPanelActivationShowLabelRegistered();
+                }
+                else {
+                    this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
+                    this.ShowActivationErrorsIfAny();
+                }
+            }
+            else {
+                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.FadeToRed));
+            }
+            if ((string.IsNullOrEmpty(this.fz.Text) && string.IsNullOrEmpty(this.ga.Text))) {
+                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.HideLicenseUserActivationFeedbackTextBlock));
+            }
+            this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
+        }
+        
+        private void ShowCircularProgressInsteadOfTextCloseButtonRegisterNowButton() {
+            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(delegate { }));
+        }
+        
+        private void HideCircularProgressShowTextCloseButtonRegisterNowButton() {
+            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(delegate { }));
+        }
+
+        private void ShowActivationErrorsIfAny() {
+            // Each listed result shows one message; results not listed show nothing. The result is
+            // then reset to None, so the next call starts from None.
+            switch (fi.ActivationResult) {
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.Banned:
+                    global::A.LB.A("Error: Banned. Please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.NoInternet:
+                    System.Nullable<bool> dialogResultNoInternet = global::A.LB.A("Error: There was a problem activating. Please check your internet connection and try again. If you still have problems please contact MuvUnderCover.\r\n\r\nActivation will work without an internet connection, but MuvUnderCover will check the activation details the first time MuvUnderCover is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.TooManyActivations:
+                    System.Nullable<bool> dialogResultTooManyActivations = global::A.LB.A("Error: Too many activations, please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.Unknown:
+                    System.Nullable<bool> dialogResultUnknown = global::A.LB.A("Error: There wan an problem activating.\r\n\r\nPlease ensure the Username and Validation Code that was entered is exactly as you received and try again.\r\n\r\nPlease ensure that the Username also includes the Invoice Number no spaces/line breaks", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.ErrorAddingActivationRecord:
+                    System.Nullable<bool> dialogResultErrorAddingActivationRecord = global::A.LB.A("Error: There was a problem registering this computer with MuvUnderCover. Please contact MuvUnderCover so that your software can be activated.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.Cancelled:
+                    global::A.LB.A("You have cancelled the connection to activate MuvUnderCover online. Without an internet connection MuvUnderCover can only use the files saved to the start, pick and save folders.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+                case DralaRo.Licensing.LicenseVerification.ActivationResults.None:
+                    System.Nullable<bool> dialogResultResultNone = global::A.LB.A("The connection to MuvUnderCover's activation server has been cancelled.\r\n\r\nThe program will continue to work with the files saved in the start, pick and save folders, but the activation status will be checked the next time the software is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    break;
+            }
+            fi.ActivationResult = DralaRo.Licensing.LicenseVerification.ActivationResults.None;
+        }
+
+        /// <summary>
+        /// A null ToolTip removes the hint once the text is valid.
+        /// </summary>
+        private static void SetActivationTextBoxToolTip(System.Windows.Controls.TextBox textBox, bool isValid) {
+            if (isValid) {
+                textBox.ToolTip = null;
+                return;
+            }
+            textBox.ToolTip = "Please check the characters entered.";
+        }
+        
+        private void HideStackPanelActivationShowLabelRegistered() {
+            this.gb.Text = "Activation code accepted.";
+            // The collapse animation runs only when ft.Height is exactly 115. At any other height
+            // the text still changes, but the panel stays and the completion handler never runs.
+            // It animates height to 35 over 0.2 seconds.
+            if ((this.ft.Height == 115)) {
+                global::A.MB activationCompletedSuccessfullyAnimation = new global::A.MB();
+                activationCompletedSuccessfullyAnimation.Duration = new Duration(TimeSpan.Parse("0:0:0.2"));
+                activationCompletedSuccessfullyAnimation.AccelerationRatio = 0.33;
+                activationCompletedSuccessfullyAnimation.DecelerationRatio = 0.33;
+                activationCompletedSuccessfullyAnimation.A(this.ft);
+                activationCompletedSuccessfullyAnimation.To = new System.Nullable<double>(35);
+                // Completed must be attached before BeginAnimation, which freezes the timeline; a
+                // handler cannot be added to a frozen timeline.
+                activationCompletedSuccessfullyAnimation.Completed += new System.EventHandler(this.activationCompletedSuccessfullyAnimation_Completed);
+                this.ft.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, activationCompletedSuccessfullyAnimation);
+            }
+        }
+        
+        private void activationCompletedSuccessfullyAnimation_Completed(object sender, System.EventArgs e) {
+            // The sender is the animation clock. The handler continues only when its timeline is a
+            // global::A.MB whose A() refers to ft.
+            global::A.MB da = (sender as System.Windows.Media.Animation.Clock).Timeline as global::A.MB;
+            if ((da != null)) {
+                if (((da.A() != null) 
+                            && ((object)da.A() == (object)this.ft))) {
+                    Storyboard activationCompletedHideStackPanel = ((Storyboard)(this.FindResource("activationHideStackPanelActivation")));
+                    activationCompletedHideStackPanel.Completed += new System.EventHandler(this.activationCompletedHideStackPanel_Completed);
+                    // SnapshotAndReplace replaces any animation already running on the same
+                    // properties of fu.
+                    activationCompletedHideStackPanel.Begin(this.fu, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
+                    System.Nullable<bool> result = global::A.LB.A("Activation code has been registered!", "Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.");
+                }
+            }
+        }
+        
+        private void activationCompletedHideStackPanel_Completed(object sender, System.EventArgs e) {
+            // Final state after activation: the entry controls and feedback text are collapsed and
+            // only fv stays visible.
+            this.fy.Visibility = System.Windows.Visibility.Collapsed;
+            this.fx.Visibility = System.Windows.Visibility.Collapsed;
+            this.fw.Visibility = System.Windows.Visibility.Collapsed;
+            this.ga.Visibility = System.Windows.Visibility.Collapsed;
+            this.fz.Visibility = System.Windows.Visibility.Collapsed;
+            this.gb.Visibility = System.Windows.Visibility.Collapsed;
+            this.fv.Visibility = System.Windows.Visibility.Visible;
+        }
+        
+        /// <summary>
+        /// The new art is inserted at index 0, which is why ImageIndexSelectedToSave becomes 0. The
+        /// previous index is copied for undo before that overwrite. Setting Saved to false lets
+        /// SaveImages_CanExecute enable Save when the item is selected to save.
+        /// </summary>
+        private void AddSelectedTrack(AlbumTrack at, string imageLocation, string searchSource, int downloadSize, int actualSize) {
+            at.SearchingStatus = SearchStatus.Default;
+            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, downloadSize));
+            this.ShowCurrentSelectedDownloadedAlbumArtBottomLeftAndSetZIndex(at);
+            at.Saved = false;
+            at.ImageIndexSelectedToSaveUndo = at.ImageIndexSelectedToSave;
+            at.ImageIndexSelectedToSave = 0;
+            at.UndoAllowed = true;
+            System.Windows.Input.CommandManager.InvalidateRequerySuggested();
+        }
+        
+        /// <summary>
+        /// Style index 0 picks the list layout and 1 picks the grid layout; any other index uses
+        /// DataGridGridStyle. Below 250 albums the "few" variant is used, and from 250 up the
+        /// "many" variant. A null CurrentAlbums falls back to the plain variant of the style.
+        /// </summary>
+        private void RefreshListBox(bool updateScroll) {
+            try {
+                if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
+                    if ((this.CurrentAlbums != null)) {
+                        if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyleForFewAlbums));
+                        }
+                        else {
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyleForManyAlbums));
+                        }
+                    }
+                    else {
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyle));
+                    }
+                }
+                else {
+                    if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
+                        if ((this.CurrentAlbums != null)) {
+                            if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
+                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyleForFewAlbums));
+                            }
+                            else {
+                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyleForManyAlbums));
+                            }
+                        }
+                        else {
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyle));
+                        }
+                    }
+                    else {
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.DataGridGridStyle));
+                    }
+                }
+            }
+            catch (System.Exception ex) {
+                global::A.H.A("RefreshListBox", ex);
+            }
+        }
+
+        /// <summary>
+        /// This is a depth-first search that returns the first match in pre-order. Each child is
+        /// tested before its own children are searched. It returns null when nothing in the subtree
+        /// matches.
+        /// </summary>
+        private T FindVisualChild<T>(System.Windows.DependencyObject depObj) where T : System.Windows.DependencyObject {
+            for (int i = 0
+            ; (i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(depObj)); i++) {
+                System.Windows.DependencyObject child = System.Windows.Media.VisualTreeHelper.GetChild(depObj, i);
+                if ((child != null)) {
+                    if ((child is T)) {
+                        return ((T)(child));
+                    }
+                }
+                T childItem = this.FindVisualChild<T>(child);
+                if ((childItem != null)) {
+                    return childItem;
+                }
+            }
+            return null;
+        }
+        #endregion
+    }
+}
