@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -15,13 +17,26 @@ namespace WebServices
 {
     public delegate void Handler(HttpListenerContext context, string path);
 
+    /// <summary>Marks a static <see cref="Handler"/> method as the stand-in for the host it names.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class RouteAttribute : Attribute
+    {
+        public readonly string Host;
+
+        public RouteAttribute(string host)
+        {
+            Host = host;
+        }
+    }
+
     public sealed class Server : IDisposable
     {
-        /// <summary>First path segment (the real host name) → the stand-in that answers for it.</summary>
-        public static readonly Dictionary<string, Handler> Routes = new Dictionary<string, Handler>(StringComparer.OrdinalIgnoreCase)
-        {
-            { "covers", ServeCover },
-        };
+        /// <summary>First path segment (the real host name) → the stand-in that answers for it: every [Route] method.</summary>
+        public static readonly Dictionary<string, Handler> Routes = typeof(Server).Assembly.GetTypes()
+            .SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .SelectMany(m => m.GetCustomAttributes(typeof(RouteAttribute), false).Cast<RouteAttribute>()
+                .Select(r => new { r.Host, Handler = (Handler)Delegate.CreateDelegate(typeof(Handler), m) }))
+            .ToDictionary(r => r.Host, r => r.Handler, StringComparer.OrdinalIgnoreCase);
 
         readonly HttpListener listener = new HttpListener();
 
@@ -108,6 +123,7 @@ namespace WebServices
         }
 
         /// <summary>/covers/{album id}/{width}x{height}.jpg: a blank placeholder of that size.</summary>
+        [Route("covers")]
         static void ServeCover(HttpListenerContext context, string path)
         {
             string[] parts = path.Trim('/').Split('/');
