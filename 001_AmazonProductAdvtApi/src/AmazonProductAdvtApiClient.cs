@@ -575,4 +575,16 @@ namespace AmazonProductAdvtApi {
         /// <remarks/>
         Guide,
     }
+
+/// <remarks/>
+    public delegate void TransactionLookupCompletedEventHandler(object sender, TransactionLookupCompletedEventArgs e);
+
+/// <remarks/>
+    public delegate void VehicleSearchCompletedEventHandler(object sender, VehicleSearchCompletedEventArgs e);
+
+/// <remarks/>
+    public delegate void VehiclePartSearchCompletedEventHandler(object sender, VehiclePartSearchCompletedEventArgs e);
+
+/// <remarks/>
+    public delegate void VehiclePartLookupCompletedEventHandler(object sender, VehiclePartLookupCompletedEventArgs e);
 }
