@@ -319,6 +319,68 @@ namespace AmazonProductAdvtApi {
         }
     }
     
+    /// <summary>
+    ///Custom assertion which signs outgoing requests with the AWS access key id and an HMAC-SHA256 of the secret key.
+    ///</summary>
+    public class AmazonHmacAssertion : PolicyAssertion {
+        private string awsAccessKeyId;
+        
+        private string awsSecretKey;
+        
+        public AmazonHmacAssertion(string awsAccessKeyId, string awsSecretKey) {
+            this.awsAccessKeyId = awsAccessKeyId;
+            this.awsSecretKey = awsSecretKey;
+        }
+        
+        public Policy Policy() {
+            Policy p = new Policy(new PolicyAssertion[0]);
+            p.Assertions.Add(this);
+            return p;
+        }
+        
+        public override SoapFilter CreateClientOutputFilter(FilterCreationContext context) {
+            return new AmazonHmacFilter(this.awsAccessKeyId, this.awsSecretKey);
+        }
+    }
+    
+    /// <summary>
+    ///Adds the AWSAccessKeyId, Timestamp and Signature headers: Signature is the Base64 HMAC-SHA256, keyed by the
+    ///secret key, of the operation name followed by the timestamp.
+    ///</summary>
+    public class AmazonHmacFilter : SoapFilter {
+        public const string AwsNamespace = "http://security.amazonaws.com/doc/2007-01-01/";
+        
+        private string awsAccessKeyId;
+        
+        private string awsSecretKey;
+        
+        public AmazonHmacFilter(string awsAccessKeyId, string awsSecretKey) {
+            this.awsAccessKeyId = awsAccessKeyId;
+            this.awsSecretKey = awsSecretKey;
+        }
+        
+        public override SoapFilterResult ProcessMessage(SoapEnvelope envelope) {
+            string operation = envelope.Body.FirstChild.LocalName;
+            string timestamp = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
+            this.AddHeader(envelope, "AWSAccessKeyId", this.awsAccessKeyId);
+            this.AddHeader(envelope, "Timestamp", timestamp);
+            this.AddHeader(envelope, "Signature", this.Sign(operation, timestamp));
+            return SoapFilterResult.Continue;
+        }
+        
+        public string Sign(string operation, string timestamp) {
+            using (System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(this.awsSecretKey))) {
+                return Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(operation + timestamp)));
+            }
+        }
+        
+        private void AddHeader(SoapEnvelope envelope, string name, string value) {
+            System.Xml.XmlElement header = envelope.CreateElement("aws", name, AwsNamespace);
+            header.InnerText = value;
+            envelope.Header.AppendChild(header);
+        }
+    }
+    
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("WseWsdl3", "3.0.5305.0")]
     [System.SerializableAttribute()]
