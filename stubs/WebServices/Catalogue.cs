@@ -37,7 +37,7 @@ namespace WebServices
             {
                 if (albums == null)
                 {
-                    albums = Load(Path.Combine(Path.GetDirectoryName(typeof(Catalogue).Assembly.Location), "catalogue.tsv"));
+                    albums = Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Catalogue).Assembly.CodeBase).LocalPath), "catalogue.tsv"));
                 }
                 return albums;
             }
