@@ -38,7 +38,7 @@ namespace Microsoft.Web.Services3
         }
 
         /// <summary>An envelope whose body holds obj, serialised with the given default namespace.</summary>
-        public static SoapEnvelope Create(object obj, string defaultNamespace)
+        internal static SoapEnvelope Create(object obj, string defaultNamespace)
         {
             var envelope = new SoapEnvelope();
             envelope.AppendChild(envelope.CreateElement("soap", "Envelope", Namespace));
