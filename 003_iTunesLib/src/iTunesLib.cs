@@ -107,7 +107,7 @@ namespace iTunesLib
     /// All=0 through SongNames=5 by position only; moving a line silently changes which field a
     /// search uses.
     /// </summary>
-    public enum __MIDL___MIDL_itf_iTunesCOMInterface_0001_0084_0004
+    public enum ITPlaylistSearchField
     {
         ITPlaylistSearchFieldAll,
         ITPlaylistSearchFieldVisible,
