@@ -199,9 +199,9 @@ namespace DralaRo
 
             // A new worker per run means the handlers below are attached once to a fresh instance
             // and do not pile up across searches.
-            this.worker = new BackgroundWorker();
-            this.worker.WorkerReportsProgress = true;
-            this.worker.WorkerSupportsCancellation = true;
+            this._backgroundWorker = new BackgroundWorker();
+            this._backgroundWorker.WorkerReportsProgress = true;
+            this._backgroundWorker.WorkerSupportsCancellation = true;
 
             int artworkType = 0;
             int artworkTypeCompleted = 0;
@@ -209,25 +209,25 @@ namespace DralaRo
 
             bool isCanceled = false;
 
-            this.lblStatus.Text = LocalizationResources.SearchingStatus;
+            this.textBlockTrialMode.Text = LocalizationResources.SearchingStatus;
 
-            this.mainProgressBar.IsIndeterminate = true;
+            this.progressBar1.IsIndeterminate = true;
 
-            this.worker.DoWork += new DoWorkEventHandler((o, ea) =>
+            this._backgroundWorker.DoWork += new DoWorkEventHandler((o, ea) =>
             {
-                this.worker.ReportProgress(artworkType, LocalizationResources.Copying);
+                this._backgroundWorker.ReportProgress(artworkType, LocalizationResources.Copying);
                 // The album list is taken once at the start, so albums added during the run are
                 // not searched.
                 ea.Result = this.startSearchingForAlbumArt(this.CurrentAlbums.Cast<AlbumTrack>().ToList());
             });
 
-            this.worker.ProgressChanged += new ProgressChangedEventHandler((o, ea) =>
+            this._backgroundWorker.ProgressChanged += new ProgressChangedEventHandler((o, ea) =>
             {
                 try
                 {
-                    AlbumTrack at = this.lbxAlbums.Albums[artworkType];
+                    AlbumTrack at = this.imageListBox.Albums[artworkType];
 
-                    switch (this.lbxAlbums.Albums[artworkType].SourceUsed)
+                    switch (this.imageListBox.Albums[artworkType].SourceUsed)
                     {
                         case SearchSource.iTunesBuy: at.SourceUsed = SearchSource.iTunesBuy; break;
                         case SearchSource.Itunes: at.SourceUsed = SearchSource.Itunes; break;
@@ -250,10 +250,10 @@ namespace DralaRo
                             break;
                     }
 
-                    this.lbxAlbums.Albums[artworkType] = at;
+                    this.imageListBox.Albums[artworkType] = at;
                     this.UpdateListviewAlbumGridView();
 
-                    this.lblStatus.Text = System.String.Format(LocalizationResources.SearchingStatus + " ({0} on {1})", artworkType + 1, this.lbxAlbums.Albums.Count);
+                    this.textBlockTrialMode.Text = System.String.Format(LocalizationResources.SearchingStatus + " ({0} on {1})", artworkType + 1, this.imageListBox.Albums.Count);
                     if (MetroWindowHelper.IsInFront(this))
                     {
                         this.Activate();
@@ -265,9 +265,9 @@ namespace DralaRo
                 }
             });
             // what to do when worker completes its task
-            this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((o, ea) =>
+            this._backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((o, ea) =>
             {
-                this.mainProgressBar.IsIndeterminate = false;
+                this.progressBar1.IsIndeterminate = false;
                 try
                 {
                     // Result carries the millisecond count returned by startSearchingForAlbumArt,
@@ -276,23 +276,23 @@ namespace DralaRo
                     if (isCanceled)
                     {
                         this.UpdateListviewAlbumGridView();
-                        this.lblStatus.Text = LocalizationResources.SearchingWasCanceled;
+                        this.textBlockTrialMode.Text = LocalizationResources.SearchingWasCanceled;
                     }
                     else if ((int)ea.Result >= 1000)
                     {
-                        this.lblStatus.Text = LocalizationResources.NoArtWorkFound;
+                        this.textBlockTrialMode.Text = LocalizationResources.NoArtWorkFound;
                     }
                     else
                     {
                         this.UpdateListviewAlbumGridView();
                         if (Properties.Settings.Default.RecursiveAddFolders) ReloadFoldersView();
-                        this.lblStatus.Text = LocalizationResources.Finished;
+                        this.textBlockTrialMode.Text = LocalizationResources.Finished;
                     }
-                    this.mainProgressBar.IsIndeterminate = false;
-                    this.btnItunes.IsEnabled = true;
-                    this.btnPrev.IsEnabled = true;
-                    this.btnSkip.IsEnabled = true;
-                    this.btnCancelSearch.IsEnabled = false;
+                    this.progressBar1.IsIndeterminate = false;
+                    this.btnSearchForAlbumArt.IsEnabled = true;
+                    this.btnChooseFolder.IsEnabled = true;
+                    this.btnSaveAlbumArtToFile.IsEnabled = true;
+                    this.DisableThingsForModal.IsEnabled = false;
                     this.IsBusy = false;
 
                     this.LoopButtonClicked();
@@ -305,36 +305,36 @@ namespace DralaRo
 
             // ProgressChanged and RunWorkerCompleted are posted back to this UI thread, so they
             // run only after the control changes below have been applied.
-            this.worker.RunWorkerAsync();
+            this._backgroundWorker.RunWorkerAsync();
 
-            this.spnlAlbumArtSearchStatus.Visibility = Visibility.Hidden;
-            this.btnItunes.IsEnabled = false;
-            this.btnPrev.IsEnabled = false;
-            this.btnSkip.IsEnabled = false;
-            this.btnCancelSearch.IsEnabled = true;
+            this.stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
+            this.btnSearchForAlbumArt.IsEnabled = false;
+            this.btnChooseFolder.IsEnabled = false;
+            this.btnSaveAlbumArtToFile.IsEnabled = false;
+            this.DisableThingsForModal.IsEnabled = true;
 
-            this.mainProgressBar.Value = 0;
-            this.mainProgressBar.Visibility = Visibility.Visible;
-            this.lblStatus.Visibility = Visibility.Visible;
-            this.btnRecursiveProgressCheckmark.Visibility = Visibility.Visible;
+            this.progressBar1.Value = 0;
+            this.progressBar1.Visibility = Visibility.Visible;
+            this.textBlockTrialMode.Visibility = Visibility.Visible;
+            this.stackPanelWarning.Visibility = Visibility.Visible;
 
-            Keyboard.Focus(this.btnCancelSearch);
+            Keyboard.Focus(this.DisableThingsForModal);
         }
         private void RefreshTheListView()
         {
-            if (this.lbxAlbums != null)
+            if (this.imageListBox != null)
             {
-                if (this.lbxAlbums.ItemsSource != null)
+                if (this.imageListBox.ItemsSource != null)
                 {
                     try
                     {
                         // Refresh re-applies the view's sort and filter to the current items.
-                        CollectionViewSource.GetDefaultView(this.lbxAlbums.ItemsSource).Refresh();
+                        CollectionViewSource.GetDefaultView(this.imageListBox.ItemsSource).Refresh();
                     }
                     catch { }
 
                     // Counts are updated even if the refresh threw.
-                    this.lbxAlbums.Albums.UpdateCounts();
+                    this.imageListBox.Albums.UpdateCounts();
                 }
             }
         }

@@ -237,7 +237,7 @@ namespace DralaRo {
                 while (!(depObj is ListBoxItem))
                     depObj = VisualTreeHelper.GetParent(depObj);
 
-                return this.hb.ItemContainerGenerator.IndexFromContainer(depObj);
+                return this.imageListBox.ItemContainerGenerator.IndexFromContainer(depObj);
             }
             catch { }
 
@@ -327,7 +327,7 @@ namespace DralaRo {
             Window1 window1 = ObteniaUtilities.GetMainWindow();
 
             bool albumListHasItems = false;
-            if (hb != null && hb.Items != null && hb.Items.Count > 0)
+            if (imageListBox != null && imageListBox.Items != null && imageListBox.Items.Count > 0)
             {
                 albumListHasItems = true;
             }
@@ -347,7 +347,7 @@ namespace DralaRo {
                 }
 
                 // Go through all the album tracks to see if they need to be researched or saved.
-                foreach (AlbumTrack albumTrack in hb.Items)
+                foreach (AlbumTrack albumTrack in imageListBox.Items)
                 {
                     // Runs for every album on OK, so every album's art list is trimmed to ten and
                     // re-sorted even if nothing relevant changed.
@@ -467,7 +467,7 @@ namespace DralaRo {
 
             // Albums are skipped if already saved or without downloaded art. Of the rest, only
             // those marked IsSelectedToSave are queued, in list order.
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 if (albumTrack.Saved)
                     continue;
@@ -484,7 +484,7 @@ namespace DralaRo {
         {
             Queue<AlbumTrack> preparedAlbumTracks = new Queue<AlbumTrack>();
 
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 if (albumTrack == null)
                     continue;
@@ -520,7 +520,7 @@ namespace DralaRo {
         private Queue<AlbumTrack> GetPreparedAlbumTracks()
         {
             Queue<AlbumTrack> preparedAlbumTracks = new Queue<AlbumTrack>();
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 // Only albums flagged as changed are queued. Their search state is reset right
                 // below so each one starts its chain from the first step.
@@ -536,7 +536,7 @@ namespace DralaRo {
         private Queue<AlbumTrack> GetSelectedAlbumTracksWithNoArt()
         {
             Queue<AlbumTrack> preparedAlbumTracks = new Queue<AlbumTrack>();
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 // Albums with a null art list are left out. Only an existing, empty list
                 // qualifies.
@@ -591,19 +591,19 @@ namespace DralaRo {
             // Progress is counted in albums, not percent. The bar's maximum and the "n of total"
             // texts both use this count.
             int totalAlbumTracks = albumTrackQueue.Count;
-            hh.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
+            textBlockTrialMode.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
             // A new worker replaces the field on every call. CancelFindAlbumArtSearch acts only on
             // the most recent one.
-            fj = new BackgroundWorker();
-            fj.WorkerReportsProgress = true;
-            fj.WorkerSupportsCancellation = true;
-            hj.Maximum = totalAlbumTracks;
+            _backgroundWorker = new BackgroundWorker();
+            _backgroundWorker.WorkerReportsProgress = true;
+            _backgroundWorker.WorkerSupportsCancellation = true;
+            progressBar1.Maximum = totalAlbumTracks;
             if (TaskbarManager.IsPlatformSupported)
             {
                 TaskbarManager.Instance.SetProgressState(TaskbarProgressBarState.Normal);
                 TaskbarManager.Instance.SetProgressValue(0, totalAlbumTracks);
             }
-            fj.DoWork += delegate (object sender, DoWorkEventArgs e) {
+            _backgroundWorker.DoWork += delegate (object sender, DoWorkEventArgs e) {
                 BackgroundWorker worker = (BackgroundWorker)sender;
                 worker.ReportProgress(0);
 
@@ -628,29 +628,29 @@ namespace DralaRo {
                     // Send priority with Invoke blocks the worker until this UI work has run, so
                     // the status and list state are updated before the album is searched.
                     this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
-                        if (hb.IsInEditMode)
+                        if (imageListBox.IsInEditMode)
                         {
-                            if (hb.SelectedIndex != -1)
+                            if (imageListBox.SelectedIndex != -1)
                             {
                                 // don't give one album special treatment ,but mainly don't apply this rule for all albums
-                                foreach (AlbumTrack album in hb.Items)
+                                foreach (AlbumTrack album in imageListBox.Items)
                                 {
                                     album.IsEditing = false;
                                 }
                             }
                             else
                             {
-                                foreach (AlbumTrack album in hb.Items)
+                                foreach (AlbumTrack album in imageListBox.Items)
                                 {
                                     album.IsEditing = true;
                                 }
                             }
-                            hb.ScrollIntoView(hb.Items[hb.Items.Count - 1]);
-                            hb.ScrollIntoView(hb.Items[0]);
+                            imageListBox.ScrollIntoView(imageListBox.Items[imageListBox.Items.Count - 1]);
+                            imageListBox.ScrollIntoView(imageListBox.Items[0]);
                         }
                         else
                         {
-                            hh.Visibility = Visibility.Hidden;
+                            textBlockTrialMode.Visibility = Visibility.Hidden;
                         }
                     }));
 
@@ -787,25 +787,25 @@ namespace DralaRo {
                     }
                 }
             };
-            fj.ProgressChanged += (s, e) => {
+            _backgroundWorker.ProgressChanged += (s, e) => {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
                     // ProgressPercentage carries a count of albums here, so it is shown as "n of
                     // total" and passed to the taskbar as a value against the album total.
                     int percentComplete = ((int)e.ProgressPercentage);
-                    hj.Value = e.ProgressPercentage;
+                    progressBar1.Value = e.ProgressPercentage;
                     // While selected albums are queued for a new search, the reloading text takes
                     // precedence over the search type.
                     if(searchSelectedAlbumTracksQueue.Count > 0)
                     {
-                        hh.Text = Globals.Constants.ReloadingImages + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.ReloadingImages + percentComplete + " of " + totalAlbumTracks;
                     }
                     else if (searchType == SearchType.AdditionalSources)
                     {
-                        hh.Text = Globals.Constants.FindingAdditionalAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt + percentComplete + " of " + totalAlbumTracks;
                     }
                     else
                     {
-                        hh.Text = Globals.Constants.FindingAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.FindingAlbumArt + percentComplete + " of " + totalAlbumTracks;
                     }
                     if (TaskbarManager.IsPlatformSupported)
                     {
@@ -821,10 +821,10 @@ namespace DralaRo {
                         }
                         DisplayItems(true);
                         DisplayTotalSearchProgress(percentComplete, totalAlbumTracks);
-                        hb.SetListViewItemSource(hb.SelectedIndex);
+                        imageListBox.SetListViewItemSource(imageListBox.SelectedIndex);
                 }));
             };
-            fj.RunWorkerCompleted += (s, e) => {
+            _backgroundWorker.RunWorkerCompleted += (s, e) => {
                 if (e.Error != null)
                 {
                     this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
@@ -849,16 +849,16 @@ namespace DralaRo {
                 {
                     // if the search nav didn't use its own buttons to search, update the search nav to the current status
                     GetImageSearchNavigation().ForceSearchNavToUpdateMatchingStatus();
-                    hg.Visibility = Visibility.Collapsed;
-                    he.IsEnabled = true;
-                    hl.IsEnabled = false;
-                    hh.Visibility = Visibility.Hidden;
+                    stackPanelWarning.Visibility = Visibility.Collapsed;
+                    btnSearchForAlbumArt.IsEnabled = true;
+                    DisableThingsForModal.IsEnabled = false;
+                    textBlockTrialMode.Visibility = Visibility.Hidden;
                     // When nothing is selected after a run, the first album is selected so the
                     // detail view has content.
-                    if (hb.Items.Count > 0 && hb.SelectedIndex == -1)
+                    if (imageListBox.Items.Count > 0 && imageListBox.SelectedIndex == -1)
                     {
-                        hb.SelectedIndex = 0;
-                        hb.ScrollIntoView(hb.SelectedItem);
+                        imageListBox.SelectedIndex = 0;
+                        imageListBox.ScrollIntoView(imageListBox.SelectedItem);
                     }
                     DisplayItems(true);
                     
@@ -871,8 +871,8 @@ namespace DralaRo {
                     {
                         this.Dispatcher.Invoke(new Action(() =>
                         {
-                            hj.Value = 0;
-                            hj.Visibility = Visibility.Hidden;
+                            progressBar1.Value = 0;
+                            progressBar1.Visibility = Visibility.Hidden;
                         }));
                         timer.Dispose();
                     },
@@ -885,17 +885,17 @@ namespace DralaRo {
                 }));
 
             };
-            fj.RunWorkerAsync();
+            _backgroundWorker.RunWorkerAsync();
             // These UI changes run before any of the worker's Dispatcher.Invoke calls can execute,
             // because those wait for the UI thread, which is still inside this method.
-            hc.Visibility = Visibility.Hidden;
-            he.IsEnabled = false;
-            hl.IsEnabled = true;
-            hj.Value = 0;
-            hj.Visibility = Visibility.Visible;
-            hh.Visibility = Visibility.Visible;
-            hg.Visibility = Visibility.Visible;
-            Keyboard.Focus(hl);
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
+            btnSearchForAlbumArt.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
+            progressBar1.Value = 0;
+            progressBar1.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            Keyboard.Focus(DisableThingsForModal);
         }
         #endregion // DownloadArtwork
 
@@ -1102,9 +1102,9 @@ namespace DralaRo {
         {
             // This only requests a stop. The worker ends at the next album boundary and
             // RunWorkerCompleted still runs.
-            if (fj != null && fj.IsBusy && fj.WorkerSupportsCancellation)
+            if (_backgroundWorker != null && _backgroundWorker.IsBusy && _backgroundWorker.WorkerSupportsCancellation)
             {
-                fj.CancelAsync();
+                _backgroundWorker.CancelAsync();
             }
         }
 
@@ -1230,7 +1230,7 @@ namespace DralaRo {
         #region WarningButtonClick
         private void btnBuyNow_Click(object sender, RoutedEventArgs e) {
 
-            if (fw.Visibility != Visibility.Collapsed || fw.Visibility != Visibility.Hidden) {
+            if (btnBuyNow.Visibility != Visibility.Collapsed || btnBuyNow.Visibility != Visibility.Hidden) {
                 try {
                     ObteniaUtilities.OpenWebPage(Globals.Constants.BuyNowUrl);
                 }
@@ -1242,7 +1242,7 @@ namespace DralaRo {
         #region btnActivate_Click
         private void btnActivate_Click(object sender, RoutedEventArgs e) {
 
-            if (fx.Visibility == Visibility.Collapsed && fx.Visibility == Visibility.Hidden) {
+            if (btnActivate.Visibility == Visibility.Collapsed && btnActivate.Visibility == Visibility.Hidden) {
                 return;
             }
 
@@ -1250,24 +1250,24 @@ namespace DralaRo {
             durationAnimation.Duration = new Duration(TimeSpan.Parse(Globals.Constants.AnimationDurationStringOf0point2Seconds));
             durationAnimation.AccelerationRatio = 0.33;
             durationAnimation.DecelerationRatio = 0.33;
-            durationAnimation.SetTarget(ft);
+            durationAnimation.SetTarget(gridInfoAndOptions);
 
             // if not expanded, expand it, else collapse it.
-            if (ft.Height != 115) {
+            if (gridInfoAndOptions.Height != 115) {
                 // The content's visibility changes right away, before the 0.2 s height animation
                 // starts.
-                fy.Visibility = Visibility.Visible;
+                stackPanelExpanded.Visibility = Visibility.Visible;
                 durationAnimation.To = 115;
             }
             else {
-                fy.Visibility = Visibility.Collapsed;
+                stackPanelExpanded.Visibility = Visibility.Collapsed;
                 durationAnimation.To = 35;
             }
 
             // focus to the textbox when then animation finishes
             durationAnimation.Completed += this.btnActivateAnimation_Completed;
 
-            ft.BeginAnimation(FrameworkElement.HeightProperty, durationAnimation);
+            gridInfoAndOptions.BeginAnimation(FrameworkElement.HeightProperty, durationAnimation);
         }
 
         /// <summary>
@@ -1280,8 +1280,8 @@ namespace DralaRo {
             if (durAnim != null) {
                 // Every click attaches this handler to a new animation. The target check makes
                 // sure focus only moves for the activation panel's own animation.
-                if (durAnim.GetTarget() != null && durAnim.GetTarget() == ft) {
-                    bool focusedToPassword = fz.Focus();
+                if (durAnim.GetTarget() != null && durAnim.GetTarget() == gridInfoAndOptions) {
+                    bool focusedToPassword = textBoxOrderEmailReceipt.Focus();
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace DralaRo {
                 try {
                     string myFile = myFiles[0];
                     int index = this.GetListBoxItemIndex(sender as DependencyObject);
-                    AlbumTrack albumTrack = this.hb.Items[index] as AlbumTrack;
+                    AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
                     Uri uri = new Uri(myFile, UriKind.RelativeOrAbsolute);
                     string saveDir = Tools.GetCoverArtFolder(albumTrack);
                     string destinationFileName = string.Empty;
@@ -91,10 +91,10 @@ namespace DralaRo {
             }
             if (null != toggleButton) {
                 if (toggleButton.IsChecked == true) {
-                    this.ge.IsOpen = true;
-                    System.Windows.Input.Keyboard.Focus(this.gf);
+                    this.popupHelp.IsOpen = true;
+                    System.Windows.Input.Keyboard.Focus(this.btnPopupHelp);
                 } else {
-                    this.ge.IsOpen = false;
+                    this.popupHelp.IsOpen = false;
                 }
             }
         }
@@ -102,7 +102,7 @@ namespace DralaRo {
         private void btnSearchForAlbumArtViaBrowser_Click(object sender, RoutedEventArgs e) {
             try {
                 int index = this.GetListBoxItemIndex(e.OriginalSource as DependencyObject);
-                AlbumTrack albumTrack = this.hb.Items[index] as AlbumTrack;
+                AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
                 this.BrowseForAlbumArtAmazonONLY(this.GetSearchTermsFromAlbumTrack(albumTrack), SearchType.AdditionalSources, true);
                 // Makes commands re-evaluate CanExecute now instead of waiting for the next input
                 // event.
@@ -126,7 +126,7 @@ namespace DralaRo {
         private void uiZoomSlider_DragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e) {
             System.Windows.Controls.Slider slider = sender as System.Windows.Controls.Slider;
             slider.Value = Math.Round(slider.Value, 2);
-            this.hm.Text = slider.Value.ToString();
+            this.uiZoomFactor.Text = slider.Value.ToString();
             this.RefreshAlbumArtDisplay();
             this.SaveInLocalXml();
         }
@@ -137,9 +137,9 @@ namespace DralaRo {
             // Home -- scroll to first album
             if (e.Key == Key.Home) {
                 // An empty list has no first item, so there is nothing to scroll to.
-                if (this.hb.Items.Count > 0) {
+                if (this.imageListBox.Items.Count > 0) {
                     try {
-                        this.hb.ScrollIntoView(this.hb.Items[0]);
+                        this.imageListBox.ScrollIntoView(this.imageListBox.Items[0]);
                     } catch (Exception ex) {
                         Tools.ShowExceptionDialog("Error in Window_PreviewKeyUp: ", ex);
                     }
@@ -147,12 +147,12 @@ namespace DralaRo {
                 // Esc
             } else if (e.Key == Key.Escape) {
                 // Each Escape closes one popup, and the help popup goes before the other.
-                if (this.ge.IsOpen) {
+                if (this.popupHelp.IsOpen) {
                     this.CloseHelpPopup();
                     return;
                 }
-                if (this.go.IsOpen) {
-                    this.go.IsOpen = false;
+                if (this.popupMainListBoxButtons.IsOpen) {
+                    this.popupMainListBoxButtons.IsOpen = false;
                     return;
                 }
 
@@ -187,7 +187,7 @@ namespace DralaRo {
         }
 
         private void Window_Drop(object sender, DragEventArgs e) {
-            if (this.hd.IsEnabled) {
+            if (this.btnChooseFolder.IsEnabled) {
                 e.Handled = true;
                 // Only runs while hd is enabled; the drop is marked handled before the paths are
                 // queued.
@@ -197,12 +197,12 @@ namespace DralaRo {
             }
         }
         private void btnAlbumOptions_Click(object sender, RoutedEventArgs e) {
-            if (go.IsOpen) {
-                go.IsOpen = false;
+            if (popupMainListBoxButtons.IsOpen) {
+                popupMainListBoxButtons.IsOpen = false;
             } else {
-                go.IsOpen = true;
+                popupMainListBoxButtons.IsOpen = true;
                 // Set initial focus on the first button
-                System.Windows.Input.Keyboard.Focus(this.gp);
+                System.Windows.Input.Keyboard.Focus(this.btnPopupMainListBoxButtons);
             }
         }
         /// <summary>
@@ -212,7 +212,7 @@ namespace DralaRo {
         /// </summary>
         private void textboxAlbum_PreviewKeyDown(object sender, KeyEventArgs e) {
             if (e.Key == Key.Tab) {
-                AlbumListBoxItem myItem = (AlbumListBoxItem)this.hb.ItemContainerGenerator.ContainerFromItem(this.hb.Items.CurrentItem);
+                AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
                 TextBox txtboxTemp = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
                 bool isfocussed = txtboxTemp.Focus();
@@ -238,7 +238,7 @@ namespace DralaRo {
                 return;
             }
             // Return clears the list selection.
-            this.hb.SelectedIndex = -1;
+            this.imageListBox.SelectedIndex = -1;
             e.Handled = true;
         }
         // ----- Set the number pad selected index as 3 different methods
@@ -255,7 +255,7 @@ namespace DralaRo {
         /// nothing changes.
         /// </summary>
         private void PageSelectedImageToSave(object sender, bool goForward) {
-            AlbumListBoxItem myItem = (AlbumListBoxItem)this.hb.ItemContainerGenerator.ContainerFromIndex(this.GetListBoxItemIndex(sender as DependencyObject));
+            AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromIndex(this.GetListBoxItemIndex(sender as DependencyObject));
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
             RadioButton rdoButtonTemp = null;
@@ -323,7 +323,7 @@ namespace DralaRo {
         /// must exist in the template, because a missing one would be null on the next line.
         /// </summary>
         private void page_CheckRadioButtonOne(AlbumTrack albumTrack) {
-            AlbumListBoxItem myItem = (AlbumListBoxItem)this.hb.ItemContainerGenerator.ContainerFromItem(albumTrack);
+            AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(albumTrack);
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
             for (int i = 1; i < 11; i++) {
@@ -334,12 +334,12 @@ namespace DralaRo {
         #region Album Art Display
         // Reassigns the downloaded album art of every album so the GUI redraws it
         private void RefreshAlbumArtDisplay() {
-            if (null != this.hb) {
-                if (this.hb.Items.Count > 0) {
+            if (null != this.imageListBox) {
+                if (this.imageListBox.Items.Count > 0) {
                 } else {
                     return;
                 }
-                foreach (AlbumTrack albumTrack in this.hb.Items) {
+                foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                     if (albumTrack.DownloadedAlbumArt != null) {
                         if (albumTrack.DownloadedAlbumArt.Count > 0) {
                         } else {
@@ -365,18 +365,18 @@ namespace DralaRo {
             } catch {
             }
 
-            this.hm.Text = Properties.Settings.Default.MainZoomLevel.ToString();
+            this.uiZoomFactor.Text = Properties.Settings.Default.MainZoomLevel.ToString();
             // Set initial focus on the main button
-            System.Windows.Input.Keyboard.Focus(this.hd);
+            System.Windows.Input.Keyboard.Focus(this.btnChooseFolder);
             // Load up collection
             this.AddTracksToCollection(false);
             // TagLib# writes ID3v2.3 tags instead of its default v2.4, and ForceDefaultVersion
             // makes tags read in another version also be written back as v2.3.
             TagLib.Id3v2.Tag.DefaultVersion = (byte)3;
             TagLib.Id3v2.Tag.ForceDefaultVersion = true;
-            if (!this.fi.IsTrial) {
-                this.fw.Visibility = Visibility.Collapsed;
-                this.fx.Visibility = Visibility.Collapsed;
+            if (!this.m_licenseVerificationObj.IsTrial) {
+                this.btnBuyNow.Visibility = Visibility.Collapsed;
+                this.btnActivate.Visibility = Visibility.Collapsed;
             } else {
                 this.TrialCheck(true);
             }
@@ -402,9 +402,9 @@ namespace DralaRo {
             } else {
                 mainWindow = Tools.GetMainWindow();
             }
-            bool ttil = this.fi.IsTrialExpired();
+            bool ttil = this.m_licenseVerificationObj.IsTrialExpired();
 
-            Trial trialWindow = new Trial(this.fi.TrialAmountSaved);
+            Trial trialWindow = new Trial(this.m_licenseVerificationObj.TrialAmountSaved);
             bool? checkWindowShow = trialWindow.ShowDialog();
             if (showAlwaysOnError) {
             } else {
@@ -415,10 +415,10 @@ namespace DralaRo {
             if (trialWindow.dialogResult == Trial.TrialDialogResult.Activate) {
                 // Raises the button's Invoke pattern so its own Click handling runs exactly as a
                 // user press would.
-                IInvokeProvider provider = new ButtonAutomationPeer(this.fx).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
+                IInvokeProvider provider = new ButtonAutomationPeer(this.btnActivate).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
                 provider.Invoke();
             } else if (trialWindow.dialogResult == Trial.TrialDialogResult.Buy) {
-                IInvokeProvider provider = new ButtonAutomationPeer(this.fw).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
+                IInvokeProvider provider = new ButtonAutomationPeer(this.btnBuyNow).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
                 provider.Invoke();
             } else if (trialWindow.dialogResult == Trial.TrialDialogResult.MoreInfo) {
                 Tools.LaunchAndNavigateToWebSite("https://www.vendor.example/");
@@ -467,9 +467,9 @@ namespace DralaRo {
             // wheel notch moves by SmallChange and a zero delta does nothing.
             if (Keyboard.Modifiers == ModifierKeys.Control) {
                 if (e.Delta > 0) {
-                    this.gy.Value = this.gy.Value + this.gy.SmallChange;
+                    this.uiZoomSlider.Value = this.uiZoomSlider.Value + this.uiZoomSlider.SmallChange;
                 } else if (e.Delta < 0) {
-                    this.gy.Value = this.gy.Value - this.gy.SmallChange;
+                    this.uiZoomSlider.Value = this.uiZoomSlider.Value - this.uiZoomSlider.SmallChange;
                 }
             } else {
                 // Only scroll sideways when the albums are lined up horizontally
@@ -478,7 +478,7 @@ namespace DralaRo {
                     return;
                 }
                 // Wheel up scrolls left and wheel down scrolls right.
-                ScrollViewer scrollviewer = this.FindVisualChild<ScrollViewer>(this.hb);
+                ScrollViewer scrollviewer = this.FindVisualChild<ScrollViewer>(this.imageListBox);
                 if (e.Delta > 0) {
                     scrollviewer.LineLeft();
                 } else if (e.Delta < 0) {
@@ -492,7 +492,7 @@ namespace DralaRo {
         /// container the menu is left as it was.
         /// </summary>
         private void Image_ContextMenuOpening(object sender, ContextMenuEventArgs e) {
-            ListBoxItem listBoxItem = (ListBoxItem)this.hb.ItemContainerGenerator.ContainerFromItem(this.hb.Items.CurrentItem);
+            ListBoxItem listBoxItem = (ListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
             if (null != listBoxItem) {
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(listBoxItem);
                 DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
@@ -532,7 +532,7 @@ namespace DralaRo {
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
             // Check for any unsaved artwork
             bool unSavedArtWorkExists = false;
-            foreach (AlbumTrack albumTrack in this.hb.Items) {
+            foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                 if (albumTrack.DownloadedAlbumArt != null) {
                     if (albumTrack.DownloadedAlbumArt.Count > 0) {
                     } else {
@@ -574,9 +574,9 @@ namespace DralaRo {
             if (!e.Cancel) {
                 // The COM object is released only when the close will really happen, since a
                 // cancelled close keeps the window running.
-                if (null != this.fe) {
-                    int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this.fe);
-                    this.fe = null;
+                if (null != this._itunesApp) {
+                    int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this._itunesApp);
+                    this._itunesApp = null;
                     GC.Collect();
                 }
             }
@@ -585,11 +585,11 @@ namespace DralaRo {
             this.CloseHelpPopup();
         }
         private void CloseHelpPopup() {
-            this.gc.IsChecked = false;
-            this.ge.IsOpen = false;
+            this.btnHelp.IsChecked = false;
+            this.popupHelp.IsOpen = false;
         }
         private void popupMainListBoxButtons_Closed(object sender, EventArgs e) {
-            System.Windows.IInputElement isKeyBoardFocussed = System.Windows.Input.Keyboard.Focus(this.gz);
+            System.Windows.IInputElement isKeyBoardFocussed = System.Windows.Input.Keyboard.Focus(this.btnAlbumOptions2);
         }
         #region MANUAL SINGLE ALBUM SEARCH METHODS
         private void BrowseForAlbumArt(List<AlbumTrack> albumTracks, bool updateUI, AdditionalSearchType additionalSearchType) {
@@ -751,16 +751,16 @@ namespace DralaRo {
             Properties.Settings.Default.Save();
         }
         private void SearchTermChanged() {
-            if (null != this.hb) {
-                if (null != this.hb.Items) {
+            if (null != this.imageListBox) {
+                if (null != this.imageListBox.Items) {
                 } else {
                     return;
                 }
-                if (this.hb.Items.Count > 0) {
+                if (this.imageListBox.Items.Count > 0) {
                 } else {
                     return;
                 }
-                foreach (AlbumTrack albumTrack in this.hb.Items) {
+                foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                     albumTrack.SearchTermsChangedSinceLastSearch = true;
                 }
             }
@@ -771,9 +771,9 @@ namespace DralaRo {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void MainListBox_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e) {
-            if (null != this.hb) {
-                if (null != this.hb.Items) {
-                    if (this.hb.Items.Count == 0) {
+            if (null != this.imageListBox) {
+                if (null != this.imageListBox.Items) {
+                    if (this.imageListBox.Items.Count == 0) {
                         this.ChooseFolder();
                     }
                 }
@@ -784,19 +784,19 @@ namespace DralaRo {
         /// has at least one downloaded image.
         /// </summary>
         private void ClearSearchResults_CanExecute(object sender, CanExecuteRoutedEventArgs e) {
-            if (null != this.hb) {
-                if (null != this.hb.Items) {
+            if (null != this.imageListBox) {
+                if (null != this.imageListBox.Items) {
                 } else {
                     return;
                 }
-                if (this.hb.SelectedIndex == -1) {
+                if (this.imageListBox.SelectedIndex == -1) {
                     return;
                 }
-                if (null != this.hl) {
-                    if (this.hl.IsEnabled) {
+                if (null != this.DisableThingsForModal) {
+                    if (this.DisableThingsForModal.IsEnabled) {
                     } else {
                         try {
-                            AlbumTrack albumTrack = (AlbumTrack)this.hb.Items[this.hb.SelectedIndex];
+                            AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];
                             if (albumTrack.DownloadedAlbumArt != null) {
                             } else {
                                 return;
@@ -816,11 +816,11 @@ namespace DralaRo {
         /// search.
         /// </summary>
         private void ClearSearchResults_Executed(object sender, ExecutedRoutedEventArgs e) {
-            if (this.hb.SelectedIndex == -1) {
+            if (this.imageListBox.SelectedIndex == -1) {
                 return;
             }
             try {
-                AlbumTrack albumTrack = (AlbumTrack)this.hb.Items[this.hb.SelectedIndex];
+                AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];
                 albumTrack.DownloadedAlbumArt.Clear();
                 this.ShowHideNoArtworkFoundButton(albumTrack);
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
@@ -834,13 +834,13 @@ namespace DralaRo {
         /// check.
         /// </summary>
         private void ClearAllSearchResults_Executed(object sender, ExecutedRoutedEventArgs e) {
-            foreach (AlbumTrack albumTrack in this.hb.Items) {
+            foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                 albumTrack.DownloadedAlbumArt.Clear();
                 this.ShowHideNoArtworkFoundButton(albumTrack);
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
             }
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
 
         #region Animators
@@ -850,16 +850,16 @@ namespace DralaRo {
         /// pass.
         /// </summary>
         private void FadeInAndOutInformationTextBlock(string messageText) {
-            this.gn.Text = messageText;
+            this.mainStatusBarText.Text = messageText;
             NumericAnimation fadeInAndOutAnimation = new NumericAnimation();
             fadeInAndOutAnimation.Duration = new System.Windows.Duration(TimeSpan.Parse("00:00:02"));
             fadeInAndOutAnimation.AccelerationRatio = 0.025;
             fadeInAndOutAnimation.DecelerationRatio = 0.975;
-            fadeInAndOutAnimation.AttachTo(this.gn);
+            fadeInAndOutAnimation.AttachTo(this.mainStatusBarText);
             fadeInAndOutAnimation.AutoReverse = true;
             fadeInAndOutAnimation.From = 0;
             fadeInAndOutAnimation.To = 1;
-            this.gn.BeginAnimation(UIElement.OpacityProperty, fadeInAndOutAnimation);
+            this.mainStatusBarText.BeginAnimation(UIElement.OpacityProperty, fadeInAndOutAnimation);
         }
         #endregion
     }

@@ -286,7 +286,7 @@ namespace DralaRo
                 }
                 if (fileList.Count > 0)
                 {
-                    OpenAndProcessFiles(fileList, m_args.AutoSearch, m_args.AlwaysAddFile, true);
+                    OpenAndProcessFiles(fileList, _arguments.AutoSearch, _arguments.AlwaysAddFile, true);
                 }
             }
         }

@@ -40,7 +40,7 @@ namespace DralaRo
                 }
             }
 
-            foreach (AlbumTrack album in lstAlbums.Items)
+            foreach (AlbumTrack album in imageListBox.Items)
             {
                 UpdateAlbumArtStatus(album);
 
@@ -51,14 +51,14 @@ namespace DralaRo
             searchQueue.Clear();
             searchQueue.TrimExcess();
 
-            btnSearch.IsEnabled = true;
-            btnCancelSearch.IsEnabled = false;
-            pbSearch.Value = 0d;
-            pbSearch.Visibility = Visibility.Collapsed;
-            txtSearchProgress.Visibility = Visibility.Collapsed;
-            txtSearchProgress.Text = string.Empty;
-            grdAlbums.Visibility = Visibility.Visible;
-            grdSearching.Visibility = Visibility.Collapsed;
+            btnSearchForAlbumArt.IsEnabled = true;
+            DisableThingsForModal.IsEnabled = false;
+            progressBar1.Value = 0d;
+            progressBar1.Visibility = Visibility.Collapsed;
+            textBlockTrialMode.Visibility = Visibility.Collapsed;
+            textBlockTrialMode.Text = string.Empty;
+            gridImages.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Collapsed;
 
             // Zero found shows no message.
             if (albumsWithArtwork == 1)

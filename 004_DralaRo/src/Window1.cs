@@ -38,7 +38,7 @@ namespace DralaRo {
             // The cursor is reset after the catch, so a failure while clearing still restores the
             // arrow.
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         /// <summary>
@@ -46,9 +46,9 @@ namespace DralaRo {
         /// Otherwise CanExecute keeps its default of false.
         /// </summary>
         private void Cancel_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.fj != null) 
-                        && this.fj.IsBusy) 
-                        && this.fj.WorkerSupportsCancellation)) {
+            if ((((this._backgroundWorker != null) 
+                        && this._backgroundWorker.IsBusy) 
+                        && this._backgroundWorker.WorkerSupportsCancellation)) {
                 e.CanExecute = true;
             }
         }
@@ -64,26 +64,26 @@ namespace DralaRo {
         /// Marks all albums as &apos;not to save&apos;
         /// </summary>
         private void CheckNoneToSave_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            foreach(AlbumTrack at in this.hb.Items) {
+            foreach(AlbumTrack at in this.imageListBox.Items) {
                 at.IsSelectedToSave = false;
             }
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         /// <summary>
         /// Mark all albums to save
         /// </summary>
         private void CheckAllToSave_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            foreach(AlbumTrack at in this.hb.Items) {
+            foreach(AlbumTrack at in this.imageListBox.Items) {
                 at.IsSelectedToSave = true;
             }
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         private void ClearSavedAlbums_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             this.ClearSavedAlbumsFromListBox(this.GetAllAlbumTrackSelectedToSave());
             System.Windows.Input.CommandManager.InvalidateRequerySuggested();
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         /// <summary>
@@ -91,12 +91,12 @@ namespace DralaRo {
         /// has a non-empty Picture. The loop stops at the first such item.
         /// </summary>
         private void DeleteAlbumArtworkFromFilesAlbumOptions_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && (this.hl != null)) 
-                        && (this.hl.IsEnabled == false)) {
-                if ((this.hb.Items.Count > 0)) {
-                    foreach(AlbumTrack ati in this.hb.Items) {
+            if ((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && (this.DisableThingsForModal != null)) 
+                        && (this.DisableThingsForModal.IsEnabled == false)) {
+                if ((this.imageListBox.Items.Count > 0)) {
+                    foreach(AlbumTrack ati in this.imageListBox.Items) {
                         if (((ati.Picture != null) 
                                     && (ati.Picture.Length != 0))) {
                             e.CanExecute = true;
@@ -113,36 +113,36 @@ namespace DralaRo {
             // picture.
             if (global::A.LB.A("Are you sure?", "Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
                 System.Collections.Generic.Queue<AlbumTrack> tracksWithPicturesToDelete = new System.Collections.Generic.Queue<AlbumTrack>();
-                foreach(AlbumTrack ati in this.hb.Items) {
+                foreach(AlbumTrack ati in this.imageListBox.Items) {
                     tracksWithPicturesToDelete.Enqueue(ati);
                 }
                 this.DeleteArtwork(tracksWithPicturesToDelete);
             }
             // The popup closes whether the user answered yes or no.
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         private void OnlineManual_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
+            this.popupHelp.IsOpen = false;
             global::A.H.ta("http://muv.alronor.com.au/Manual.aspx");
         }
         
         private void Support_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
+            this.popupHelp.IsOpen = false;
             global::A.H.ta("http://muv.alronor.com.au/forum.aspx?g=categories");
         }
 
         private void CheckForUpdates_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
+            this.popupHelp.IsOpen = false;
             global::A.H.A(false);
         }
         
         private void About_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
+            this.popupHelp.IsOpen = false;
             // tg() is read before the modal About dialog opens. A.H.D() runs afterwards only if
             // that earlier value was not null.
             Window1 w1 = global::A.H.tg();
-            About w = new About(fi.RegisteredToForAboutDialog);
+            About w = new About(m_licenseVerificationObj.RegisteredToForAboutDialog);
             w.Owner = this;
             w.ShowDialog();
             if ((w1 != null)) {
@@ -155,12 +155,12 @@ namespace DralaRo {
         /// under the same hb/hl gate as the other album commands.
         /// </summary>
         private void SearchForAlbumArtMultiple_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && ((this.hl != null) 
-                            && ((this.hl.IsEnabled == false) 
-                            && (this.hb.Items.Count > 0))))) {
-                foreach(AlbumTrack at in this.hb.Items) {
+            if ((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && ((this.DisableThingsForModal != null) 
+                            && ((this.DisableThingsForModal.IsEnabled == false) 
+                            && (this.imageListBox.Items.Count > 0))))) {
+                foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.SearchTermsChangedSinceLastSearch) {
                         e.CanExecute = true;
                         return;
@@ -174,11 +174,11 @@ namespace DralaRo {
         /// save.
         /// </summary>
         private void SaveImages_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if (((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && (this.hl != null)) 
-                        && (this.hl.IsEnabled == false))) {
-                foreach(AlbumTrack at in this.hb.Items) {
+            if (((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && (this.DisableThingsForModal != null)) 
+                        && (this.DisableThingsForModal.IsEnabled == false))) {
+                foreach(AlbumTrack at in this.imageListBox.Items) {
                     if ((((at.DownloadedAlbumArt != null) 
                                 && (at.DownloadedAlbumArt.Count > 0)) 
                                 && ((at.Saved == false) && at.IsSelectedToSave))) {
@@ -200,11 +200,11 @@ namespace DralaRo {
         /// This is enabled when at least one item is marked Saved.
         /// </summary>
         private void ClearSavedAlbums_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && ((this.hl != null) 
-                        && (this.hl.IsEnabled == false)))) {
-                foreach(AlbumTrack at in this.hb.Items) {
+            if ((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && ((this.DisableThingsForModal != null) 
+                        && (this.DisableThingsForModal.IsEnabled == false)))) {
+                foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.Saved) {
                         e.CanExecute = true;
                         return;
@@ -359,9 +359,9 @@ namespace DralaRo {
         /// </summary>
         private void ActivateFirst31UsersLicenseCheck() {
             this.ShowCircularProgressInsteadOfTextCloseButtonRegisterNowButton();
-            if (fi.IsValidLicenseKey(this.ga.Text, this.fz.Text)) {
+            if (m_licenseVerificationObj.IsValidLicenseKey(this.textBoxLicenseActivationCode.Text, this.textBoxOrderEmailReceipt.Text)) {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.ShowOrHideButtonsStandardUsers));
-                if (fi.IsValidLicenseInformation(this.ga.Text, this.fz.Text)) {
+                if (m_licenseVerificationObj.IsValidLicenseInformation(this.textBoxLicenseActivationCode.Text, this.textBoxOrderEmailReceipt.Text)) {
                     this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
                     this.HideStackPanelActivationShowLabelRegistered();
                 }
@@ -373,7 +373,7 @@ namespace DralaRo {
             else {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.FadeToRed));
             }
-            if ((string.IsNullOrEmpty(this.fz.Text) && string.IsNullOrEmpty(this.ga.Text))) {
+            if ((string.IsNullOrEmpty(this.textBoxOrderEmailReceipt.Text) && string.IsNullOrEmpty(this.textBoxLicenseActivationCode.Text))) {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.HideLicenseUserActivationFeedbackTextBlock));
             }
             this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
@@ -390,7 +390,7 @@ namespace DralaRo {
         private void ShowActivationErrorsIfAny() {
             // Each listed result shows one message; results not listed show nothing. The result is
             // then reset to None, so the next call starts from None.
-            switch (fi.ActivationResult) {
+            switch (m_licenseVerificationObj.ActivationResult) {
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Banned:
                     global::A.LB.A("Error: Banned. Please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
@@ -413,7 +413,7 @@ namespace DralaRo {
                     System.Nullable<bool> dialogResultResultNone = global::A.LB.A("The connection to MuvUnderCover's activation server has been cancelled.\r\n\r\nThe program will continue to work with the files saved in the start, pick and save folders, but the activation status will be checked the next time the software is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
             }
-            fi.ActivationResult = DralaRo.Licensing.LicenseVerification.ActivationResults.None;
+            m_licenseVerificationObj.ActivationResult = DralaRo.Licensing.LicenseVerification.ActivationResults.None;
         }
 
         /// <summary>
@@ -428,21 +428,21 @@ namespace DralaRo {
         }
         
         private void HideStackPanelActivationShowLabelRegistered() {
-            this.gb.Text = "Activation code accepted.";
+            this.popupTextBlock.Text = "Activation code accepted.";
             // The collapse animation runs only when ft.Height is exactly 115. At any other height
             // the text still changes, but the panel stays and the completion handler never runs.
             // It animates height to 35 over 0.2 seconds.
-            if ((this.ft.Height == 115)) {
+            if ((this.gridInfoAndOptions.Height == 115)) {
                 global::A.MB activationCompletedSuccessfullyAnimation = new global::A.MB();
                 activationCompletedSuccessfullyAnimation.Duration = new Duration(TimeSpan.Parse("0:0:0.2"));
                 activationCompletedSuccessfullyAnimation.AccelerationRatio = 0.33;
                 activationCompletedSuccessfullyAnimation.DecelerationRatio = 0.33;
-                activationCompletedSuccessfullyAnimation.A(this.ft);
+                activationCompletedSuccessfullyAnimation.A(this.gridInfoAndOptions);
                 activationCompletedSuccessfullyAnimation.To = new System.Nullable<double>(35);
                 // Completed must be attached before BeginAnimation, which freezes the timeline; a
                 // handler cannot be added to a frozen timeline.
                 activationCompletedSuccessfullyAnimation.Completed += new System.EventHandler(this.activationCompletedSuccessfullyAnimation_Completed);
-                this.ft.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, activationCompletedSuccessfullyAnimation);
+                this.gridInfoAndOptions.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, activationCompletedSuccessfullyAnimation);
             }
         }
         
@@ -452,12 +452,12 @@ namespace DralaRo {
             global::A.MB da = (sender as System.Windows.Media.Animation.Clock).Timeline as global::A.MB;
             if ((da != null)) {
                 if (((da.A() != null) 
-                            && ((object)da.A() == (object)this.ft))) {
+                            && ((object)da.A() == (object)this.gridInfoAndOptions))) {
                     Storyboard activationCompletedHideStackPanel = ((Storyboard)(this.FindResource("activationHideStackPanelActivation")));
                     activationCompletedHideStackPanel.Completed += new System.EventHandler(this.activationCompletedHideStackPanel_Completed);
                     // SnapshotAndReplace replaces any animation already running on the same
                     // properties of fu.
-                    activationCompletedHideStackPanel.Begin(this.fu, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
+                    activationCompletedHideStackPanel.Begin(this.stackPanelActivation, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
                     System.Nullable<bool> result = global::A.LB.A("Activation code has been registered!", "Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.");
                 }
             }
@@ -466,13 +466,13 @@ namespace DralaRo {
         private void activationCompletedHideStackPanel_Completed(object sender, System.EventArgs e) {
             // Final state after activation: the entry controls and feedback text are collapsed and
             // only fv stays visible.
-            this.fy.Visibility = System.Windows.Visibility.Collapsed;
-            this.fx.Visibility = System.Windows.Visibility.Collapsed;
-            this.fw.Visibility = System.Windows.Visibility.Collapsed;
-            this.ga.Visibility = System.Windows.Visibility.Collapsed;
-            this.fz.Visibility = System.Windows.Visibility.Collapsed;
-            this.gb.Visibility = System.Windows.Visibility.Collapsed;
-            this.fv.Visibility = System.Windows.Visibility.Visible;
+            this.stackPanelExpanded.Visibility = System.Windows.Visibility.Collapsed;
+            this.btnActivate.Visibility = System.Windows.Visibility.Collapsed;
+            this.btnBuyNow.Visibility = System.Windows.Visibility.Collapsed;
+            this.textBoxLicenseActivationCode.Visibility = System.Windows.Visibility.Collapsed;
+            this.textBoxOrderEmailReceipt.Visibility = System.Windows.Visibility.Collapsed;
+            this.popupTextBlock.Visibility = System.Windows.Visibility.Collapsed;
+            this.textBlockActivationInfo.Visibility = System.Windows.Visibility.Visible;
         }
         
         /// <summary>

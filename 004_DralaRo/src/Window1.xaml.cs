@@ -87,9 +87,9 @@ namespace DralaRo
             //Lets try to find what image the copy will use, as an icon
             try
             {
-                if (albumListBox.SelectedIndex != -1)
+                if (imageListBox.SelectedIndex != -1)
                 {
-                    AlbumTrack selectedAlbum = (AlbumTrack)albumListBox.Items[albumListBox.SelectedIndex];
+                    AlbumTrack selectedAlbum = (AlbumTrack)imageListBox.Items[imageListBox.SelectedIndex];
 
                     if (selectedAlbum.DownloadedAlbumArt.Count > 0)
                     {
@@ -280,9 +280,9 @@ namespace DralaRo
 
             try
             {
-                if (albumListBox.SelectedIndex != -1)
+                if (imageListBox.SelectedIndex != -1)
                 {
-                    AlbumTrack selectedAlbum = (AlbumTrack)albumListBox.Items[albumListBox.SelectedIndex];
+                    AlbumTrack selectedAlbum = (AlbumTrack)imageListBox.Items[imageListBox.SelectedIndex];
 
                     // One entry per distinct directory: the first track found in each directory
                     // supplies the filename kept in the entry's Tag, and the directory is shown as
@@ -449,8 +449,8 @@ namespace DralaRo
             Utils.TClog("Saving Albums' Artwork: " + queue.Count.ToString());
 
             //Limit if in trial
-            if (m_License.IsTrial &&
-                m_License.IsTrialExpired())
+            if (m_licenseVerificationObj.IsTrial &&
+                m_licenseVerificationObj.IsTrialExpired())
             {
                 // An expired trial stops before any counting or worker setup, so the progress UI
                 // is left as it was.
@@ -474,11 +474,11 @@ namespace DralaRo
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
                 
-                textBatchProgressDescription.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBatchProgressDescription.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
+                textBlockTrialMode.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
             }
 
 
@@ -490,7 +490,7 @@ namespace DralaRo
             _backgroundWorker.WorkerSupportsCancellation = true;
 
             // Start progress bar
-            progressBar.Maximum = progressItemsCurrent;
+            progressBar1.Maximum = progressItemsCurrent;
 
 #region Taskbar Icon Progress Code
             // Set the progress state and value on the taskbar button.
@@ -534,12 +534,12 @@ namespace DralaRo
                 // ProgressPercentage carries the running track count from
                 // SaveAllSelectedAlbumArtToTrackFiles, not a percent, which matches the
                 // track-count maximum set above.
-                progressBar.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = (int)args.ProgressPercentage;
 
                 //Taskbar Icon progress text
                 if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
                 {
-                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, progressBar.Maximum);
+                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, progressBar1.Maximum);
                 }
             };
 
@@ -560,25 +560,25 @@ namespace DralaRo
             _backgroundWorker.RunWorkerAsync();
 
             // Make the UI react to the progress
-            buttonPanelPause.Visibility = Visibility.Hidden;
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
 
             // Disable other stuff
-            buttonFindAlbumArt.IsEnabled = false;
+            btnSearchForAlbumArt.IsEnabled = false;
             // Everything from here on runs before any ProgressChanged or RunWorkerCompleted
             // handler. Those are posted back to this UI thread and only run after this method
             // returns, so resetting the bar to zero below cannot overwrite a reported value.
-            buttonSaveAlbumArt.IsEnabled = false;
-            buttonCancelSearchSave.IsEnabled = true;
+            btnSaveAlbumArtToFile.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
 
             // Resetting
-            progressBar.Value = 0;
+            progressBar1.Value = 0;
 
-            buttonPanelProgressBar.Visibility = Visibility.Visible;
-            textBatchProgressDescription.Visibility = Visibility.Visible;
-            progressBar.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(buttonCancelSearchSave);
+            Keyboard.Focus(DisableThingsForModal);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object sender, ProgressChangedEventArgs e)
             {
-                progressBar.Value = (int)e.ProgressPercentage;
+                progressBar1.Value = (int)e.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e)
             {
@@ -650,23 +650,23 @@ namespace DralaRo
             _backgroundWorker.RunWorkerAsync();
 
             // Make the UI react to the progress.
-            buttonPanelPause.Visibility = Visibility.Hidden;
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
 
             // Disable other stuff.
-            buttonFindAlbumArt.IsEnabled = false;
-            buttonSaveAlbumArt.IsEnabled = false;
-            buttonBrowseForAlbumArtAll.IsEnabled = false;
-            buttonCancelSearchSave.IsEnabled = true;
+            btnSearchForAlbumArt.IsEnabled = false;
+            btnSaveAlbumArtToFile.IsEnabled = false;
+            btnSearchAlbumArt.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
 
             // Resetting
-            progressBar.Value = 0;
+            progressBar1.Value = 0;
 
-            buttonPanelProgressBar.Visibility = Visibility.Visible;
-            textBatchProgressDescription.Visibility = Visibility.Visible;
-            progressBar.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(buttonCancelSearchSave);
+            Keyboard.Focus(DisableThingsForModal);
         }
 
         /// <summary>
@@ -693,7 +693,7 @@ namespace DralaRo
             }
 
             // Set the maximum number of the progress bar.
-            progressBar.Maximum = albumsWithArtwork;
+            progressBar1.Maximum = albumsWithArtwork;
 
             // Set the progress state and value on the taskbar button.
             if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
@@ -704,11 +704,11 @@ namespace DralaRo
 
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
-                textBatchProgressDescription.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBatchProgressDescription.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
+                textBlockTrialMode.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
             }
 
             _backgroundWorker.DoWork += delegate(object s, DoWorkEventArgs args)
@@ -734,7 +734,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs args)
             {
-                progressBar.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = (int)args.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
@@ -744,24 +744,24 @@ namespace DralaRo
             _backgroundWorker.RunWorkerAsync();
 
             // Make  the UI react to the progress
-            buttonPanelPause.Visibility = Visibility.Hidden;
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
 
             // Disable other buttons and screens
-            buttonFindAlbumArt.IsEnabled = false;
-            buttonSaveAlbumArt.IsEnabled = false;
-            buttonBrowseForAlbumArtAll.IsEnabled = false;
-            buttonCancelSearchSave.IsEnabled = true;
+            btnSearchForAlbumArt.IsEnabled = false;
+            btnSaveAlbumArtToFile.IsEnabled = false;
+            btnSearchAlbumArt.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
 
             // Clear the progress bar
-            progressBar.Value = 0;
+            progressBar1.Value = 0;
 
             // Show the progress bar UI
-            buttonPanelProgressBar.Visibility = Visibility.Visible;
-            textBatchProgressDescription.Visibility = Visibility.Visible;
-            progressBar.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(buttonCancelSearchSave);
+            Keyboard.Focus(DisableThingsForModal);
         }
 
         /// <summary>
@@ -776,11 +776,11 @@ namespace DralaRo
             try
             {
                 //Limit if in trial
-                if (m_License.IsTrial && 
-                    m_License.IsTrialExpired())
+                if (m_licenseVerificationObj.IsTrial && 
+                    m_licenseVerificationObj.IsTrialExpired())
                 {
-                    if (m_License.IsTrial &&
-                        m_License.IsTrialExpired())
+                    if (m_licenseVerificationObj.IsTrial &&
+                        m_licenseVerificationObj.IsTrialExpired())
                     {
                         DisplayAddKeyFrameAsPages(false);
                     }
@@ -947,8 +947,8 @@ namespace DralaRo
                         UpdateCurrentAlbumArtwork(saveArtTrackItem);
 
                         //only want to update the amount saved once...
-                        if (m_License.IsTrial)
-                            m_License.TrialAmountSaved++;
+                        if (m_licenseVerificationObj.IsTrial)
+                            m_licenseVerificationObj.TrialAmountSaved++;
                     }
 
                     //update the tracks in the iTunes library if necessary
