@@ -55,18 +55,18 @@ namespace DralaRo
                             itunesTrack.UpdateInfoFromFile();
                             track.IsITunesInfoUpdated = true;
                             found = true;
-                            Helper.WriteTextDebugLog("Updated Itunes metadata for '" + track.Filename + "'");
+                            A.H.LogMessage("Updated Itunes metadata for '" + track.Filename + "'");
                             break;
                         }
                     }
                     catch (Exception ex)
                     {
-                        Helper.WriteExceptionToLog("Error checking Itunes metadata for '" + track.Filename + "'", ex);
+                        A.H.LogError("Error checking Itunes metadata for '" + track.Filename + "'", ex);
                     }
                 }
 
                 if (found) continue;
-                Helper.WriteTextDebugLog("Could not update Itunes metadata for '" + track.Filename + "'");
+                A.H.LogMessage("Could not update Itunes metadata for '" + track.Filename + "'");
             }
         }
         private static void ResizeImage(AlbumTrack at)
@@ -108,18 +108,18 @@ namespace DralaRo
                     }
                     else
                     {
-                        Helper.WriteTextDebugLog("Size found to be zero while saving album art in music folder: ");
+                        A.H.LogMessage("Size found to be zero while saving album art in music folder: ");
                     }
                 }
                 else
                 {
-                    Helper.WriteTextDebugLog("Could not find the file while trying to save album art in music folder: ");
+                    A.H.LogMessage("Could not find the file while trying to save album art in music folder: ");
                 }
             }
             catch (Exception ex)
             {
                 if (System.IO.File.Exists(oldFilename)) { try { System.IO.File.Move(oldFilename, newFilename); } catch { } }
-                Helper.WriteExceptionToLog("Error SaveAlbumArtInFolder(). Album Art URL: " + at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, ex);
+                A.H.LogError("Error SaveAlbumArtInFolder(). Album Art URL: " + at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, ex);
             }
             if (System.IO.File.Exists(oldFilename)) { Helper.DeleteFile(oldFilename); }
         }
@@ -261,7 +261,7 @@ namespace DralaRo
                 }
                 catch (Exception ex)
                 {
-                    Helper.WriteExceptionToLog("worker_SearchNotYetFinished", ex);
+                    A.H.LogError("worker_SearchNotYetFinished", ex);
                 }
             });
             // what to do when worker completes its task
@@ -299,7 +299,7 @@ namespace DralaRo
                 }
                 catch (Exception ex)
                 {
-                    Helper.WriteExceptionToLog("worker_RunWorkerCompleted", ex);
+                    A.H.LogError("worker_RunWorkerCompleted", ex);
                 }
             });
 
@@ -370,8 +370,8 @@ namespace DralaRo
         {
             // The cache file is named after the last '/' segment of the URL, e.g. "a/b/c.jpg"
             // gives "c.jpg"; an existing valid file is reused without downloading.
-            string cacheFile = System.IO.Path.Combine(Helper.GetAppCacheFolder(albumTrack), localFilename.Remove(0, localFilename.LastIndexOf("/") + 1));
-            if (!System.IO.File.Exists(cacheFile) || Helper.IsInvalidImageFile(cacheFile, "SaveImageCacheFile"))
+            string cacheFile = System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), localFilename.Remove(0, localFilename.LastIndexOf("/") + 1));
+            if (!System.IO.File.Exists(cacheFile) || IsInvalidImageFile(cacheFile, "SaveImageCacheFile"))
             {
                 try
                 {
@@ -421,7 +421,7 @@ namespace DralaRo
             }
             catch (Exception e)
             {
-                Helper.WriteExceptionToLog("Error saving in file: ", e);
+                A.H.LogError("Error saving in file: ", e);
             }
         }
         private static void SaveAlbumArtInFile2(AlbumTrack at, AlbumTrack track)
@@ -471,7 +471,7 @@ namespace DralaRo
             }
             catch (Exception e)
             {
-                Helper.WriteExceptionToLog("Error saving in file: ", e);
+                A.H.LogError("Error saving in file: ", e);
             }
         }
         private static IPicture BuildAlbumArtPicture(string form, string to)
@@ -567,12 +567,12 @@ namespace DralaRo
                                     }
                                     catch (Exception ex)
                                     {
-                                        Helper.WriteExceptionToLog("Error StartSearchingForAlbumArt() -- PurchaseUrl Timeout", ex);
+                                        A.H.LogError("Error StartSearchingForAlbumArt() -- PurchaseUrl Timeout", ex);
                                     }
                                 }
                                 catch (Exception ex)
                                 {
-                                    Helper.WriteExceptionToLog("Error StartSearchingForAlbumArt() -- SaveAWSImageSet Timeout", ex);
+                                    A.H.LogError("Error StartSearchingForAlbumArt() -- SaveAWSImageSet Timeout", ex);
                                 }
 
                                 string purchaseUrl = item.DetailPageURL ?? string.Empty;
@@ -607,7 +607,7 @@ namespace DralaRo
             {
                 // Any failure, including a null response, sends every album in the batch through
                 // SaveMyAlbumArt, so each falls back to the other sources or the image search.
-                Helper.WriteExceptionToLog("startSearchingForAlbumArt Exception", ex);
+                A.H.LogError("startSearchingForAlbumArt Exception", ex);
                 foreach (AlbumTrack at in albums)
                 {
                     this.SaveMyAlbumArt(at);
@@ -675,7 +675,7 @@ namespace DralaRo
                 }
                 catch (Exception ex)
                 {
-                    Helper.WriteExceptionToLog("Error SearchGoogleImages()", ex);
+                    A.H.LogError("Error SearchGoogleImages()", ex);
                 }
             }
         }
@@ -690,8 +690,8 @@ namespace DralaRo
                 // e.g. a 500 by 500 image gives "500 X 500". A Width or Height without a value
                 // throws here, so no entry is added and the album is not marked Completed.
                 string widthHeight = image.Width.Value.ToString() + @" X " + image.Height.Value.ToString();
-                string localFilename = System.IO.Path.Combine(Helper.GetAppCacheFolder(albumTrack), imageUrl.Remove(0, imageUrl.LastIndexOf("/") + 1));
-                if (!System.IO.File.Exists(localFilename) || Helper.IsInvalidImageFile(localFilename, "DownloadAmazonImage"))
+                string localFilename = System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), imageUrl.Remove(0, imageUrl.LastIndexOf("/") + 1));
+                if (!System.IO.File.Exists(localFilename) || IsInvalidImageFile(localFilename, "DownloadAmazonImage"))
                 {
                     using (WebClient wc = new WebClient())
                     {
@@ -711,7 +711,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Helper.WriteExceptionToLog("DownloadAmazonImage", ex);
+                A.H.LogError("DownloadAmazonImage", ex);
             }
         }
 
@@ -727,7 +727,7 @@ namespace DralaRo
                 {
                     // Only the first entry whose local path matches this download is checked.
                     if (info.Filename != properties.LocalImageURL) continue;
-                    if (Helper.IsInvalidImageFile(properties.LocalImageURL, "webClient_ImageDownloadFileCompleted"))
+                    if (IsInvalidImageFile(properties.LocalImageURL, "webClient_ImageDownloadFileCompleted"))
                         invalidImages.Add(properties);
                     break;
                 }
@@ -742,7 +742,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Helper.WriteExceptionToLog("webClient_ImageDownloadFileCompleted", ex);
+                A.H.LogError("webClient_ImageDownloadFileCompleted", ex);
             }
         }
 

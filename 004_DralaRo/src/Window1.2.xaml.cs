@@ -56,7 +56,7 @@ namespace DralaRo {
                 try { File.Delete(fileName); }
                 catch { }
 
-                ObteniaUtilities.LogError("LoadSearchResultsFromDisk", ex);
+                A.H.LogError("LoadSearchResultsFromDisk", ex);
             }
 
             // The return value is never null. It is empty on any failure.
@@ -77,7 +77,7 @@ namespace DralaRo {
                 }
             }
             catch (Exception ex) {
-                ObteniaUtilities.LogError("SaveSearchResultsToDisk", ex);
+                A.H.LogError("SaveSearchResultsToDisk", ex);
             }
         }
 
@@ -85,17 +85,17 @@ namespace DralaRo {
             // The locale code is part of the file name, for example index 2 gives
             // "<constant>2.<locale>.jpg". Images cached under one AmazonLocaleIndex are not found
             // after the setting changes.
-            return System.IO.Path.Combine(ObteniaUtilities.GetAlbumTrackTempSearchResultsFolder(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
+            return System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
         }
 
         private string GetHighlightedArtworkDestinationFilePath2(AlbumTrack albumTrack, int imageIndex) {
-            return System.IO.Path.Combine(ObteniaUtilities.GetAlbumTrackTempSearchResultsFolder(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName2 + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
+            return System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName2 + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
         }
 
         private string GetAlbumTrackTempSearchResultPath(AlbumTrack albumTrack, AdditionalSearchSources additionalsource) {
             // One cache file per source in the album's temp folder, named from the enum member,
             // for example "cache-AS-JUNO.dat".
-            return System.IO.Path.Combine(ObteniaUtilities.GetAlbumTrackTempSearchResultsFolder(albumTrack), "cache-AS-" + additionalsource.ToString() + ".dat");
+            return System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), "cache-AS-" + additionalsource.ToString() + ".dat");
         }
 
         #region FindButtonClick
@@ -158,7 +158,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.RemoveDiacritics(albumTrack.AlbumArtist);
+                request.Artist = A.H.StripDiacriticMarks(albumTrack.AlbumArtist);
             }
             else
             {
@@ -166,7 +166,7 @@ namespace DralaRo {
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
-                request.Keywords = ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.RemoveDiacritics(albumTrack.Album));
+                request.Keywords = ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album));
             }
             else
             {
@@ -178,7 +178,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(ObteniaUtilities.RemoveDiacritics(albumTrack.AlbumArtist));
+                request.Artist = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(A.H.StripDiacriticMarks(albumTrack.AlbumArtist));
             }
             else
             {
@@ -188,7 +188,7 @@ namespace DralaRo {
             {
                 // Order matters: diacritics are removed first, then double quotes, then the
                 // remaining characters are converted to spaces.
-                request.Keywords = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.RemoveDiacritics(albumTrack.Album)));
+                request.Keywords = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album)));
             }
             else
             {
@@ -324,7 +324,7 @@ namespace DralaRo {
 
             string oldAlbumSortOrder = Properties.Settings.Default.AlbumListSortedBy;
 
-            Window1 window1 = ObteniaUtilities.GetMainWindow();
+            Window1 window1 = this;
 
             bool albumListHasItems = false;
             if (imageListBox != null && imageListBox.Items != null && imageListBox.Items.Count > 0)
@@ -406,7 +406,7 @@ namespace DralaRo {
                     }
                     catch (Exception ex)
                     {
-                        ObteniaUtilities.LogError("EditPreferences ClearAlbumListChangedToExclude", ex);
+                        A.H.LogError("EditPreferences ClearAlbumListChangedToExclude", ex);
                     }
                 }
 
@@ -587,7 +587,7 @@ namespace DralaRo {
         {
             // The failure flag is cleared at the start of every run, so a failure in an earlier
             // run does not affect this one.
-            JunoRecords.SearchService.ResetWebRequestFailed();
+            AlbumArtSources.JunoRecords.SearchService.ResetWebRequestFailed();
             // Progress is counted in albums, not percent. The bar's maximum and the "n of total"
             // texts both use this count.
             int totalAlbumTracks = albumTrackQueue.Count;
@@ -816,7 +816,7 @@ namespace DralaRo {
                         // it.
                         if (!Properties.Settings.Default.DisableFlashInTaskbarWhenSearchIsCompleted)
                         {
-                            WindowInteropHelper interopHelper = new WindowInteropHelper(ObteniaUtilities.GetMainWindow());
+                            WindowInteropHelper interopHelper = new WindowInteropHelper(this);
                             UacHelperBase.FlashWindow(interopHelper.Handle, true);
                         }
                         DisplayItems(true);
@@ -1177,7 +1177,7 @@ namespace DralaRo {
                 for (int i = 0; i < searchResults.Count; i++)
                 {
                     SearchResult searchResult = searchResults[i];
-                    if (ObteniaUtilities.IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
+                    if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
                     {
                         AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
                         imageIndex++;
@@ -1195,7 +1195,7 @@ namespace DralaRo {
                 for (int i = 0; i < searchResults.Count; i++)
                 {
                     SearchResult searchResult = searchResults[i];
-                    if (ObteniaUtilities.IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
+                    if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
                     {
                         // An exact artist match replaces the image at the running index only when
                         // that slot exists and is narrower. Otherwise it is added at index 0 with
@@ -1232,7 +1232,7 @@ namespace DralaRo {
 
             if (btnBuyNow.Visibility != Visibility.Collapsed || btnBuyNow.Visibility != Visibility.Hidden) {
                 try {
-                    ObteniaUtilities.OpenWebPage(Globals.Constants.BuyNowUrl);
+                    A.H.LaunchFileOrURLThreaded(Globals.Constants.BuyNowUrl);
                 }
                 catch (Exception) { }
             }
@@ -1246,11 +1246,11 @@ namespace DralaRo {
                 return;
             }
 
-            DurationAnimation durationAnimation = new DurationAnimation();
+            ElementDoubleAnimation durationAnimation = new ElementDoubleAnimation();
             durationAnimation.Duration = new Duration(TimeSpan.Parse(Globals.Constants.AnimationDurationStringOf0point2Seconds));
             durationAnimation.AccelerationRatio = 0.33;
             durationAnimation.DecelerationRatio = 0.33;
-            durationAnimation.SetTarget(gridInfoAndOptions);
+            durationAnimation.TargetElement = gridInfoAndOptions;
 
             // if not expanded, expand it, else collapse it.
             if (gridInfoAndOptions.Height != 115) {
@@ -1275,12 +1275,12 @@ namespace DralaRo {
         /// </summary>
         private void btnActivateAnimation_Completed(object sender, EventArgs e) {
 
-            DurationAnimation durAnim = (sender as Clock).Timeline as DurationAnimation;
+            ElementDoubleAnimation durAnim = (sender as Clock).Timeline as ElementDoubleAnimation;
 
             if (durAnim != null) {
                 // Every click attaches this handler to a new animation. The target check makes
                 // sure focus only moves for the activation panel's own animation.
-                if (durAnim.GetTarget() != null && durAnim.GetTarget() == gridInfoAndOptions) {
+                if (durAnim.TargetElement != null && durAnim.TargetElement == gridInfoAndOptions) {
                     bool focusedToPassword = textBoxOrderEmailReceipt.Focus();
                 }
             }
@@ -1298,7 +1298,7 @@ namespace DralaRo {
                 {
                     // Only the first dropped path is checked. It must be an existing file with an
                     // image extension for a copy to be offered.
-                    if (System.IO.File.Exists(drags[0]) && ObteniaUtilities.IsImageFile(Path.GetExtension(drags[0])))
+                    if (System.IO.File.Exists(drags[0]) && IsImageFile(Path.GetExtension(drags[0])))
                     {
                         e.Effects = DragDropEffects.Copy;
                         e.Handled = true;

@@ -46,10 +46,10 @@ namespace DralaRo {
                     int index = this.GetListBoxItemIndex(sender as DependencyObject);
                     AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
                     Uri uri = new Uri(myFile, UriKind.RelativeOrAbsolute);
-                    string saveDir = Tools.GetCoverArtFolder(albumTrack);
+                    string saveDir = A.H.GetAlbumPath(albumTrack);
                     string destinationFileName = string.Empty;
                     if (File.Exists(myFile)) {
-                        if (Tools.IsValidImageFile(Path.GetExtension(myFile))) {
+                        if (IsImageFile(Path.GetExtension(myFile))) {
                             // GetRandomFileName also invents a random extension; ChangeExtension
                             // swaps it for the dropped file's own extension, so a dropped
                             // "cover.png" is stored as a random name ending in ".png" and later
@@ -79,7 +79,7 @@ namespace DralaRo {
                     // treats it as a folder or track path to add.
                     e.Handled = true;
                 } catch (Exception ex) {
-                    Tools.ShowExceptionDialog("Error in viewBoxEachItem_PreviewDrop: ", ex);
+                    ShowExceptionDialog("Error in viewBoxEachItem_PreviewDrop: ", ex);
                 }
             }
         }
@@ -108,7 +108,7 @@ namespace DralaRo {
                 // event.
                 System.Windows.Input.CommandManager.InvalidateRequerySuggested();
             } catch (Exception ex) {
-                Tools.ShowExceptionDialog("Error in btnSearchForAlbumArtViaBrowser_Click: ", ex);
+                ShowExceptionDialog("Error in btnSearchForAlbumArtViaBrowser_Click: ", ex);
             }
         }
 
@@ -141,7 +141,7 @@ namespace DralaRo {
                     try {
                         this.imageListBox.ScrollIntoView(this.imageListBox.Items[0]);
                     } catch (Exception ex) {
-                        Tools.ShowExceptionDialog("Error in Window_PreviewKeyUp: ", ex);
+                        ShowExceptionDialog("Error in Window_PreviewKeyUp: ", ex);
                     }
                 }
                 // Esc
@@ -176,7 +176,7 @@ namespace DralaRo {
             // window itself accepts them.
             if (System.IO.File.Exists(myFiles[0])) {
                 // Images are left to the drop targets of the single albums
-                if (!Tools.IsValidImageFile(Path.GetExtension(myFiles[0]))) {
+                if (!IsImageFile(Path.GetExtension(myFiles[0]))) {
                     e.Effects = System.Windows.DragDropEffects.Copy;
                     e.Handled = true;
                 }
@@ -191,7 +191,7 @@ namespace DralaRo {
                 e.Handled = true;
                 // Only runs while hd is enabled; the drop is marked handled before the paths are
                 // queued.
-                List<string> dropFullPaths = this.ConvertArrayToList<string>(e.Data.GetData(DataFormats.FileDrop, true) as string[]);
+                List<string> dropFullPaths = ConvertArrayToList<string>(e.Data.GetData(DataFormats.FileDrop, true) as string[]);
                 this.AddFullPathAlbumTracksAsync(dropFullPaths);
                 CommandManager.InvalidateRequerySuggested();
             }
@@ -400,7 +400,7 @@ namespace DralaRo {
             Window1 mainWindow = null;
             if (showAlwaysOnError) {
             } else {
-                mainWindow = Tools.GetMainWindow();
+                mainWindow = A.H.FindMainWindow();
             }
             bool ttil = this.m_licenseVerificationObj.IsTrialExpired();
 
@@ -409,7 +409,7 @@ namespace DralaRo {
             if (showAlwaysOnError) {
             } else {
                 if (null != mainWindow) {
-                    Tools.ShowMainWindow();
+                    A.H.StopShining();
                 }
             }
             if (trialWindow.dialogResult == Trial.TrialDialogResult.Activate) {
@@ -417,11 +417,11 @@ namespace DralaRo {
                 // user press would.
                 IInvokeProvider provider = new ButtonAutomationPeer(this.btnActivate).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
                 provider.Invoke();
-            } else if (trialWindow.dialogResult == Trial.TrialDialogResult.Buy) {
+            } else if (trialWindow.dialogResult == Trial.TrialDialogResult.BuyNow) {
                 IInvokeProvider provider = new ButtonAutomationPeer(this.btnBuyNow).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
                 provider.Invoke();
             } else if (trialWindow.dialogResult == Trial.TrialDialogResult.MoreInfo) {
-                Tools.LaunchAndNavigateToWebSite("https://www.vendor.example/");
+                A.H.LaunchFileOrURLThreaded("https://www.vendor.example/");
             }
         }
         /// <summary>
@@ -438,13 +438,13 @@ namespace DralaRo {
         private void ChooseFolder() {
             // The main window is shown again whatever the dialog result; albums are added only
             // when at least one folder was picked.
-            Window1 mainWindow = Tools.GetMainWindow();
+            Window1 mainWindow = A.H.FindMainWindow();
             BrowseForFolders browseDialog = new BrowseForFolders();
             browseDialog.Owner = this;
             bool? browseDialogResults = browseDialog.ShowDialog();
             if (browseDialogResults == true) {
                 if (null != mainWindow) {
-                    Tools.ShowMainWindow();
+                    A.H.StopShining();
                 }
                 if (browseDialog.SelectedDirectories.Count > 0) {
                     this.AddFullPathAlbumTracksAsync(browseDialog.SelectedDirectories);
@@ -452,7 +452,7 @@ namespace DralaRo {
                 }
             } else {
                 if (null != mainWindow) {
-                    Tools.ShowMainWindow();
+                    A.H.StopShining();
                 }
                 return;
             }
@@ -651,7 +651,7 @@ namespace DralaRo {
                             for (int i = 0; i < searchResults.Count; i++) {
                                 SearchResult searchResult = searchResults[i];
                                 // Only add valid images
-                                if (Tools.IsValidImageFile("." + searchResult.FileExtension)) {
+                                if (IsImageFile("." + searchResult.FileExtension)) {
                                 } else {
                                     continue;
                                 }
@@ -665,7 +665,7 @@ namespace DralaRo {
                     // Start out by blanking this one
                     albumTrack.LastSearchedAlbum = "VERY UNKNOWN";
                     albumTrack.LastSearchedAlbumArtist = "VERY UNKNOWN";
-                    Tools.ShowExceptionDialog("Error during BrowseForAlbumArt: ", ex);
+                    ShowExceptionDialog("Error during BrowseForAlbumArt: ", ex);
                 }
             } // foreach (AlbumTrack albumTrack in albumTracks)
         }
@@ -681,10 +681,10 @@ namespace DralaRo {
             albumTrack.SearchingStatus = SearchStatus.Downloading;
             try {
                 // Now go out and download the image that we're showing to local folder
-                string localFileName = Path.Combine(Tools.GetCoverArtFolder(albumTrack), searchResult.FullFileName);
+                string localFileName = Path.Combine(A.H.GetAlbumPath(albumTrack), searchResult.FullFileName);
                 // Only download if we don't already have a sound copy of this file
                 if (!File.Exists(localFileName) ||
-                    Tools.IsImageFileCorrupt(localFileName, "Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ")) {
+                    IsInvalidImageFile(localFileName, "Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ")) {
                     using (WebClient webClient = new WebClient()) {
                         webClient.Proxy.Credentials = CredentialCache.DefaultCredentials;
                         Uri imageUri = new Uri(searchResult.ImageUrl);
@@ -709,7 +709,7 @@ namespace DralaRo {
                 }
                 this.ShowHideNoArtworkFoundButton(albumTrack);
             } catch (Exception ex) {
-                Tools.ShowExceptionDialog("Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ", ex);
+                ShowExceptionDialog("Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ", ex);
             }
         }
         #endregion
@@ -805,7 +805,7 @@ namespace DralaRo {
                                 e.CanExecute = true;
                             }
                         } catch (Exception ex) {
-                            Tools.ShowExceptionDialog("Error in ClearSearchResults_CanExecute: ", ex);
+                            ShowExceptionDialog("Error in ClearSearchResults_CanExecute: ", ex);
                         }
                     }
                 }
@@ -826,7 +826,7 @@ namespace DralaRo {
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
             } catch (Exception ex) {
-                Tools.ShowExceptionDialog("Error in ClearSearchResults_Executed: ", ex);
+                ShowExceptionDialog("Error in ClearSearchResults_Executed: ", ex);
             }
         }
         /// <summary>
@@ -851,11 +851,11 @@ namespace DralaRo {
         /// </summary>
         private void FadeInAndOutInformationTextBlock(string messageText) {
             this.mainStatusBarText.Text = messageText;
-            NumericAnimation fadeInAndOutAnimation = new NumericAnimation();
+            ElementDoubleAnimation fadeInAndOutAnimation = new ElementDoubleAnimation();
             fadeInAndOutAnimation.Duration = new System.Windows.Duration(TimeSpan.Parse("00:00:02"));
             fadeInAndOutAnimation.AccelerationRatio = 0.025;
             fadeInAndOutAnimation.DecelerationRatio = 0.975;
-            fadeInAndOutAnimation.AttachTo(this.mainStatusBarText);
+            fadeInAndOutAnimation.TargetElement = this.mainStatusBarText;
             fadeInAndOutAnimation.AutoReverse = true;
             fadeInAndOutAnimation.From = 0;
             fadeInAndOutAnimation.To = 1;

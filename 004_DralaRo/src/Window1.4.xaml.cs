@@ -17,9 +17,9 @@ using System.Windows.Threading;
 using HtmlAgilityPack;
 using LogicNP.FileView;
 using Microsoft.Win32;
-using TalvaBex;
-using MuvUnderCover.Licensing;
-using MuvUnderCover.Properties;
+using DralaRo.ShellExtensions;
+using DralaRo.Licensing;
+using DralaRo.Properties;
 using NLog;
 
 
@@ -154,12 +154,12 @@ namespace DralaRo
                     {
                         string newFileName = "file:///" + @selectedAlbumTrack.Tracks[0].Filename + "|||COVERART|||[00]";
 
-                        Helpers.StartProcess("explorer.exe", newFileName);
+                        A.H.Launch("explorer.exe", newFileName);
                     }
                 }
                 catch (Exception exc)
                 {
-                    Helpers.OutputError("OpenCmdExecuted", exc);
+                    A.H.LogError("OpenCmdExecuted", exc);
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace DralaRo
             }
             catch (Exception exc)
             {
-                Helpers.OutputError("btnAddLocalArtwork_Click", exc);
+                A.H.LogError("btnAddLocalArtwork_Click", exc);
             }
         }
 
@@ -229,7 +229,7 @@ namespace DralaRo
             {
                 if (m_licenseVerificationObj.IsTrial && (Settings.Default.AmazonProductInfoViews > 50 || m_licenseVerificationObj.IsTrialExpired()))
                 {
-                    var blah0 = MessageDialog.Show("Amazon Product Search", "Please Register");
+                    var blah0 = MessageBoxWPF.Show("Amazon Product Search", "Please Register", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                     return;
                 }
 
@@ -246,14 +246,14 @@ namespace DralaRo
                 //DO NOT ADD "http" to url string (can't open that option)
                 if (!string.IsNullOrEmpty(url))
                 {
-                    Helpers.StartUrl(HttpUtility.UrlDecode(url));
+                    A.H.LaunchFileOrURLThreaded(HttpUtility.UrlDecode(url));
                 }
 
             }
             catch (Exception exc)
             {
-                var blah = MessageDialog.Show("No Info");
-                Helpers.OutputError("btnInfoAlbumWebsite_Click", exc);
+                var blah = MessageBoxWPF.Show("Amazon Product Search", "No Info", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
+                A.H.LogError("btnInfoAlbumWebsite_Click", exc);
             }
         }
 

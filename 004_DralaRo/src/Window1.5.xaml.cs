@@ -95,7 +95,7 @@ namespace DralaRo
                 else
                 {
                     // Shown once for each dequeued album; the queue is still drained.
-                    bool? result = CustomMessageBox.Show("This search type is not available.");
+                    bool? result = MessageBoxWPF.Show("Search", "This search type is not available.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
             }
         }

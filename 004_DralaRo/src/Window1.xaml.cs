@@ -137,7 +137,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Utils.LogThis(DebugLog.Exception, ex);
+                A.H.LogError("GetContextMenu", ex);
             }
 
             // Paste Menu item
@@ -182,7 +182,7 @@ namespace DralaRo
                     // icon.
                     string filePathName = System.Windows.Clipboard.GetFileDropList()[0];
                     if (File.Exists(filePathName) &&
-                        Utils.IsValidPictureFileExtension(Path.GetExtension(filePathName)))
+                        IsImageFile(Path.GetExtension(filePathName)))
                     {
                         using (MemoryStream mStream = new MemoryStream(File.ReadAllBytes(filePathName)))
                         {
@@ -205,7 +205,7 @@ namespace DralaRo
                     {
                         if (File.Exists(clipboardImageURL))
                         {
-                            if (Utils.IsValidPictureFileExtension(Path.GetExtension(clipboardImageURL)))
+                            if (IsImageFile(Path.GetExtension(clipboardImageURL)))
                             {
                                 using (MemoryStream mStream = new MemoryStream(File.ReadAllBytes(clipboardImageURL)))
                                 {
@@ -231,7 +231,7 @@ namespace DralaRo
                     // used only if it names an existing file with a picture extension.
                     if (File.Exists(clipboardImageURL))
                     {
-                        if (Utils.IsValidPictureFileExtension(Path.GetExtension(clipboardImageURL)))
+                        if (IsImageFile(Path.GetExtension(clipboardImageURL)))
                         {
                             using (MemoryStream mStream = new MemoryStream(File.ReadAllBytes(clipboardImageURL)))
                             {
@@ -323,7 +323,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Utils.LogThis(DebugLog.Exception, ex);
+                A.H.LogError("GetContextMenu", ex);
             }
             
             // This item is added even when no album is selected, in which case it has no entries
@@ -397,7 +397,7 @@ namespace DralaRo
 
                 if (newAlbum.SearchingStatus == SearchStatus.Exception)
                 {
-                    Utils.TClog("completed without results item " + newAlbum.Album);
+                    A.H.LogMessage("completed without results item " + newAlbum.Album);
                 }
                 newAlbum.SearchingStatus = SearchStatus.Default;
             }
@@ -446,7 +446,7 @@ namespace DralaRo
             Queue <AlbumTrack> queue = originalQueue;
 
             //Display a useful DEBUG message to the log if Debugging is enabled
-            Utils.TClog("Saving Albums' Artwork: " + queue.Count.ToString());
+            A.H.LogMessage("Saving Albums' Artwork: " + queue.Count.ToString());
 
             //Limit if in trial
             if (m_licenseVerificationObj.IsTrial &&
@@ -599,7 +599,7 @@ namespace DralaRo
                     }
                     catch (Exception ex)
                     {
-                        Utils.LogThis("ERROR: iTunes had a problem during the COM object creation. So, I'm not going to update iTunes library tracks in this session.", ex);
+                        A.H.LogError("ERROR: iTunes had a problem during the COM object creation. So, I'm not going to update iTunes library tracks in this session.", ex);
                     }
                 }
             }
@@ -959,7 +959,7 @@ namespace DralaRo
             {
                 if (!String.IsNullOrEmpty(saveArtTrackItem.Filename))
                 {
-                    Utils.LogThis("Error when trying to update the selected album:" + Environment.NewLine +
+                    A.H.LogError("Error when trying to update the selected album:" + Environment.NewLine +
                     saveArtTrackItem.Filename, ex);
                 }
                 // Any failure ends the batch; the album's Filename is logged only when it is
@@ -1048,7 +1048,7 @@ namespace DralaRo
                         if (mayDisplayUserWarn)
                         {
                             //Log the basic exception
-                            Utils.LogThis("The selected or currently saved Album Artwork cannot be saved now.\r\n\r\n\r\n", ex);
+                            A.H.LogError("The selected or currently saved Album Artwork cannot be saved now.\r\n\r\n\r\n", ex);
 
                             //attempt to reset the COM object
                             _itunesApp = null;
@@ -1063,12 +1063,12 @@ namespace DralaRo
                         }
                         else
                         {
-                            Utils.LogThis("The iTunes COM intrerface could not save this album info", ex);
+                            A.H.LogError("The iTunes COM intrerface could not save this album info", ex);
                         }
                     }
                     catch (Exception resetEx)
                     {
-                        Utils.LogThis("The iTunes COM object could not be restarted", resetEx);
+                        A.H.LogError("The iTunes COM object could not be restarted", resetEx);
                     }
                 }
 
