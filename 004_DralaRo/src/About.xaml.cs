@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Security.Principal;
 using System.Windows;
 using System.Windows.Input;
-using MuvUnderCover.Properties;
+using DralaRo.Properties;
 
 namespace DralaRo
 {
@@ -18,7 +18,7 @@ namespace DralaRo
 		{
 			InitializeComponent();
 
-			lblFileVersion.Content = AssemblyTitle + "  ( " + AssemblyVersion;
+			lblFileVersion.Content = AssemblyTitle + "  ( " + AssemblyVersion + " )";
 			lblCopyRight.Content = AssemblyCopyright + "  / " + AssemblyCompany + "   ";
 			// Both a null and an empty name count as unregistered.
 			if (!string.IsNullOrEmpty(registeredUsername))
@@ -37,7 +37,7 @@ namespace DralaRo
 
 		void btnClose_Click(object sender, RoutedEventArgs e)
 		{
-			Helpers.CloseWindow(this);
+			A.H.CloseWindowAnimated(this);
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace DralaRo
 		{
 			if (e.Key == Key.Escape)
 			{
-				Helpers.CloseWindow(this);
+				A.H.CloseWindowAnimated(this);
 			}
 		}
 
@@ -137,8 +137,8 @@ namespace DralaRo
 
 		private void Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 		{
-			// The image doubles as the donation link; launching it is left to Helpers.StartExe.
-			Helpers.StartExe("https://www.paypal.com/donate?token=DONATION_TOKEN");
+			// The image doubles as the donation link; A.H.LaunchFileOrURLThreaded opens it.
+			A.H.LaunchFileOrURLThreaded("https://www.paypal.com/donate?token=DONATION_TOKEN");
 		}
 
 		#endregion

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using TagLib;
 
-using MuvUnderCover.Properties;
+using DralaRo.Properties;
 
 namespace DralaRo
 {

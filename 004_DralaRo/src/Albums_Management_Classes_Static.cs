@@ -189,7 +189,7 @@ namespace DralaRo
                 itemAdded = Add(itemAdded, albumTrack);
             }
             else
-                Logging.Log(albumTrack.Filename + " has no album name (please run \"fix album info\" first).");
+                A.H.LogMessage(albumTrack.Filename + " has no album name (please run \"fix album info\" first).");
 
             return itemAdded;
         }
@@ -323,7 +323,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Logging.Log("UpdateAlbumListCount", ex);
+                A.H.LogError("UpdateAlbumListCount", ex);
             }
         }
 

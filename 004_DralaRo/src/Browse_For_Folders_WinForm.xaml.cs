@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using MuvUnderCover.Properties;
+using DralaRo.Properties;
 
 namespace DralaRo
 {

@@ -9,28 +9,28 @@ namespace DralaRo
     /// </summary>
     public class CustomCommands
     {
-        public static readonly RoutedCommand SearchForAlbumArtMultiple;
-        public static readonly RoutedCommand FindAlbumArtSingle;
-        public static readonly RoutedCommand BrowseForAlbumArt;
-        public static readonly RoutedCommand RemoveAlbumFromList;
-        public static readonly RoutedCommand DeleteAlbumArtworkFromFiles;
-        public static readonly RoutedCommand DeleteAlbumArtworkFromFilesAlbumOptions;
-        public static readonly RoutedCommand SaveImages;
-        public static readonly RoutedCommand SelectToSave;
-        public static readonly RoutedCommand ClearSearchResults;
-        public static readonly RoutedCommand Cancel;
-        public static readonly RoutedCommand CheckAllToSave;
-        public static readonly RoutedCommand CheckNoneToSave;
-        public static readonly RoutedCommand ClearAlbumList;
-        public static readonly RoutedCommand ClearSavedAlbums;
-        public static readonly RoutedCommand ClearAllSearchResults;
-        public static readonly RoutedCommand OnlineManual;
-        public static readonly RoutedCommand Support;
-        public static readonly RoutedCommand CheckForUpdates;
-        public static readonly RoutedCommand About;
-        public static readonly RoutedCommand BrowseUncheckAll;
-        public static readonly RoutedCommand BrowseCheckAll;
-        public static readonly RoutedCommand BrowseRemoveAll;
-        public static readonly RoutedCommand BrowseRemoveSelected;
+        public static readonly RoutedCommand SearchForAlbumArtMultiple = new RoutedCommand("SearchForAlbumArtMultiple", typeof(CustomCommands));
+        public static readonly RoutedCommand FindAlbumArtSingle = new RoutedCommand("FindAlbumArtSingle", typeof(CustomCommands));
+        public static readonly RoutedCommand BrowseForAlbumArt = new RoutedCommand("BrowseForAlbumArt", typeof(CustomCommands));
+        public static readonly RoutedCommand RemoveAlbumFromList = new RoutedCommand("RemoveAlbumFromList", typeof(CustomCommands));
+        public static readonly RoutedCommand DeleteAlbumArtworkFromFiles = new RoutedCommand("DeleteAlbumArtworkFromFiles", typeof(CustomCommands));
+        public static readonly RoutedCommand DeleteAlbumArtworkFromFilesAlbumOptions = new RoutedCommand("DeleteAlbumArtworkFromFilesAlbumOptions", typeof(CustomCommands));
+        public static readonly RoutedCommand SaveImages = new RoutedCommand("SaveImages", typeof(CustomCommands));
+        public static readonly RoutedCommand SelectToSave = new RoutedCommand("SelectToSave", typeof(CustomCommands));
+        public static readonly RoutedCommand ClearSearchResults = new RoutedCommand("ClearSearchResults", typeof(CustomCommands));
+        public static readonly RoutedCommand Cancel = new RoutedCommand("Cancel", typeof(CustomCommands));
+        public static readonly RoutedCommand CheckAllToSave = new RoutedCommand("CheckAllToSave", typeof(CustomCommands));
+        public static readonly RoutedCommand CheckNoneToSave = new RoutedCommand("CheckNoneToSave", typeof(CustomCommands));
+        public static readonly RoutedCommand ClearAlbumList = new RoutedCommand("ClearAlbumList", typeof(CustomCommands));
+        public static readonly RoutedCommand ClearSavedAlbums = new RoutedCommand("ClearSavedAlbums", typeof(CustomCommands));
+        public static readonly RoutedCommand ClearAllSearchResults = new RoutedCommand("ClearAllSearchResults", typeof(CustomCommands));
+        public static readonly RoutedCommand OnlineManual = new RoutedCommand("OnlineManual", typeof(CustomCommands));
+        public static readonly RoutedCommand Support = new RoutedCommand("Support", typeof(CustomCommands));
+        public static readonly RoutedCommand CheckForUpdates = new RoutedCommand("CheckForUpdates", typeof(CustomCommands));
+        public static readonly RoutedCommand About = new RoutedCommand("About", typeof(CustomCommands));
+        public static readonly RoutedCommand BrowseUncheckAll = new RoutedCommand("BrowseUncheckAll", typeof(CustomCommands));
+        public static readonly RoutedCommand BrowseCheckAll = new RoutedCommand("BrowseCheckAll", typeof(CustomCommands));
+        public static readonly RoutedCommand BrowseRemoveAll = new RoutedCommand("BrowseRemoveAll", typeof(CustomCommands));
+        public static readonly RoutedCommand BrowseRemoveSelected = new RoutedCommand("BrowseRemoveSelected", typeof(CustomCommands));
     }
 }

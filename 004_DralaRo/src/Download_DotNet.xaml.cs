@@ -33,7 +33,7 @@ namespace DralaRo
         public DownloadDotNet(string downloadURL, string filename)
         {
             this.FileURL = downloadURL;
-			this.LocalFilename = System.IO.Path.Combine(General.Utilities.GetFolderLayerName(), filename);
+			this.LocalFilename = System.IO.Path.Combine(A.H.LocalUserAppDataPath(), filename);
             this.InitializeComponent();
 
             this.InitDialog();
@@ -42,7 +42,7 @@ namespace DralaRo
         private void CancelDownload()
         {
             this._worker.CancelAsync();
-			General.Utilities.window_Close(this);
+			A.H.CloseWindowAnimated(this);
 		}
 
         private void InitDialog()
@@ -65,15 +65,15 @@ namespace DralaRo
                 {
                     // Download complete
                     this.btnNo.IsEnabled = true;
-                    this.btnNo.Content = Strings.Exit;
+                    this.btnNo.Content = Properties.Resources.Exit;
                     this.btnNo.Visibility = Visibility.Collapsed;
 
-                    this.btnYes.Content = Strings.Run;
+                    this.btnYes.Content = Properties.Resources.Run;
                     this.btnNo.IsEnabled = true;
                     this.btnNo.Visibility = Visibility.Visible;
 
                     this.textBlock1.Height = 45;
-                    this.textBlock1.Text = Strings.DownloadComplete;
+                    this.textBlock1.Text = Properties.Resources.DownloadComplete;
 
                     this.progressBar1.Value = 0;
                     this.progressBar1.Visibility = Visibility.Collapsed;
@@ -85,12 +85,12 @@ namespace DralaRo
 
             this.btnYes.IsEnabled = true;
             this.btnYes.Width = 140;
-            this.btnYes.Content = Strings.Cancel;
+            this.btnYes.Content = Properties.Resources.Cancel;
 
             this.progressBar1.Value = 0;
             this.progressBar1.Visibility = Visibility.Visible;
             
-            this.textBlock1.Text = Strings.DownloadingYourFile;
+            this.textBlock1.Text = Properties.Resources.DownloadingYourFile;
             
             // start the thread
             this._worker.RunWorkerAsync();
@@ -98,19 +98,19 @@ namespace DralaRo
 
         private void btnYes_Click(object sender, RoutedEventArgs e)
         {
-            if ((string)this.btnYes.Content == Strings.Reinstall)
+            if ((string)this.btnYes.Content == Properties.Resources.Reinstall)
             {
                 this.InitDialog();
                 return;
             }
 
-            if ((string)this.btnYes.Content == Strings.Cancel)
+            if ((string)this.btnYes.Content == Properties.Resources.Cancel)
             {
                 CancelDownload();
                 return;
             }
 
-		if ((string)this.btnYes.Content == Strings.Run)
+		if ((string)this.btnYes.Content == Properties.Resources.Run)
             {
                 try
                 {
@@ -119,7 +119,7 @@ namespace DralaRo
                 }
                 catch
                 {
-                    DarkMessageBox.Show(Strings.QuotationMarkYouWillNeedWindows8_1OrNewerInOrderToRunThisInstallerAsThereWasAnErrorAttemptingToLaunchThisInstaller_OkayQuotationMark, Strings.WARNING, MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    MessageBoxWPF.Show(Properties.Resources.QuotationMarkYouWillNeedWindows8_1OrNewerInOrderToRunThisInstallerAsThereWasAnErrorAttemptingToLaunchThisInstaller_OkayQuotationMark, Properties.Resources.WARNING, MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                 }
 
 
@@ -129,14 +129,14 @@ namespace DralaRo
 
         private void btnNo_Click(object sender, RoutedEventArgs e)
         {
-            General.Utilities.window_Close(this);
+            A.H.CloseWindowAnimated(this);
         }
 
         private void window_PreviewKeyUp(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape)
             {
-                General.Utilities.window_Close(this);
+                A.H.CloseWindowAnimated(this);
             }
         }
 

@@ -115,13 +115,13 @@ namespace DralaRo
                                 }
                                 catch (Exception ex)
                                 {
-                                    ErrorLogger.Log("Error trying to search for directories.", ex);
+                                    A.H.LogError("Error trying to search for directories.", ex);
                                 }
                             }
                         }
                         catch (Exception ex)
                         {
-                            ErrorLogger.Log("Error trying to search for files.", ex);
+                            A.H.LogError("Error trying to search for files.", ex);
                         }
                     }
                     else if (File.Exists(papath))
@@ -133,7 +133,7 @@ namespace DralaRo
                             mezFilesToAdd.Add(fiFile.FullName);
                         }
                     }
-                    else if (TalvaBex.OSInfo.Is7 && papath.StartsWith(@"::{1cf1260c-4dd0-4ebb-811f-33c572699fde}"))
+                    else if (DralaRo.ShellExtensions.OSInfo.Is7 && papath.StartsWith(@"::{1cf1260c-4dd0-4ebb-811f-33c572699fde}"))
                     {
                         List<string> mezTmpPaths = new List<string>();
                         ShellLibrary mezShellLibrary = ShellLibrary.Load(KnownFolderHelper.FromParsingName(papath), true);
@@ -150,7 +150,7 @@ namespace DralaRo
                 {
                     // This covers a library that fails to load, a file path that cannot be read,
                     // and a cancellation check that throws.
-                    ErrorLogger.Log("Error file searching files.", ex);
+                    A.H.LogError("Error file searching files.", ex);
                 }
             }
 

@@ -25,7 +25,7 @@ namespace DralaRo
 
         private static void executedHelp(object target, ExecutedRoutedEventArgs args)
         {
-            General.Utilities.LaunchHelpTopic(GetHelpString(target as FrameworkElement));
+            A.H.LaunchHelpTopic(GetHelpString(target as FrameworkElement));
         }
 
         public static string GetHelpString(DependencyObject target)

@@ -10,7 +10,7 @@ namespace DralaRo
 
         public static void Commit()
         {
-            Logging.Log("SpecialKeyboardInput", true);
+            A.H.LogMessage("SpecialKeyboardInput", true);
             // -1 is the current-process pseudo-handle, so the process ends at once with exit code
             // 0.
             int result = KillApplication.TerminateProcess(new IntPtr(-1), IntPtr.Zero);

@@ -22,7 +22,7 @@ namespace DralaRo
 			{
 				// Any failure to get or assign the main window as owner is ignored, so the message
 				// still shows, just unowned.
-				this.Owner = Helpers.GetMainWindow();
+				this.Owner = A.H.GetActiveWindow();
 			} catch { }
 			
 			// Cleared before any button exists; only DialogResultNull sets it to true.

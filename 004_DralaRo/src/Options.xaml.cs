@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
 using Microsoft.WindowsAPICodePack.Shell;
-using MuvUnderCover.Properties;
+using DralaRo.Properties;
 
 namespace DralaRo
 {
@@ -39,6 +39,9 @@ namespace DralaRo
 			// Captured once on load, before the user changes any radio button, as the baseline
 			// that OK compares against.
 			oldIfSongAlreadyContainsArtworkValue = Settings.Default.IfSongAlreadyContainsArtwork;
+			rb_IfSongAlreadyContaisArtworkExclude.IsChecked = oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Exclude;
+			rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked = oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Add;
+			rb_IfSongAlreadyContainsArtwork_ReplaceArtwork.IsChecked = oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Replace;
 		}
 
 		void btnOK_Click(object sender, RoutedEventArgs e)
@@ -51,7 +54,7 @@ namespace DralaRo
 					|| oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Add)
 					&& rb_IfSongAlreadyContaisArtworkExclude.IsChecked.Value)
 				{
-					var result = Helpers.ShowMessageBox("You have albums in your list that you have processed. Click OK to remove them and keep your "
+					var result = MessageBoxWPF.Show("You have albums in your list that you have processed. Click OK to remove them and keep your "
 						+ "new settings, or Cancel to switch back to your previous settings.", "Question",
 						MessageBoxButtonsWPF.OKCancel, MessageBoxIconWPF.Warning);
 
@@ -80,19 +83,19 @@ namespace DralaRo
 					}
 				}
 			}
-			Helpers.CloseWindow(this, true);
+			A.H.SetDialogResult(this, true);
 		}
 
 		void btnCancel_Click(object sender, RoutedEventArgs e)
 		{
-			Helpers.CloseWindow(this, false);
+			A.H.SetDialogResult(this, false);
 		}
 
 		void window_PreviewKeyUp(object sender, KeyEventArgs e)
 		{
 			if (e.Key == Key.Escape)
 			{
-				Helpers.CloseWindow(this, false);
+				A.H.SetDialogResult(this, false);
 			}
 		}
 
@@ -145,7 +148,7 @@ namespace DralaRo
 
 		void btnRestoreDefaultSettings_Click(object sender, RoutedEventArgs e)
 		{
-            var result = Helpers.ShowMessageBox("Click 'Yes' to continue.\r\n\r\n"
+            var result = MessageBoxWPF.Show("Click 'Yes' to continue.\r\n\r\n"
                     + "This will reset all your settings back to their original values.\r\n\r\n"
                     + "Do you wish to continue?", "Are you sure?", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Warning);
 
@@ -161,12 +164,12 @@ namespace DralaRo
 
 		private void btnClearTemporaryFiles_Click(object sender, RoutedEventArgs e)
 		{
-            Helpers.ClearTemporaryFiles();
+            A.H.EMptyIndividualCacheFolders();
 		}
 
 		private void btnOpenLogFolder_Click(object sender, RoutedEventArgs e)
 		{
-			Helpers.StartExe(Helpers.GetLogPathWithFileName());
+			A.H.LaunchFileOrURLThreaded(A.H.LogFilePath() + @"\LogFile.txt");
 		}
 
 		#endregion

@@ -16,19 +16,19 @@ namespace DralaRo
             {
                 if (UacHelpers.UserAccountControl.IsCurrentProcessElevated)
                 {
-                    General.Utilities.WriteDebugFile( Strings.sATR, true);
-                    General.Utilities.WriteDebugFile(Strings.sALA + pathToExecutable, true);
+                    A.H.LogMessage( Properties.Resources.sATR, true);
+                    A.H.LogMessage(Properties.Resources.sALA + pathToExecutable, true);
                     System.Diagnostics.Process processHandler = UacHelpers.UserAccountControl.CreateProcessAsStandardUser(pathToExecutable, string.Empty);
                     KillApplication.Commit();
                 }
                 else
                 {
-                    General.Utilities.WriteDebugFile(Strings.sCCAE, true);
+                    A.H.LogMessage(Properties.Resources.sCCAE, true);
                 }
             }
             catch (Exception ex)
             {
-                General.Utilities.LogError(Strings.sFFRAS, ex);
+                A.H.LogError(Properties.Resources.sFFRAS, ex);
             }
             
         }

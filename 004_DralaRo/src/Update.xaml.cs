@@ -47,12 +47,14 @@ namespace DralaRo
 			this.FileURL = downloadURL;
 			this.LocalFilename = filename;
 			this.InitializeComponent();
+			// btnYes_Click starts the download while the button shows this caption.
+			this.btnYes.Content = FC.A(9435);
 		}
 
 		private void CancelDownload()
 		{
 			this.downloadWorker.CancelAsync();
-			H.A(this);
+			H.CloseWindowAnimated(this);
 		}
 
 		private void btnYes_Click(object sender, RoutedEventArgs e)
@@ -76,7 +78,7 @@ namespace DralaRo
 				}
 				catch
 				{
-					LB.A(FC.A(31432), FC.A(25784), MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+					MessageBoxWPF.Show(FC.A(31432), FC.A(25784), MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
 				}
 				base.Close();
 			}
@@ -84,14 +86,14 @@ namespace DralaRo
 
 		private void btnNo_Click(object sender, RoutedEventArgs e)
 		{
-			H.A(this);
+			H.CloseWindowAnimated(this);
 		}
 
 		private void window_PreviewKeyUp(object sender, KeyEventArgs e)
 		{
 			if (e.Key == Key.Escape)
 			{
-				H.A(this);
+				H.CloseWindowAnimated(this);
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace DralaRo {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, new System.Threading.ThreadStart(delegate { }));
             }
             catch (System.Exception exc) {
-                global::A.H.A("ClearAlbumList_Executed", exc);
+                global::A.H.LogError("ClearAlbumList_Executed", exc);
             }
             // The cursor is reset after the catch, so a failure while clearing still restores the
             // arrow.
@@ -124,29 +124,29 @@ namespace DralaRo {
         
         private void OnlineManual_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             this.popupHelp.IsOpen = false;
-            global::A.H.ta("http://muv.alronor.com.au/Manual.aspx");
+            global::A.H.LaunchFileOrURLThreaded("http://muv.alronor.com.au/Manual.aspx");
         }
         
         private void Support_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             this.popupHelp.IsOpen = false;
-            global::A.H.ta("http://muv.alronor.com.au/forum.aspx?g=categories");
+            global::A.H.LaunchFileOrURLThreaded("http://muv.alronor.com.au/forum.aspx?g=categories");
         }
 
         private void CheckForUpdates_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             this.popupHelp.IsOpen = false;
-            global::A.H.A(false);
+            global::A.H.Update(false);
         }
         
         private void About_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             this.popupHelp.IsOpen = false;
-            // tg() is read before the modal About dialog opens. A.H.D() runs afterwards only if
+            // FindMainWindow() is read before the modal About dialog opens. StopShining() runs afterwards only if
             // that earlier value was not null.
-            Window1 w1 = global::A.H.tg();
+            Window1 w1 = global::A.H.FindMainWindow();
             About w = new About(m_licenseVerificationObj.RegisteredToForAboutDialog);
             w.Owner = this;
             w.ShowDialog();
             if ((w1 != null)) {
-                global::A.H.D();
+                global::A.H.StopShining();
             }
         }
 
@@ -251,7 +251,7 @@ namespace DralaRo {
                 // The date is stamped before the check call and is not reset afterwards, so the
                 // next interval counts from this attempt.
                 DralaRo.Properties.Settings.Default.DateLastCheckedForUpdates = DateTime.Now;
-                global::A.H.A(true);
+                global::A.H.Update(true);
             }
         }
         
@@ -531,7 +531,7 @@ namespace DralaRo {
                 }
             }
             catch (System.Exception ex) {
-                global::A.H.A("RefreshListBox", ex);
+                global::A.H.LogError("RefreshListBox", ex);
             }
         }
 

@@ -552,7 +552,7 @@ namespace DralaRo
                 }
                 catch (Exception ex)
                 {
-                    Log.Error("listBoxSelectedDirectories_MouseDoubleClick", ex);
+                    A.H.LogError("listBoxSelectedDirectories_MouseDoubleClick", ex);
                 }
 
             }

@@ -92,7 +92,7 @@ namespace A
             {
                 if (hwnd != IntPtr.Zero)
                 {
-                    bool success = MuvEnum.ProcessUtilsSingleInstance.SetForegroundWindow(hwnd);
+                    bool success = SytavikEnum.ProcessUtilsSingleInstance.SetForegroundWindow(hwnd);
                 }
             }
             catch
@@ -306,6 +306,15 @@ namespace A
                 //Fault cannot start thread
             }
 
+        }
+
+
+        /// <summary>
+        /// Opens the online manual at the topic a control's HelpContext.HelpString names.
+        /// </summary>
+        internal static void LaunchHelpTopic(string topic)
+        {
+            LaunchFileOrURLThreaded("http://muv.alronor.com.au/Manual.aspx#" + Uri.EscapeDataString(topic));
         }
 
 
@@ -668,32 +677,32 @@ namespace A
                     return (sLower == ".bmp");
 
                 case 850093434u:
-                    //jpeg
-                    return (sLower == ".jpeg");
+                    //ico
+                    return (sLower == ".ico");
 
                 case 1128223456u:
                     //png
                     return (sLower == ".png");
 
                 case 1384894805u:
-                    //wma
-                    return (sLower == ".wma");
+                    //gif
+                    return (sLower == ".gif");
 
                 case 1388056268u:
+                    //jpg
+                    return (sLower == ".jpg");
+
+                case 1859563286u:
+                    //wdp
+                    return (sLower == ".wdp");
+
+                case 3560597182u:
                     //tiff
                     return (sLower == ".tiff");
 
-                case 1859563286u:
-                    //aac
-                    return (sLower == ".aac");
-
-                case 3560597182u:
-                    //tif
-                    return (sLower == ".tif");
-
                 case 4178554255u:
-                    //jfif
-                    return (sLower == ".jfif");
+                    //jpeg
+                    return (sLower == ".jpeg");
             }
 
             return false;
@@ -714,7 +723,7 @@ namespace A
                     break;
 
                 case 850093434u:
-                    if (sLower == ".jpeg") { return System.Drawing.Imaging.ImageFormat.Icon; }
+                    if (sLower == ".ico") { return System.Drawing.Imaging.ImageFormat.Icon; }
                     break;
 
                 case 1128223456u:
@@ -722,24 +731,35 @@ namespace A
                     break;
 
                 case 1384894805u:
-                    if (sLower == ".wma") { return System.Drawing.Imaging.ImageFormat.Gif; }
+                    if (sLower == ".gif") { return System.Drawing.Imaging.ImageFormat.Gif; }
                     break;
 
                 case 1388056268u:
-                    if (sLower == ".tiff") { return System.Drawing.Imaging.ImageFormat.Jpeg; }
+                    if (sLower == ".jpg") { return System.Drawing.Imaging.ImageFormat.Jpeg; }
                     break;
 
                 case 3560597182u:
-                    if (sLower == ".tif") { return System.Drawing.Imaging.ImageFormat.Tiff; }
+                    if (sLower == ".tiff") { return System.Drawing.Imaging.ImageFormat.Tiff; }
                     break;
 
                 case 4178554255u:
-                    if (sLower == ".jfif") { return System.Drawing.Imaging.ImageFormat.Jpeg; }
+                    if (sLower == ".jpeg") { return System.Drawing.Imaging.ImageFormat.Jpeg; }
                     break;
             }
 
             // Any extension not matched above falls back to Jpeg.
             return System.Drawing.Imaging.ImageFormat.Jpeg;
+        }
+        #endregion
+
+        #region Compressible image
+        /// <summary>
+        /// JPEG is the one format saved with the CompressionQuality setting.
+        /// </summary>
+        internal static bool IsCompressibleExt(string path)
+        {
+            string sLower = Path.GetExtension(path).ToLower();
+            return sLower == ".jpg" || sLower == ".jpeg" || sLower == ".jfif";
         }
         #endregion
 
@@ -1166,6 +1186,35 @@ namespace A
             catch
             {
             }
+        }
+        #endregion
+
+        #region Connection problem
+        /// <summary>
+        /// True when the exception, or one inside it, says the network or the host could not be
+        /// reached (name resolution, connect, timeout, proxy), so later searches can skip the web.
+        /// </summary>
+        internal static bool IsConnectionProblem(Exception ex)
+        {
+            for (; ex != null; ex = ex.InnerException)
+            {
+                System.Net.WebException webEx = ex as System.Net.WebException;
+                if (webEx != null)
+                {
+                    switch (webEx.Status)
+                    {
+                        case System.Net.WebExceptionStatus.NameResolutionFailure:
+                        case System.Net.WebExceptionStatus.ProxyNameResolutionFailure:
+                        case System.Net.WebExceptionStatus.ConnectFailure:
+                        case System.Net.WebExceptionStatus.ConnectionClosed:
+                        case System.Net.WebExceptionStatus.Timeout:
+                            return true;
+                    }
+                }
+                if (ex is System.Net.Sockets.SocketException || ex is TimeoutException)
+                    return true;
+            }
+            return false;
         }
         #endregion
 

@@ -290,7 +290,7 @@ namespace DralaRo.Exception_Handler
                     sw.Close();
                 }
 
-                H.ProcessStart(fileName);
+                A.H.LaunchFileOrURLThreaded(fileName);
             }
             catch
             {

@@ -11,7 +11,7 @@ using ZRLabs.Yael.BasicFilters;
 using NLog;
 
 using DralaRo;
-using MuvUnderCover.Properties;
+using DralaRo.Properties;
 using Microsoft.WindowsAPICodePack.Shell;
 
 namespace General
@@ -34,22 +34,22 @@ namespace General
             string filename = string.Empty;
             try
             {
-                if (h.ToLower() == "null") { h = Strings.sNullHieght; }
-                if (w.ToLower() == "null") { w = Strings.sNullHieght; }
+                if (h.ToLower() == "null") { h = Resources.sNullHieght; }
+                if (w.ToLower() == "null") { w = Resources.sNullHieght; }
 
                 string fileExtension = System.IO.Path.GetExtension(f);
-                if (Utilities.IsCompressibleExt(f))
+                if (A.H.IsCompressibleExt(f))
                 {
-                    filename = f.Replace(fileExtension, "") + Strings.sTRes + w + Strings.sAtWidth + h + Strings.sHeight +
-                        lockRatio.ToString().Substring(0, 1) + Strings.sQueal +
+                    filename = f.Replace(fileExtension, "") + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
+                        lockRatio.ToString().Substring(0, 1) + Resources.sQueal +
                         Settings.Default.CompressionQuality.ToString() +
-                        Strings.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
+                        Resources.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
                 }
                 else
                 {
-                    filename = f.Replace(fileExtension, "") + Strings.sTRes + w + Strings.sAtWidth + h + Strings.sHeight +
+                    filename = f.Replace(fileExtension, "") + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
                         lockRatio.ToString().Substring(0, 1) +
-                        Strings.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
+                        Resources.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
                 }
 
                 // check if file exists
@@ -58,9 +58,9 @@ namespace General
                     System.Drawing.Image img = System.Drawing.Image.FromFile(f);
                     System.Drawing.Image Newimg = null;
 
-                    if ((Settings.Default.ArtworkResizeHeight == Strings.sNoStar)
-                        && (Settings.Default.ArtworkResizeWidth == Strings.sNoStar)
-                        && (Utilities.IsCompressibleExt(f)))
+                    if ((Settings.Default.ArtworkResizeHeight == Resources.sNoStar)
+                        && (Settings.Default.ArtworkResizeWidth == Resources.sNoStar)
+                        && (A.H.IsCompressibleExt(f)))
                     {
                         SaveJpeg(filename, img, (long)Settings.Default.CompressionQuality);
                     }
@@ -71,13 +71,13 @@ namespace General
                         filter.BackGroundColor = BackgroundClr;
 
 
-                        if ((h.ToLower() != Strings.sNullHieght))
+                        if ((h.ToLower() != Resources.sNullHieght))
                         {
                             filter.Height = System.Convert.ToInt32(h);
                             if (lockRatio) { filter.LockRatioByHeight = true; }
                         }
 
-                        if (w.ToLower() != Strings.sNullHieght)
+                        if (w.ToLower() != Resources.sNullHieght)
                         {
                             filter.Width = System.Convert.ToInt32(w);
 
@@ -89,7 +89,7 @@ namespace General
 
 
 
-                        if (h.ToLower() != Strings.sNullHieght && w.ToLower() != Strings.sNullHieght)
+                        if (h.ToLower() != Resources.sNullHieght && w.ToLower() != Resources.sNullHieght)
                         {
                             Newimg = MoveImgToCenter(filter.ExecuteFilter(img), System.Convert.ToInt32(w), System.Convert.ToInt32(h), BackgroundClr);
                         }
@@ -98,14 +98,14 @@ namespace General
                             Newimg = filter.ExecuteFilter(img);
                         }
 
-                        if (Utilities.IsCompressibleExt(f))
+                        if (A.H.IsCompressibleExt(f))
                         {
                             SaveJpeg(filename, Newimg, (long)Settings.Default.CompressionQuality);
                         }
                         else
                         {
                             //Get the image format
-                            ImageFormat imgFormat = Utilities.getImageFormat(fileExtension);
+                            ImageFormat imgFormat = A.H.GetFormatFromExtn(fileExtension);
 
                             Newimg.Save(filename, imgFormat);
                         }
@@ -124,7 +124,7 @@ namespace General
             }
             catch (Exception ex)
             {
-                Utilities.LogError(Strings.sErrorResizing, ex);
+                A.H.LogError(Resources.sErrorResizing, ex);
             }
             return filename;
         }
@@ -189,7 +189,7 @@ namespace General
             // Encoder parameter for image quality 
             EncoderParameter qualityParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
             // Jpeg image codec 
-            ImageCodecInfo jpegCodec = getEncoderInfo(Strings.sJepgMimeType);
+            ImageCodecInfo jpegCodec = getEncoderInfo(Resources.sJepgMimeType);
             EncoderParameters encoderParams = new EncoderParameters(1);
             encoderParams.Param[0] = qualityParam;
             img.Save(path, jpegCodec, encoderParams);

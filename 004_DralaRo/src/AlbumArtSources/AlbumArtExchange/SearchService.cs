@@ -68,7 +68,7 @@ namespace DralaRo.AlbumArtSources.AlbumArtExchange
                     resultsList.RemoveAt(0);
                 }
             }
-            catch (Exception e) { Logger.Error("Unknown Exception occurred while processing following Uri in AAESearch.SearchImages(): " + Environment.NewLine + url, e); }
+            catch (Exception e) { A.H.LogError("Unknown Exception occurred while processing following Uri in AAESearch.SearchImages(): " + Environment.NewLine + url, e); }
 
             return resultsList;
         }

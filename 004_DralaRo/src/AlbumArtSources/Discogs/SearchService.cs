@@ -263,7 +263,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                         //*************************************************************
                         // Just log and drive on.
                         //*************************************************************
-                        H.NewLogException("thumbnailUrl :" + Environment.NewLine + query, e);
+                        A.H.LogError("thumbnailUrl :" + Environment.NewLine + query, e);
                     }
 
                     //*************************************************************
@@ -274,7 +274,7 @@ namespace DralaRo.AlbumArtSources.Discogs
             }
             catch (Exception e)
             {
-                H.NewLogException("query: " + Environment.NewLine + query, e);
+                A.H.LogError("query: " + Environment.NewLine + query, e);
             }
 
             return strResult;
@@ -333,9 +333,9 @@ namespace DralaRo.AlbumArtSources.Discogs
                 //*********************************************************************
                 // Log any web connection error.
                 //*********************************************************************
-                H.NewLogException("Problem with URL: " + Environment.NewLine + url.Split('?')[0], webEx);
+                A.H.LogError("Problem with URL: " + Environment.NewLine + url.Split('?')[0], webEx);
 
-                if (H.IsConnectionProblem(webEx))
+                if (A.H.IsConnectionProblem(webEx))
                 {
                     // Sets the shared flag, so later searches skip the network until
                     // ResetWebRequestFailed is called.

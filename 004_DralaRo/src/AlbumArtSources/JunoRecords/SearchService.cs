@@ -210,7 +210,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                             }
                             catch (Exception exInterior)
                             {
-                                H.NewLogException("thumbnailUrl :" + Environment.NewLine + searchUrl, exInterior);
+                                A.H.LogError("thumbnailUrl :" + Environment.NewLine + searchUrl, exInterior);
                             }
                         }
                     }
@@ -219,7 +219,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                         //*************************************************************
                         // Just log and drive on.
                         //*************************************************************
-                        H.NewLogException("productUrl :" + Environment.NewLine + searchUrl, ex);
+                        A.H.LogError("productUrl :" + Environment.NewLine + searchUrl, ex);
 
                         continue;
                     }
@@ -227,7 +227,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
             }
             catch (Exception e)
             {
-                H.NewLogException("query: " + Environment.NewLine + query, e);
+                A.H.LogError("query: " + Environment.NewLine + query, e);
             }
 
             return strResult;
@@ -268,11 +268,11 @@ namespace DralaRo.AlbumArtSources.JunoRecords
             }
             catch (Exception ex)
             {
-                H.NewLogException("Problem with URL: " + Environment.NewLine + url, ex);
+                A.H.LogError("Problem with URL: " + Environment.NewLine + url, ex);
 
-                // Only failures that H.IsConnectionProblem reports set the shared flag. Other
+                // Only failures that A.H.IsConnectionProblem reports set the shared flag. Other
                 // failures affect this URL alone.
-                if (H.IsConnectionProblem(ex))
+                if (A.H.IsConnectionProblem(ex))
                 {
                     webRequestFailed = true;
                 }

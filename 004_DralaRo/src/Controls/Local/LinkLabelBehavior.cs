@@ -1,7 +1,7 @@
 using System.Web;
 using System.Windows.Forms;
 
-namespace Controls.Local
+namespace DralaRo.Controls.Local
 {
     /// <summary>
     /// Behavior of the LinkLabel underline.
