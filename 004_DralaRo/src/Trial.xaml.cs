@@ -4,7 +4,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using A;
-using MuvUnderCover.Properties;
+using DralaRo.Properties;
 
 namespace DralaRo
 {
@@ -15,7 +15,7 @@ namespace DralaRo
     {
         /// <summary>
         /// The caller reads dialogResult after the window closes. It starts as Continue, and each
-        /// button overwrites it.
+        /// button sets it and closes the window.
         /// </summary>
         public enum TrialDialogResult
         {
@@ -39,7 +39,7 @@ namespace DralaRo
         /// </summary>
         public Trial(int trialAmountSaved)
         {
-            Owner = UUCclass.CurrentForm;
+            Owner = H.GetActiveWindow();
             InitializeComponent();
             TrialAmountSaved = trialAmountSaved;
 
@@ -54,23 +54,23 @@ namespace DralaRo
 
         void SetTrialProgressBar()
         {
-            textBlockAmtLimit.Text = "The " + UUCclass.MAX_SAVE_LIMIT + " album trial limit has been reached.";
+            textBlockAmtLimit.Text = "The " + H.AlbumArtLimit + " album trial limit has been reached.";
 
             // The bar never goes past full. With a limit of 50 and 63 saved, it shows 50 of 50.
-            if (TrialAmountSaved > UUCclass.MAX_SAVE_LIMIT)
+            if (TrialAmountSaved > H.AlbumArtLimit)
             {
-                progressBarTrial.Maximum = UUCclass.MAX_SAVE_LIMIT;
-                progressBarTrial.Value = UUCclass.MAX_SAVE_LIMIT;
+                progressBarTrial.Maximum = H.AlbumArtLimit;
+                progressBarTrial.Value = H.AlbumArtLimit;
             }
             else
             {
-                progressBarTrial.Maximum = UUCclass.MAX_SAVE_LIMIT;
+                progressBarTrial.Maximum = H.AlbumArtLimit;
                 progressBarTrial.Value = TrialAmountSaved;
             }
 
             // Reaching the limit exactly already counts as reached. _noLimit set here moves the
             // initial focus to Buy Now.
-            if (UUCclass.MAX_SAVE_LIMIT <= TrialAmountSaved)
+            if (H.AlbumArtLimit <= TrialAmountSaved)
             {
                 textBlockTrial.Text = "You've already saved " + TrialAmountSaved +
                                       " album images.\r\rAll of the benefits of the full version (including saving " +
@@ -85,7 +85,7 @@ namespace DralaRo
             else
             {
                 textBlockTrial.Text = TrialAmountSaved +
-                                      " album images have been saved. \r\rAfter saving " + UUCclass.MAX_SAVE_LIMIT +
+                                      " album images have been saved. \r\rAfter saving " + H.AlbumArtLimit +
                                       " album images, all further album image saves will be disabled. In other words, if you click 'Save...' it will clear your current album list and do nothing else. You will still be able to crop, search for, and save album images to your Desktop.\r\rIf you want to enjoy all of the benefits of the full version (including saving an unlimited number of album images at a time), it's only $14.95.";
                 buttonBuyNow.FontWeight = FontWeights.Bold;
                 buttonContinue.FontWeight = FontWeights.Bold;
@@ -113,16 +113,19 @@ namespace DralaRo
         private void btnActivate_Click(object sender, RoutedEventArgs e)
         {
             dialogResult = TrialDialogResult.Activate;
+            Close();
         }
 
         private void btnBuyNow_Click(object sender, RoutedEventArgs e)
         {
             dialogResult = TrialDialogResult.BuyNow;
+            Close();
         }
 
         private void btnMoreInfo_Click(object sender, RoutedEventArgs e)
         {
             dialogResult = TrialDialogResult.MoreInfo;
+            Close();
         }
 
         private void window_Loaded(object sender, RoutedEventArgs e)
