@@ -12,6 +12,9 @@ namespace DralaRo.Properties
 
         public static Settings Default { get { return defaultInstance; } }
 
+        [UserScopedSetting, DefaultSettingValue("http://127.0.0.1:8080/activation.vendor.example/activate")]
+        public string ActivationServerUrl { get { return (string)this["ActivationServerUrl"]; } set { this["ActivationServerUrl"] = value; } }
+
         [UserScopedSetting, DefaultSettingValue("AlbumArtist")]
         public string AlbumListSortedBy { get { return (string)this["AlbumListSortedBy"]; } set { this["AlbumListSortedBy"] = value; } }
 
