@@ -1,7 +1,8 @@
 namespace DralaRo
 {
     /// <summary>
-    /// Implicit values 0 to 4. AAE is the default.
+    /// Implicit values 0 to 6. AAE is the default. YAHOO and AKAMAI name the cache files of the
+    /// Yahoo results and of the merged secondary results.
     /// </summary>
     public enum AdditionalSearchSources
     {
@@ -9,6 +10,8 @@ namespace DralaRo
         ACDC,
         DISC,
         GIS,
-        JUNO
+        JUNO,
+        YAHOO,
+        AKAMAI
     }
 }

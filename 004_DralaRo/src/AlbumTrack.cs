@@ -41,6 +41,7 @@ namespace DralaRo
         private int mImageIndexSelectedToSaveUndo;
         private bool mIsSelectedToSave;
         private FindAlbumArtStatus mFindingAlbumArtStatus;
+        private bool mIsEditing;
         public List<AlbumTrack> Tracks = new List<AlbumTrack>();
 
         public AlbumTrack(TagLib.File tagFile)
@@ -104,6 +105,34 @@ namespace DralaRo
         public bool IsITunesInfoUpdated { get; set; }
 
         public string Filename { get; set; }
+
+        public SearchSource SourceUsed { get; set; }
+
+        /// <summary>
+        /// Milliseconds recorded by the last search, overall and per secondary source; 0 until that
+        /// search has run. The search reads a nonzero value as that source's results being cached.
+        /// </summary>
+        public int MillisecondsSinceLastSearch { get; set; }
+        public int MillisecondsSinceLastYahooSearch { get; set; }
+        public int MillisecondsSinceLastJunoSearch { get; set; }
+        public int MillisecondsSinceLastAAESearch { get; set; }
+        public int MillisecondsSinceLastGISSearch { get; set; }
+
+        /// <summary>
+        /// Whether the album's names are being edited in the list.
+        /// </summary>
+        public bool IsEditing
+        {
+            get
+            {
+                return mIsEditing;
+            }
+            set
+            {
+                this.mIsEditing = value;
+                this.NotifyPropertyChanged("IsEditing");
+            }
+        }
 
         /// <summary>
         /// Both dimensions must reach the configured minimums. With 500 x 500 set, a 500 x 499

@@ -163,7 +163,7 @@ namespace DralaRo
             if (file != null)
             {
                 //---Ignore trakcs with pictures
-                if (((ifSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.SkipSong) && !ignoreIfSongAlreadyContainsArtworkSetting))
+                if (((ifSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Exclude) && !ignoreIfSongAlreadyContainsArtworkSetting))
                 {
                     //---Add track if it has no embedded artwork
                     if (file.Tag.Pictures.Length == 0)
