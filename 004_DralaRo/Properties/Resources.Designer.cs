@@ -48,6 +48,10 @@ namespace DralaRo.Properties
         internal static string WARNING { get { return ResourceManager.GetString("WARNING", Culture); } }
         internal static string QuotationMarkYouWillNeedWindows8_1OrNewerInOrderToRunThisInstallerAsThereWasAnErrorAttemptingToLaunchThisInstaller_OkayQuotationMark { get { return ResourceManager.GetString("QuotationMarkYouWillNeedWindows8_1OrNewerInOrderToRunThisInstallerAsThereWasAnErrorAttemptingToLaunchThisInstaller_OkayQuotationMark", Culture); } }
         internal static string ITunesMediaLibraryOpenErrorDescriptionEncodingNotRuName { get { return ResourceManager.GetString("ITunesMediaLibraryOpenErrorDescriptionEncodingNotRuName", Culture); } }
+        internal static string updateTitle { get { return ResourceManager.GetString("updateTitle", Culture); } }
+        internal static string updateNone { get { return ResourceManager.GetString("updateNone", Culture); } }
+        internal static string updateCheckFailed { get { return ResourceManager.GetString("updateCheckFailed", Culture); } }
+        internal static string errorReportSubject { get { return ResourceManager.GetString("errorReportSubject", Culture); } }
         internal static string sALA { get { return ResourceManager.GetString("sALA", Culture); } }
         internal static string sATR { get { return ResourceManager.GetString("sATR", Culture); } }
         internal static string sCCAE { get { return ResourceManager.GetString("sCCAE", Culture); } }
