@@ -140,10 +140,10 @@ namespace DralaRo
         {
             if (Settings.Default.ExtendedTrial)
             {
-                MessageBoxWPF.ShowDialog("MuvUnderCover has already extended your trial saves for 30 days.", "Trial Save Limits Extended");
+                MessageBoxWPF.Show("MuvUnderCover has already extended your trial saves for 30 days.", "Trial Save Limits Extended");
                 return;
             }
-            var result = MessageBoxWPF.ShowDialog("Would you like to remove your trial limit for 30 days?", "Export MuvUnderCover iTunes Playlist", MessageBoxButtonsWPF.YesNo,
+            var result = MessageBoxWPF.Show("Would you like to remove your trial limit for 30 days?", "Export MuvUnderCover iTunes Playlist", MessageBoxButtonsWPF.YesNo,
                                                   MessageBoxIconWPF.Information);
             if ((bool) result)
             {
