@@ -19,11 +19,6 @@ namespace DralaRo
 	/// </summary>
 	public partial class Window1 : WindowBase, IComponentConnector, IStyleConnector
 	{
-        /// <summary>
-        /// Returns the system double-click interval in milliseconds.
-        /// </summary>
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        private static extern int GetDoubleClickTime();
 
         #region Private Methods
         private static void FindITunesMusicFileInfo(AlbumTrack at, IITTrackCollection tracks)
@@ -37,7 +32,7 @@ namespace DralaRo
                 // Tracks updated in an earlier pass are skipped, so repeated calls do not re-read
                 // the same file.
                 if (track.IsITunesInfoUpdated) continue;
-                if (!Helper.IsSupportedFileExtensionForITunes(trackExtension)) continue;
+                if (!IsSupportedFileExtensionForITunes(trackExtension)) continue;
 
                 bool found = false;
                 // Each album track is looked up by a full scan of the library collection.
@@ -121,7 +116,7 @@ namespace DralaRo
                 if (System.IO.File.Exists(oldFilename)) { try { System.IO.File.Move(oldFilename, newFilename); } catch { } }
                 A.H.LogError("Error SaveAlbumArtInFolder(). Album Art URL: " + at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, ex);
             }
-            if (System.IO.File.Exists(oldFilename)) { Helper.DeleteFile(oldFilename); }
+            if (System.IO.File.Exists(oldFilename)) { DeleteFile(oldFilename); }
         }
         private static string GetAlbumArtworkFilename(AlbumTrack at)
         {
@@ -168,7 +163,7 @@ namespace DralaRo
             }
             // Tag text is inserted verbatim above, so the result goes through SanitizeFilename
             // before it is joined to the folder path.
-            type = Helper.SanitizeFilename(type);
+            type = SanitizeFilename(type);
             return type;
         }
         private static void FindAlbumArtInFile(AlbumTrack at)
@@ -251,7 +246,7 @@ namespace DralaRo
                     }
 
                     this.imageListBox.Albums[artworkType] = at;
-                    this.UpdateListviewAlbumGridView();
+                    this.RefreshTheListView();
 
                     this.textBlockTrialMode.Text = System.String.Format(LocalizationResources.SearchingStatus + " ({0} on {1})", artworkType + 1, this.imageListBox.Albums.Count);
                     if (MetroWindowHelper.IsInFront(this))
@@ -275,7 +270,7 @@ namespace DralaRo
                     // Reading Result rethrows if DoWork threw, and the catch below logs it.
                     if (isCanceled)
                     {
-                        this.UpdateListviewAlbumGridView();
+                        this.RefreshTheListView();
                         this.textBlockTrialMode.Text = LocalizationResources.SearchingWasCanceled;
                     }
                     else if ((int)ea.Result >= 1000)
@@ -284,7 +279,7 @@ namespace DralaRo
                     }
                     else
                     {
-                        this.UpdateListviewAlbumGridView();
+                        this.RefreshTheListView();
                         if (Properties.Settings.Default.RecursiveAddFolders) ReloadFoldersView();
                         this.textBlockTrialMode.Text = LocalizationResources.Finished;
                     }
@@ -395,7 +390,7 @@ namespace DralaRo
             {
                 bool wma = false;
                 bool f4v = false;
-                if (Helper.IsAmvFileFormat(track.Filename)) { wma = true; if (Helper.IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
+                if (IsAmvFileFormat(track.Filename)) { wma = true; if (IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
 
                 TagLib.IPicture albumArt = BuildAlbumArtPicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, track.Filename);
 
@@ -403,15 +398,15 @@ namespace DralaRo
 
                 // All existing pictures are replaced by the single front cover.
                 tfile.Tag.Pictures = new TagLib.IPicture[] { albumArt };
-                Helper.DisposeTagLibObject(tfile);
-
                 tfile.Save();
+
+                tfile.Dispose();
 
                 // Saved is set for non-AMV files and for AMV files that are also MP4 video, the
                 // latter only after conversion; other AMV files stay unsaved.
                 if ((wma) && (f4v))
                 {
-                    bool tret = Helper.ConvertMP4toMP4forITunesInternal(track.Filename);
+                    bool tret = ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
                 else if (!wma)
@@ -430,7 +425,7 @@ namespace DralaRo
             {
                 bool wma = false;
                 bool f4v = false;
-                if (Helper.IsAmvFileFormat(track.Filename)) { wma = true; if (Helper.IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
+                if (IsAmvFileFormat(track.Filename)) { wma = true; if (IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
 
                 TagLib.File tfile = TagLib.File.Create(track.Filename, TagLib.ReadStyle.None);
                 TagLib.IPicture albumArt = BuildAlbumArtPicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, track.Filename);
@@ -455,13 +450,13 @@ namespace DralaRo
                 pics[0] = albumArt;
                 tfile.Tag.Pictures = pics;
 
-                Helper.DisposeTagLibObject(tfile);
-
                 tfile.Save();
+
+                tfile.Dispose();
 
                 if ((wma) && (f4v))
                 {
-                    bool tret = Helper.ConvertMP4toMP4forITunesInternal(track.Filename);
+                    bool tret = ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
                 else if (!wma)
@@ -517,7 +512,7 @@ namespace DralaRo
                     // then keeps at most one result.
                     if (at.FindingAlbumArtStatus == FindAlbumArtStatus.MP3Downloads) request.SearchIndex = "MP3Downloads";
                     at.SearchingStatus = SearchStatus.Searching;
-                    AmazonProductAdvtApi.ItemSearchRequest item = this.BuildItemSearch(at);
+                    AmazonProductAdvtApi.ItemSearchRequest item = this.GetInitialAmazonSearchRequest(at);
                     items.Add(item);
                 }
 
@@ -630,7 +625,7 @@ namespace DralaRo
             // image-search results added instead.
             if (albumTrack.DownloadedAlbumArt.Count == 0)
             {
-                this.SearchAdditionalSourcesForAlbums(albums, false, AdditionalSearchType.FromFullSearch);
+                this.BrowseForAlbumArt(albums, false, AdditionalSearchType.FromFullSearch);
             }
             else
             {
@@ -649,18 +644,18 @@ namespace DralaRo
                     string artist = string.Empty;
                     if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
                         artist = albumTrack.AlbumArtist.Trim();
-                    string album = Helper.ToSafeString(albumTrack.Album).Trim();
-                    artist = Helper.RemoveDoubleSpaces(Helper.RemoveSpecialCharacters(Helper.RemoveTextInBrackets(artist)));
-                    album = Helper.RemoveDoubleSpaces(Helper.RemoveSpecialCharacters(Helper.RemoveTextInBrackets(album)));
+                    string album = ToSafeString(albumTrack.Album).Trim();
+                    artist = RemoveDoubleSpaces(RemoveSpecialCharacters(RemoveTextInBrackets(artist)));
+                    album = RemoveDoubleSpaces(RemoveSpecialCharacters(RemoveTextInBrackets(album)));
                     string query = artist + " " + album;
-                    query = Helper.CleanSearchQuery(query.Trim());
+                    query = CleanSearchQuery(query.Trim());
 
                     List<AlbumArtSources.SearchResult> results = new List<AlbumArtSources.SearchResult>();
                     // A saved result file takes precedence over a new query; only non-empty
                     // results are saved, so an empty search is repeated next time.
                     if (System.IO.File.Exists(GetAlbumTrackTempSearchResultPath(albumTrack, AdditionalSearchSources.GIS)))
                     {
-                        results.AddRange(this.LoadAlbumTrackTempSearchResults(albumTrack, AdditionalSearchSources.GIS));
+                        results.AddRange(this.LoadSearchResultsFromDisk(albumTrack, AdditionalSearchSources.GIS));
                     }
                     else
                     {
@@ -668,7 +663,7 @@ namespace DralaRo
                         if (found.Count > 0)
                         {
                             results.AddRange(found);
-                            this.SaveAlbumTrackTempSearchResults(found, albumTrack, AdditionalSearchSources.GIS);
+                            this.SaveSearchResultsToDisk(found, albumTrack, AdditionalSearchSources.GIS);
                         }
                     }
                     this.AddSearchResultsToAlbumTrack(albumTrack, results);
@@ -698,7 +693,7 @@ namespace DralaRo
                         wc.Proxy.Credentials = CredentialCache.DefaultCredentials;
                         Uri uri = new Uri(imageUrl);
                         wc.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_ImageDownloadFileCompleted);
-                        wc.DownloadFileAsync(uri, localFilename, new ImageDownloadInfo(albumTrack, localFilename, uri.ToString()));
+                        wc.DownloadFileAsync(uri, localFilename, new AlbumTrackDownload(albumTrack, localFilename, uri.ToString()));
                     }
                 }
                 // The entry is added while the async download may still be running, so
@@ -719,7 +714,7 @@ namespace DralaRo
         {
             try
             {
-                ImageDownloadInfo info = (ImageDownloadInfo)e.UserState;
+                AlbumTrackDownload info = (AlbumTrackDownload)e.UserState;
                 this.RefreshAlbumTrack(info.Album);
 
                 List<DownloadedAlbumArtProperties> invalidImages = new List<DownloadedAlbumArtProperties>();

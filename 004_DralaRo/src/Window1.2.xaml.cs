@@ -29,11 +29,6 @@ namespace DralaRo {
     using Newtonsoft.Json;
 
     public partial class Window1 : WindowBase {
-        /// <summary>
-        /// Win32 call returning the system double-click interval in milliseconds.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint = "GetDoubleClickTime", ExactSpelling = true)]
-        private static extern int GetDoubleClickTime();
 
         /// <summary>
         /// Loads the list of search results from disk.
@@ -139,7 +134,7 @@ namespace DralaRo {
             request.Artist = string.Empty;
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Keywords = ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
+                request.Keywords = AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
@@ -150,7 +145,7 @@ namespace DralaRo {
                 // Double-quote removal is applied to the album part only, not to the artist part
                 // added above. With both set, Keywords becomes the artist term, a space, then the
                 // album term.
-                request.Keywords += ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.Album));
+                request.Keywords += RemoveDoubleQuotesFromArtistAndAlbumForSearch(AddMp3DownloadsTermForSearch(albumTrack.Album));
             }
             return request;
         }
@@ -166,7 +161,7 @@ namespace DralaRo {
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
-                request.Keywords = ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album));
+                request.Keywords = RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album));
             }
             else
             {
@@ -178,7 +173,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(A.H.StripDiacriticMarks(albumTrack.AlbumArtist));
+                request.Artist = ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(A.H.StripDiacriticMarks(albumTrack.AlbumArtist));
             }
             else
             {
@@ -188,7 +183,7 @@ namespace DralaRo {
             {
                 // Order matters: diacritics are removed first, then double quotes, then the
                 // remaining characters are converted to spaces.
-                request.Keywords = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album)));
+                request.Keywords = ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album)));
             }
             else
             {
@@ -200,7 +195,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
+                request.Artist = AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
             }
             else
             {
@@ -208,7 +203,7 @@ namespace DralaRo {
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
-                request.Keywords = ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.Album));
+                request.Keywords = RemoveDoubleQuotesFromArtistAndAlbumForSearch(AddMp3DownloadsTermForSearch(albumTrack.Album));
             }
             else
             {
@@ -223,7 +218,7 @@ namespace DralaRo {
             // is passed back unchanged.
             List<AlbumTrack> albumTracks = new List<AlbumTrack>();
             albumTracks.Add(albumTrack);
-            return PrepareSearch(albumTracks);
+            return startSearchingForAlbumArt(albumTracks);
         }
         #endregion // FindButtonClick
 
@@ -294,7 +289,7 @@ namespace DralaRo {
 
             // Only unsaved albums that have downloaded art and are selected to save are queued.
             Queue<AlbumTrack> albumTracksPreparedToSave = GetPreparedAlbumTracksToSave();
-            SaveArtworkToFile(albumTracksPreparedToSave, true);
+            SaveAlbumArtworkImageQueue(albumTracksPreparedToSave, true);
             CommandManager.InvalidateRequerySuggested();
         }
 
@@ -343,7 +338,7 @@ namespace DralaRo {
 
                 if (oldListBoxStyleIndex != Properties.Settings.Default.ListBoxStyleIndex)
                 {
-                    DisplayItems(true);
+                    RefreshListBox(true);
                 }
 
                 // Go through all the album tracks to see if they need to be researched or saved.
@@ -819,7 +814,7 @@ namespace DralaRo {
                             WindowInteropHelper interopHelper = new WindowInteropHelper(this);
                             UacHelperBase.FlashWindow(interopHelper.Handle, true);
                         }
-                        DisplayItems(true);
+                        RefreshListBox(true);
                         DisplayTotalSearchProgress(percentComplete, totalAlbumTracks);
                         imageListBox.SetListViewItemSource(imageListBox.SelectedIndex);
                 }));
@@ -860,7 +855,7 @@ namespace DralaRo {
                         imageListBox.SelectedIndex = 0;
                         imageListBox.ScrollIntoView(imageListBox.SelectedItem);
                     }
-                    DisplayItems(true);
+                    RefreshListBox(true);
                     
                     // Moves the progress bar back to starting location after a moment.
                     System.Threading.Timer timer = null;
@@ -1125,7 +1120,7 @@ namespace DralaRo {
                     {
                         if (File.Exists(GetHighlightedArtworkDestinationFilePath(albumTrack, imageIndex)))
                         {
-                            AmazonProductAdvtApi.ImageSet imageSet = LoadImageSetFromDisk(albumTrack, imageIndex);
+                            AmazonProductAdvtApi.ImageSet imageSet = RetrieveAWSImageSet(albumTrack, imageIndex);
                             string filePath = GetArtworkDestinationFilePath(albumTrack, imageIndex);
                             if (imageSet != null)
                             {
@@ -1179,7 +1174,7 @@ namespace DralaRo {
                     SearchResult searchResult = searchResults[i];
                     if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
                     {
-                        AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
+                        CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, imageIndex, true);
                         imageIndex++;
                     }
                 }
@@ -1206,11 +1201,11 @@ namespace DralaRo {
                         {
                             if (albumTrack.DownloadedAlbumArt.Count > imageIndex && searchResult.ImageWidth > albumTrack.DownloadedAlbumArt[imageIndex].Width)
                             {
-                                AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
+                                CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, imageIndex, true);
                             }
                             else
                             {
-                                AddSearchResultToAlbumTrack(albumTrack, searchResult, 0, false);
+                                CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, 0, false);
                             }
                             imageIndex++;
                         }
@@ -1218,7 +1213,7 @@ namespace DralaRo {
                         {
                             // Results that are not exact matches always go to the running index
                             // and advance it.
-                            AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
+                            CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, imageIndex, true);
                             imageIndex++;
                         }
                     }

@@ -24,8 +24,6 @@ namespace DralaRo {
     /// </summary>
     public partial class Window1: WindowBase {
         #region Imports
-        [DllImport("user32.dll")]
-        extern static int GetDoubleClickTime();
         #endregion
 
         #region Main ListBox
@@ -70,7 +68,7 @@ namespace DralaRo {
                     System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName);
                     // Size text is width, "x", height, e.g. 600 by 400 gives "600x400".
                     string size = img.Width.ToString() + "x" + img.Height.ToString();
-                    this.AddAlbumArtWork(albumTrack, destinationFileName, size, img.Width, img.Height);
+                    this.AddSelectedTrack(albumTrack, destinationFileName, size, img.Width, img.Height);
                     if (null != img) {
                         img.Dispose();
                     }
@@ -103,7 +101,7 @@ namespace DralaRo {
             try {
                 int index = this.GetListBoxItemIndex(e.OriginalSource as DependencyObject);
                 AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
-                this.BrowseForAlbumArtAmazonONLY(this.GetSearchTermsFromAlbumTrack(albumTrack), SearchType.AdditionalSources, true);
+                this.BrowseForAlbumArtAmazonONLY(this.GetAlbumTrackToSearch(albumTrack), SearchType.AdditionalSources, true);
                 // Makes commands re-evaluate CanExecute now instead of waiting for the next input
                 // event.
                 System.Windows.Input.CommandManager.InvalidateRequerySuggested();
@@ -381,7 +379,7 @@ namespace DralaRo {
                 this.TrialCheck(true);
             }
             // Check to see if we need to update
-            this.CheckForUpdates();
+            this.CheckForUpdatesForBeta();
             // The flag is cleared and saved before the intro window opens, so the intro is shown
             // only once even if the session ends while it is up.
             if (Properties.Settings.Default.FirstRun) {
@@ -498,7 +496,7 @@ namespace DralaRo {
                 DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
                 Image image = (Image)dataTemplate.FindName("mainImage", contentPresenterMain);
                 StackPanel itemStackPanel = (StackPanel)dataTemplate.FindName("itemStackPanel", contentPresenterMain);
-                itemStackPanel.ContextMenu = this.GetListBoxContextMenu(image);
+                itemStackPanel.ContextMenu = this.GetContextMenu(image);
             }
         }
         /// <summary>
@@ -601,13 +599,13 @@ namespace DralaRo {
                     if (!string.IsNullOrEmpty(albumTrack.AlbumArtist)) {
                         artist = albumTrack.AlbumArtist.Trim();
                     }
-                    string album = Tools.CleanUpAlbumName(albumTrack.Album).Trim();
-                    artist = Tools.PurifyName(Tools.DeleteAfteratIfAny(Tools.DeleteAfterDashIfAny(artist)));
-                    album = Tools.PurifyName(Tools.DeleteAfteratIfAny(Tools.DeleteAfterDashIfAny(album)));
+                    string album = ToSafeString(albumTrack.Album).Trim();
+                    artist = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(artist)));
+                    album = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(album)));
                     // Artist and album are each put in double quotes before cleanup, e.g. artist X
                     // and album Y give "X" "Y".
                     searchTerms = "\"" + artist + "\" \"" + album + "\"";
-                    searchTerms = Tools.CleanUpBrowseSearchString(searchTerms.Trim());
+                    searchTerms = CleanSearchQuery(searchTerms.Trim());
                     // Search for album art in all of our sources
                     List<SearchResult> searchResults = new List<SearchResult>();
                     searchResults.Sort();
@@ -690,7 +688,7 @@ namespace DralaRo {
                         Uri imageUri = new Uri(searchResult.ImageUrl);
                         webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.webClient_ImageDownloadFileCompleted);
                         webClient.DownloadFileAsync(imageUri, localFileName,
-                            new ImageDownloadState(albumTrack, localFileName, imageUri.ToString()));
+                            new AlbumTrackDownload(albumTrack, localFileName, imageUri.ToString()));
                     }
                 }
                 // E.g. a 300 by 300 result gives "300x300".

@@ -201,7 +201,7 @@ namespace DralaRo
                 if (uiZoomFactor != null && uiZoomFactor.Text != (roundDouble).ToString())
                 {
                     uiZoomFactor.Text = (roundDouble).ToString();
-                    SetOrderAndFiltering();
+                    SetAlbumListSortOrderAndFilters();
                     AdjustFreezing();
                 }
             }
@@ -213,7 +213,7 @@ namespace DralaRo
             {
                 var selectedButton = e.OriginalSource; //as Button
 
-                AlbumTrack selectedAlbum = GetSelectedAlbumTrack(selectedButton);
+                AlbumTrack selectedAlbum = (AlbumTrack)imageListBox.Items[GetListBoxItemIndex(selectedButton as DependencyObject)];
                 AddLocalAlbumArtwork(selectedAlbum);
 
             }
@@ -240,7 +240,7 @@ namespace DralaRo
                 }
 
                 var selectedButton = e.OriginalSource; //as Button
-                AlbumTrack albumTrack = GetSelectedAlbumTrack(selectedButton);
+                AlbumTrack albumTrack = (AlbumTrack)imageListBox.Items[GetListBoxItemIndex(selectedButton as DependencyObject)];
                 string url = albumTrack.DownloadedAlbumArt[albumTrack.ImageIndexSelectedToSave].ProductDetailPageURL;
 
                 //DO NOT ADD "http" to url string (can't open that option)

@@ -62,9 +62,9 @@ namespace DralaRo
 
             // Zero found shows no message.
             if (albumsWithArtwork == 1)
-                ShowStatusMessage(string.Format("Album art found for {0} album.", albumsWithArtwork));
+                FadeInAndOutInformationTextBlock(string.Format("Album art found for {0} album.", albumsWithArtwork));
             else if (albumsWithArtwork > 1)
-                ShowStatusMessage(string.Format("Album art found for {0} albums.", albumsWithArtwork));
+                FadeInAndOutInformationTextBlock(string.Format("Album art found for {0} albums.", albumsWithArtwork));
 
             // Button states changed, so commands must re-evaluate CanExecute.
             CommandManager.InvalidateRequerySuggested();
@@ -80,14 +80,14 @@ namespace DralaRo
 
                 if (searchType == SearchType.AdditionalSources)
                 {
-                    PrepareAdditionalSearch(album);
+                    PrepareAlbumTrackForNewSearch(album);
                     albumsToSearch.Add(album);
 
                     // The list has just received an album, so this fires every time; each search
                     // covers a single album.
                     if (albumsToSearch.Count == 1 || searchQueue.Count == 0)
                     {
-                        SearchAdditionalSources(albumsToSearch, autoSelectArt, AdditionalSearchType.FromGlobeButton);
+                        BrowseForAlbumArt(albumsToSearch, autoSelectArt, AdditionalSearchType.FromGlobeButton);
                         Window1.ShowAdditionalSearchResults(albumsToSearch);
                         albumsToSearch.Clear();
                     }

@@ -11,8 +11,6 @@ namespace DralaRo {
         
         #region Methods
 
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetDoubleClickTime", ExactSpelling = true)]
-        private static extern int GetDoubleClickTime();
 
         private void ClearAlbumList_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
@@ -54,7 +52,7 @@ namespace DralaRo {
         }
         
         private void Cancel_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.CancelSearch();
+            this.CancelFindAlbumArtSearch();
             // This makes command buttons re-evaluate CanExecute now rather than at the next input
             // event.
             System.Windows.Input.CommandManager.InvalidateRequerySuggested();

@@ -26,8 +26,6 @@ namespace DralaRo
     /// </summary>
     public partial class Window1 : WindowBase
     {
-        [DllImport("user32.dll")]
-        static extern int GetDoubleClickTime();
 
         /// <summary>
         /// Builds the cover's right-click menu on each call. Failures while finding icons or source
@@ -818,13 +816,13 @@ namespace DralaRo
                     {
                         //Just for Amazon results which are either medium or small images, get their large images instead for every image of this album
                         string largeFilename = string.Empty;
-                        largeFilename = GetImageURLForCommonResult(saveArtTrackItem, ImageSize.LargeImage);
+                        largeFilename = GetVideoLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
                         
                         // The stored link is replaced only when a large-image URL was found;
                         // otherwise the selected result is kept as it is.
                         if (!String.IsNullOrEmpty(largeFilename))
                         {
-                                UpdateLinkToAlbumArtFromOriginalToGiven(saveArtTrackItem, largeFilename);
+                                SaveImageCacheFile(saveArtTrackItem, largeFilename);
                         }
                             
                     }
@@ -847,7 +845,7 @@ namespace DralaRo
                                 // auto nor a number makes Convert.ToInt32 throw; the outer handler
                                 // logs it and the batch ends.
                                 if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].Width >
-                                    Convert.ToInt32(Settings.Default.ArtworkResizeWidth)) JustChangeAlbumArtSize(saveArtTrackItem);
+                                    Convert.ToInt32(Settings.Default.ArtworkResizeWidth)) ResizeImage(saveArtTrackItem);
                             }
 
                             // for vertical sizing
@@ -856,21 +854,21 @@ namespace DralaRo
 
                                 // Check if height is set to a number value through if and if the image is larger than that value
                                 if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].Height >
-                                    Convert.ToInt32(Settings.Default.ArtworkResizeHeight)) JustChangeAlbumArtSize(saveArtTrackItem);
+                                    Convert.ToInt32(Settings.Default.ArtworkResizeHeight)) ResizeImage(saveArtTrackItem);
                             }
 
                             // Otherwise resize only if the image is larger than its resized version
                             else if (Utils.IsLargerThanResizedImage(saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].LocalImageURL))
                             {
                                 // Reached only when both width and height are set to auto.
-                                JustChangeAlbumArtSize(saveArtTrackItem);
+                                ResizeImage(saveArtTrackItem);
                             }
                         }
 
                         // Always resize
                         else
                         {
-                            JustChangeAlbumArtSize(saveArtTrackItem);
+                            ResizeImage(saveArtTrackItem);
                         }
                     }
                     #endregion
@@ -888,18 +886,18 @@ namespace DralaRo
                             // existing artwork is to be excluded already returned above.
                             case IfSongAlreadyContainsArtwork.Replace:
                             case IfSongAlreadyContainsArtwork.Exclude:
-                                SaveAlbumArtAsReplaceToAlbum(saveArtTrackItem, albumTrack);
-                                UpdateSavedTrack(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFile(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
 
                             case IfSongAlreadyContainsArtwork.Add:
-                                SaveAlbumArtAsAppendToAlbum(saveArtTrackItem, albumTrack);
-                                UpdateSavedTrack(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFile2(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
 
                             default:
-                                SaveAlbumArtAsReplaceToAlbum(saveArtTrackItem, albumTrack);
-                                UpdateSavedTrack(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFile(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
                         }
 
@@ -944,7 +942,7 @@ namespace DralaRo
                         saveArtTrackItem.DownloadedAlbumArt.Clear();
 
                         //show the actual artwork for this album which is actually in the library now
-                        UpdateCurrentAlbumArtwork(saveArtTrackItem);
+                        FindAlbumArtInFile(saveArtTrackItem);
 
                         //only want to update the amount saved once...
                         if (m_licenseVerificationObj.IsTrial)
@@ -1005,7 +1003,7 @@ namespace DralaRo
                     if (!String.IsNullOrEmpty(newTracks.AlbumOriginal))
                     {
                         iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldAlbums);
-                        MatchITunesTrackWithGivenAudioFiles(newTracks, collector); 
+                        FindITunesMusicFileInfo(newTracks, collector); 
                     }
 
                     //Then search by Album Artist
@@ -1032,7 +1030,7 @@ namespace DralaRo
                         if (IsAvailable)
                         {
                             iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumArtistOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldArtists);
-                            MatchITunesTrackWithGivenAudioFiles(newTracks, collector);
+                            FindITunesMusicFileInfo(newTracks, collector);
 
                         }
                     }
