@@ -59,7 +59,7 @@ namespace DralaRo
                 parent.DialogResult = false;
 
             // Key-up fires after focus has already moved. When Tab has just reached
-            // lastFakeWorkButton, the flag is set, and the following Tab sends focus to okButton.
+            // viewStyleButton, the flag is set, and the following Tab sends focus to btnOK.
             // Shift+Tab clears the flag so backward moves are not redirected.
             if (e.Key == Key.Tab && Keyboard.Modifiers != ModifierKeys.Shift)
             {
@@ -68,10 +68,10 @@ namespace DralaRo
                     e.Handled = true;
                     concealFirstButtonAsFakeWork = false;
 
-                    IInputElement el = Keyboard.Focus(parent.okButton);
+                    IInputElement el = Keyboard.Focus(parent.btnOK);
                 }
                 else if (Keyboard.FocusedElement is Button)
-                    if ((Keyboard.FocusedElement as Button).Name == transparentInputWindow.lastFakeWorkButton.Name)
+                    if ((Keyboard.FocusedElement as Button).Name == transparentInputWindow.viewStyleButton.Name)
                         concealFirstButtonAsFakeWork = true;
             }
             else if(e.Key == Key.Tab && Keyboard.Modifiers == ModifierKeys.Shift)
@@ -80,11 +80,11 @@ namespace DralaRo
             // While the overlay has focus, Alt shortcuts reach it instead of the dialog.
             // Automation peers press or toggle the dialog's controls as a user would.
             if (e.SystemKey == Key.O && Keyboard.Modifiers == ModifierKeys.Alt)
-               (new ButtonAutomationPeer(parent.okButton).GetPattern(PatternInterface.Invoke) as IInvokeProvider).Invoke();
+               (new ButtonAutomationPeer(parent.btnOK).GetPattern(PatternInterface.Invoke) as IInvokeProvider).Invoke();
             else if (e.SystemKey == Key.C && Keyboard.Modifiers == ModifierKeys.Alt)
-              (new ButtonAutomationPeer(parent.cancelButton).GetPattern(PatternInterface.Invoke) as IInvokeProvider).Invoke();
+              (new ButtonAutomationPeer(parent.btnCancel).GetPattern(PatternInterface.Invoke) as IInvokeProvider).Invoke();
             else if (e.SystemKey == Key.I && Keyboard.Modifiers == ModifierKeys.Alt)
-                (new CheckBoxAutomationPeer(parent.makeNewFolderCheckBox).GetPattern(PatternInterface.Toggle) as IToggleProvider).Toggle();
+                (new CheckBoxAutomationPeer(parent.checkBoxOption).GetPattern(PatternInterface.Toggle) as IToggleProvider).Toggle();
             else if (e.SystemKey == Key.U && Keyboard.Modifiers == ModifierKeys.Alt)
                 (new ButtonAutomationPeer(parent.upButton).GetPattern(PatternInterface.Invoke) as IInvokeProvider).Invoke();
             else if (e.SystemKey == Key.A && Keyboard.Modifiers == ModifierKeys.Alt)
@@ -96,8 +96,8 @@ namespace DralaRo
         void parent_PreviewKeyUp(object sender, KeyEventArgs e)
         {
 
-            // Mirrors the overlay's handling: after Tab reaches makeNewFolderCheckBox, the next
-            // Tab moves focus into the overlay's fakeWork control.
+            // Mirrors the overlay's handling: after Tab reaches checkBoxOption, the next
+            // Tab moves focus into the overlay's FolderPickerShComboBox.
             if (e.Key == Key.Tab && Keyboard.Modifiers != ModifierKeys.Shift)
             {
                 if (concealFirstCheckBoxAsFakeWork)
@@ -105,11 +105,11 @@ namespace DralaRo
                     e.Handled = true;
                     concealFirstCheckBoxAsFakeWork = false;
 
-                    IInputElement el = Keyboard.Focus(parent.locationTextBox);
-                    bool gotFocus = transparentInputWindow.fakeWork.Focus();
+                    IInputElement el = Keyboard.Focus(parent.folderOverlay);
+                    bool gotFocus = transparentInputWindow.FolderPickerShComboBox.Focus();
                 }
                 else if (Keyboard.FocusedElement is CheckBox)
-                    if ((Keyboard.FocusedElement as CheckBox).Name == parent.makeNewFolderCheckBox.Name)
+                    if ((Keyboard.FocusedElement as CheckBox).Name == parent.checkBoxOption.Name)
                         concealFirstCheckBoxAsFakeWork = true;
             }
             else if (e.Key == Key.Tab && Keyboard.Modifiers == ModifierKeys.Shift)
@@ -190,7 +190,7 @@ namespace DralaRo
             buttonMargin = (bfs.ActualWidth - labelPresenter.ActualWidth) / 2;
             labellayoutHeight = bfs.ActualHeight - labelPresenter.ActualHeight - buttonMargin;
 
-            transparentInputWindow.Left = bfs.Left + r.Left + bfs.locationLabel.Margin.Left;
+            transparentInputWindow.Left = bfs.Left + r.Left + bfs.folderOverlay.Margin.Left;
             transparentInputWindow.Top = bfs.Top + r.Top + labellayoutHeight;
             transparentInputWindow.Width = r.Width;
             transparentInputWindow.Height = r.Height;
@@ -223,7 +223,7 @@ namespace DralaRo
             screenPoint.x = (0 < p2.X) ? (int)(p2.X + 0.5) : (int)(p2.X - 0.5);
             screenPoint.y = (0 < p2.Y) ? (int)(p2.Y + 0.5) : (int)(p2.Y - 0.5);
 
-            Drawing.Point windowsFormWindowPoint = transparentInputWindow.fakeWork.PointToScreen(new Drawing.Point(screenPoint.x, screenPoint.y));
+            Drawing.Point windowsFormWindowPoint = transparentInputWindow.FolderPickerShComboBox.PointToScreen(new Drawing.Point(screenPoint.x, screenPoint.y));
 
             // point2 is the same object as screenPoint, so ClientToScreen overwrites both with the
             // screen position of that client point.

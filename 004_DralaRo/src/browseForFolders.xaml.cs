@@ -37,18 +37,18 @@ namespace DralaRo
             InitializeComponent();
 
             // Get a reference to the "fileView" control's window
-            IntPtr hWnd = folderOverlay.transparentInputWindow.fileView.Handle;
-            IntPtr hWndParent = folderOverlay.transparentInputWindow.transparentControl.Handle;
-            folderOverlay.transparentInputWindow.fileView.ItemChecking += new
+            IntPtr hWnd = folderOverlay.transparentInputWindow.FolderPickerFileView.Handle;
+            IntPtr hWndParent = folderOverlay.transparentInputWindow.FolderPickerShComboBox.Handle;
+            folderOverlay.transparentInputWindow.FolderPickerFileView.ItemChecking += new
                 LogicNP.FileViewControl.ItemCheckingEventHandler(fileView_ItemChecking);
 
-            folderOverlay.transparentInputWindow.fileView.CurrentFolderChanged += new
+            folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolderChanged += new
                 LogicNP.FileViewControl.CurrentFolderChangedEventHandler(fileView_CurrentFolderChanged);
 
-            folderOverlay.transparentInputWindow.fileView.KeyUp += new
+            folderOverlay.transparentInputWindow.FolderPickerFileView.KeyUp += new
                 System.Windows.Forms.KeyEventHandler(fileView_KeyUp);
 
-            folderOverlay.transparentInputWindow.fileView.ItemDblClick += new
+            folderOverlay.transparentInputWindow.FolderPickerFileView.ItemDblClick += new
                 LogicNP.FileViewControl.ItemDblClickEventHandler(fileView_ItemDblClick);
         }
 
@@ -64,7 +64,7 @@ namespace DralaRo
 
         void fileView_ItemDblClick(object sender, LogicNP.FileViewControl.FileViewCancelEventArgs e)
         {
-            LogicNP.FileViewControl.ListItem item = folderOverlay.transparentInputWindow.fileView.FirstSelectedItem;
+            LogicNP.FileViewControl.ListItem item = folderOverlay.transparentInputWindow.FolderPickerFileView.FirstSelectedItem;
             if (!item.IsFolder())
             {
                 AddDeleteCheck(item);
@@ -79,7 +79,7 @@ namespace DralaRo
             {
                 int controlType = 0;
 
-                foreach (LogicNP.FileViewControl.ListItem selectedItem in folderOverlay.transparentInputWindow.fileView.SelectedItems)
+                foreach (LogicNP.FileViewControl.ListItem selectedItem in folderOverlay.transparentInputWindow.FolderPickerFileView.SelectedItems)
                 {
                     if (controlType != 0)
                     {
@@ -99,7 +99,7 @@ namespace DralaRo
 
             // Data stays null until the ObjectDataProvider has created its instance.
             if (checkedDirectories == null) return;
-            foreach (LogicNP.FileViewControl.ListItem dirInPath in folderOverlay.transparentInputWindow.fileView.Items)
+            foreach (LogicNP.FileViewControl.ListItem dirInPath in folderOverlay.transparentInputWindow.FolderPickerFileView.Items)
             {
                 foreach (CheckedDirectory dirFromSettings in checkedDirectories)
                 {
@@ -188,6 +188,26 @@ namespace DralaRo
             return;
         }
         
+        private void upButton_Click(object sender, RoutedEventArgs e)
+        {
+            folderOverlay.transparentInputWindow.FolderPickerFileView.GoUp();
+        }
+
+        /// <summary>
+        /// Checks the selected items; checking adds them to the list (fileView_ItemChecking).
+        /// </summary>
+        private void addButton_Click(object sender, RoutedEventArgs e)
+        {
+            foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.FolderPickerFileView.SelectedItems)
+                item.Checked = true;
+        }
+
+        private void refreshButton_Click(object sender, RoutedEventArgs e)
+        {
+            LogicNP.FileViewControl.FileView fileView = folderOverlay.transparentInputWindow.FolderPickerFileView;
+            fileView.CurrentFolder = fileView.CurrentFolder;
+        }
+
         private void Window_PreviewKeyUp(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape)
@@ -314,7 +334,7 @@ namespace DralaRo
         {
             if (folderOverlay != null)
             {
-                foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.fileView.Items)
+                foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.FolderPickerFileView.Items)
                 {
                     if (!item.Checked)
                     {
@@ -340,7 +360,7 @@ namespace DralaRo
             // The wait cursor covers the loop. Each item runs a linear DirExists scan, so large
             // folders take noticeably longer.
             Mouse.OverrideCursor = Cursors.Wait;
-            foreach(LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.fileView.Items)
+            foreach(LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.FolderPickerFileView.Items)
             {
                 item.Checked = true;
                 CheckedDirectories checkedDirectories = (CheckedDirectories)(Resources
@@ -365,7 +385,7 @@ namespace DralaRo
         {
             if (folderOverlay != null)
             {
-                foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.fileView.Items)
+                foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.FolderPickerFileView.Items)
                 {
                     if (item.Checked)
                     {
@@ -389,7 +409,7 @@ namespace DralaRo
         private void UncheckAllItems()
         {
             Mouse.OverrideCursor = Cursors.Wait;
-            foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.fileView.Items)
+            foreach (LogicNP.FileViewControl.ListItem item in folderOverlay.transparentInputWindow.FolderPickerFileView.Items)
             {
                 item.Checked = false;
                 CheckedDirectories checkedDirectories = (CheckedDirectories)(Resources
@@ -447,7 +467,7 @@ namespace DralaRo
             
             // Unchecks every item in the current folder view before the list is emptied. Checked
             // folders in other locations are only removed from the list.
-            folderOverlay.transparentInputWindow.fileView.CheckItems(LogicNP.FileViewControl.CheckTypes.None);
+            folderOverlay.transparentInputWindow.FolderPickerFileView.CheckItems(LogicNP.FileViewControl.CheckTypes.None);
 
             checkedDirectories.Clear();
 
@@ -458,9 +478,9 @@ namespace DralaRo
         private void WindowBase_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // save current folder location for fileview folder chooser
-            if (Directory.Exists(folderOverlay.transparentInputWindow.fileView.CurrentFolder))
+            if (Directory.Exists(folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder))
             {
-                Properties.Settings.Default.FolderPickerPath = folderOverlay.transparentInputWindow.fileView.CurrentFolder;
+                Properties.Settings.Default.FolderPickerPath = folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder;
                 Properties.Settings.Default.Save();
             }
 
@@ -505,7 +525,7 @@ namespace DralaRo
 
                         // Only folders visible in the current fileView folder get their check
                         // changed. Paths elsewhere just leave the list.
-                        foreach (LogicNP.FileViewControl.ListItem selectableDirectory in folderOverlay.transparentInputWindow.fileView.Items)
+                        foreach (LogicNP.FileViewControl.ListItem selectableDirectory in folderOverlay.transparentInputWindow.FolderPickerFileView.Items)
                         { 
                             if (dir.Path.CompareTo(selectableDirectory.Path) == 0)
                             {
@@ -533,20 +553,20 @@ namespace DralaRo
                     //remove last folder 
                     string newPath = Directory.GetParent(dir.Path).FullName;
 
-                    folderOverlay.transparentInputWindow.fileView.CurrentFolder = newPath;
+                    folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder = newPath;
                     // Keeps the overlay's control pointed at the same folder as the fileView.
-                    bool returnVal = folderOverlay.transparentInputWindow.transparentControl.SetPath(folderOverlay.transparentInputWindow.fileView.CurrentFolder);
-                    bool testVar = folderOverlay.transparentInputWindow.fileView.Focus();
+                    bool returnVal = folderOverlay.transparentInputWindow.FolderPickerShComboBox.SetPath(folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder);
+                    bool testVar = folderOverlay.transparentInputWindow.FolderPickerFileView.Focus();
 
                     // The folder is found by its last path segment within the parent folder now
                     // shown.
                     LogicNP.FileViewControl.ListItem items =
-                        folderOverlay.transparentInputWindow.fileView.GetItemFromName(new DirectoryInfo(dir.Path).Name);
+                        folderOverlay.transparentInputWindow.FolderPickerFileView.GetItemFromName(new DirectoryInfo(dir.Path).Name);
                     if (items != null)
                     {
                         // Clears the previous selection so only the located folder ends up
                         // selected and focused.
-                        folderOverlay.transparentInputWindow.fileView.SelectItems(LogicNP.FileViewControl.SelectTypes.None);
+                        folderOverlay.transparentInputWindow.FolderPickerFileView.SelectItems(LogicNP.FileViewControl.SelectTypes.None);
                         items.State = LogicNP.FileViewControl.ItemStates.Selected | LogicNP.FileViewControl.ItemStates.Focused;
                     }
                 }
