@@ -180,7 +180,7 @@ namespace DralaRo
             WebResponse webResponse;
             webResponse = webRequest.GetResponse();
 
-            Stream httpStream = webRequest.GetResponse().GetResponseStream();
+            Stream httpStream = webResponse.GetResponseStream();
             totalBytes = (int)webResponse.ContentLength;
 
             int bytesRead;

@@ -164,7 +164,7 @@ namespace DralaRo
 			webRequest.Timeout = 25000;
 			response = webRequest.GetResponse();
 			int count;
-			Stream responseStream = webRequest.GetResponse().GetResponseStream();
+			Stream responseStream = response.GetResponseStream();
 			totalBytes = (int)response.ContentLength;
 			do
 			{
