@@ -68,7 +68,7 @@ namespace DralaRo
         {
             // The resized file's path replaces LocalImageURL, so later saves to the folder or tags
             // use the resized image.
-            at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL = ImageManipulation.ResizeImage(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL,
+            at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL = General.GeneralUtilities.ResizePicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL,
                 Properties.Settings.Default.ArtworkResizeWidth,
                 Properties.Settings.Default.ArtworkResizeHeight,
                 Properties.Settings.Default.ArtworkResizeColor,
@@ -178,143 +178,6 @@ namespace DralaRo
             catch { }
         }
 
-        private void RunAlbumArtWorkerSearch(List<string> pastrings)
-        {
-            this.RunAlbumArtWorkerSearch(pastrings, false, false, false);
-        }
-        private void RunAlbumArtWorkerSearch(List<string> pastrings, bool ClearAlbumListBox, bool IsFromFolderBrowser, bool RefreshFoldersOnly)
-        {
-            // Start the asynchronous operation.
-            this.IsBusy = true;
-            if (!this.IsOrderAndFilteringSet)
-            {
-                // Sort order and filters are applied once, before the first search.
-                this.SetAlbumListSortOrderAndFilters();
-            }
-
-            // A new worker per run means the handlers below are attached once to a fresh instance
-            // and do not pile up across searches.
-            this._backgroundWorker = new BackgroundWorker();
-            this._backgroundWorker.WorkerReportsProgress = true;
-            this._backgroundWorker.WorkerSupportsCancellation = true;
-
-            int artworkType = 0;
-            int artworkTypeCompleted = 0;
-            int artworkTypeCount = 0;
-
-            bool isCanceled = false;
-
-            this.textBlockTrialMode.Text = LocalizationResources.SearchingStatus;
-
-            this.progressBar1.IsIndeterminate = true;
-
-            this._backgroundWorker.DoWork += new DoWorkEventHandler((o, ea) =>
-            {
-                this._backgroundWorker.ReportProgress(artworkType, LocalizationResources.Copying);
-                // The album list is taken once at the start, so albums added during the run are
-                // not searched.
-                ea.Result = this.startSearchingForAlbumArt(this.CurrentAlbums.Cast<AlbumTrack>().ToList());
-            });
-
-            this._backgroundWorker.ProgressChanged += new ProgressChangedEventHandler((o, ea) =>
-            {
-                try
-                {
-                    AlbumTrack at = this.imageListBox.Albums[artworkType];
-
-                    switch (this.imageListBox.Albums[artworkType].SourceUsed)
-                    {
-                        case SearchSource.iTunesBuy: at.SourceUsed = SearchSource.iTunesBuy; break;
-                        case SearchSource.Itunes: at.SourceUsed = SearchSource.Itunes; break;
-                        case SearchSource.MusicBrainz: at.SourceUsed = SearchSource.MusicBrainz; break;
-                        case SearchSource.FileName: at.SourceUsed = SearchSource.FileName; break;
-                        case SearchSource.Amazon: at.SourceUsed = SearchSource.Amazon; break;
-                        case SearchSource.TheMovieDB: at.SourceUsed = SearchSource.TheMovieDB; break;
-
-                        // None with art already present is shown as Local; without art it stays
-                        // None.
-                        case SearchSource.None:
-                            if (at.DownloadedAlbumArt.Count > 0)
-                            {
-                                at.SourceUsed = SearchSource.Local;
-                            }
-                            else
-                            {
-                                at.SourceUsed = SearchSource.None;
-                            }
-                            break;
-                    }
-
-                    this.imageListBox.Albums[artworkType] = at;
-                    this.RefreshTheListView();
-
-                    this.textBlockTrialMode.Text = System.String.Format(LocalizationResources.SearchingStatus + " ({0} on {1})", artworkType + 1, this.imageListBox.Albums.Count);
-                    if (MetroWindowHelper.IsInFront(this))
-                    {
-                        this.Activate();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    A.H.LogError("worker_SearchNotYetFinished", ex);
-                }
-            });
-            // what to do when worker completes its task
-            this._backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((o, ea) =>
-            {
-                this.progressBar1.IsIndeterminate = false;
-                try
-                {
-                    // Result carries the millisecond count returned by startSearchingForAlbumArt,
-                    // so the no-artwork branch below is taken when that span is 1000 ms or more.
-                    // Reading Result rethrows if DoWork threw, and the catch below logs it.
-                    if (isCanceled)
-                    {
-                        this.RefreshTheListView();
-                        this.textBlockTrialMode.Text = LocalizationResources.SearchingWasCanceled;
-                    }
-                    else if ((int)ea.Result >= 1000)
-                    {
-                        this.textBlockTrialMode.Text = LocalizationResources.NoArtWorkFound;
-                    }
-                    else
-                    {
-                        this.RefreshTheListView();
-                        if (Properties.Settings.Default.RecursiveAddFolders) ReloadFoldersView();
-                        this.textBlockTrialMode.Text = LocalizationResources.Finished;
-                    }
-                    this.progressBar1.IsIndeterminate = false;
-                    this.btnSearchForAlbumArt.IsEnabled = true;
-                    this.btnChooseFolder.IsEnabled = true;
-                    this.btnSaveAlbumArtToFile.IsEnabled = true;
-                    this.DisableThingsForModal.IsEnabled = false;
-                    this.IsBusy = false;
-
-                    this.LoopButtonClicked();
-                }
-                catch (Exception ex)
-                {
-                    A.H.LogError("worker_RunWorkerCompleted", ex);
-                }
-            });
-
-            // ProgressChanged and RunWorkerCompleted are posted back to this UI thread, so they
-            // run only after the control changes below have been applied.
-            this._backgroundWorker.RunWorkerAsync();
-
-            this.stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
-            this.btnSearchForAlbumArt.IsEnabled = false;
-            this.btnChooseFolder.IsEnabled = false;
-            this.btnSaveAlbumArtToFile.IsEnabled = false;
-            this.DisableThingsForModal.IsEnabled = true;
-
-            this.progressBar1.Value = 0;
-            this.progressBar1.Visibility = Visibility.Visible;
-            this.textBlockTrialMode.Visibility = Visibility.Visible;
-            this.stackPanelWarning.Visibility = Visibility.Visible;
-
-            Keyboard.Focus(this.DisableThingsForModal);
-        }
         private void RefreshTheListView()
         {
             if (this.imageListBox != null)
@@ -329,7 +192,7 @@ namespace DralaRo
                     catch { }
 
                     // Counts are updated even if the refresh threw.
-                    this.imageListBox.Albums.UpdateCounts();
+                    this.CurrentAlbums.UpdateCounts();
                 }
             }
         }
@@ -587,7 +450,7 @@ namespace DralaRo
                             this.SaveMusicListviewElasedMS(Convert.ToInt32(stopWatch.ElapsedMilliseconds));
                             stopWatch.Reset();
                             stopWatch.Start();
-                            int additionalMSForOtherSources = SearchAdditionalSources(albumItem);
+                            this.BrowseForAlbumArt(new List<AlbumTrack> { albumItem }, false, AdditionalSearchType.FromFullSearch);
                         }
                         else if (albumItem.FindingAlbumArtStatus == FindAlbumArtStatus.Completed)
                         {
@@ -631,7 +494,7 @@ namespace DralaRo
             {
                 this.SearchGoogleImages(albums);
             }
-            this.UpdateAlbumTracks(albums);
+            albums.ForEach(this.RefreshAlbumTrack);
             albums.Clear();
         }
 

@@ -433,7 +433,7 @@ namespace DralaRo {
             // SetMainZoomSize runs for both OK and cancel, but only when the main window can be
             // found.
             if (window1 != null)
-                ObteniaUtilities.SetMainZoomSize();
+                uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
         }
         #endregion // OptionsMenuItem
 
@@ -812,11 +812,11 @@ namespace DralaRo {
                         if (!Properties.Settings.Default.DisableFlashInTaskbarWhenSearchIsCompleted)
                         {
                             WindowInteropHelper interopHelper = new WindowInteropHelper(this);
-                            UacHelperBase.FlashWindow(interopHelper.Handle, true);
+                            FlashWindow(interopHelper.Handle, true);
                         }
                         RefreshListBox(true);
                         DisplayTotalSearchProgress(percentComplete, totalAlbumTracks);
-                        imageListBox.SetListViewItemSource(imageListBox.SelectedIndex);
+                        RefreshTheListView();
                 }));
             };
             _backgroundWorker.RunWorkerCompleted += (s, e) => {
@@ -829,7 +829,7 @@ namespace DralaRo {
                 // This runs after every run, including cancelled and failed ones. Only the first
                 // 21 .thb files matched in each song folder are checked, and the empty ones are
                 // deleted.
-                System.IO.DirectoryInfo di = new DirectoryInfo(ObteniaUtilities.GetAppSongsDirectory());
+                System.IO.DirectoryInfo di = new DirectoryInfo(A.H.TempFolderPath());
                 foreach (DirectoryInfo dirs in di.GetDirectories())
                 {
                     foreach (string file in System.IO.Directory.GetFiles(dirs.FullName, "*.thb").Take(21))
@@ -843,7 +843,7 @@ namespace DralaRo {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() =>
                 {
                     // if the search nav didn't use its own buttons to search, update the search nav to the current status
-                    GetImageSearchNavigation().ForceSearchNavToUpdateMatchingStatus();
+                    CommandManager.InvalidateRequerySuggested();
                     stackPanelWarning.Visibility = Visibility.Collapsed;
                     btnSearchForAlbumArt.IsEnabled = true;
                     DisableThingsForModal.IsEnabled = false;
@@ -1121,7 +1121,7 @@ namespace DralaRo {
                         if (File.Exists(GetHighlightedArtworkDestinationFilePath(albumTrack, imageIndex)))
                         {
                             AmazonProductAdvtApi.ImageSet imageSet = RetrieveAWSImageSet(albumTrack, imageIndex);
-                            string filePath = GetArtworkDestinationFilePath(albumTrack, imageIndex);
+                            string filePath = GetHighlightedArtworkDestinationFilePath(albumTrack, imageIndex);
                             if (imageSet != null)
                             {
                                 AddImageSetToAlbumTrack(albumTrack, imageIndex, imageSet, filePath);

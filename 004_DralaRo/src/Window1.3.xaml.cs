@@ -359,7 +359,7 @@ namespace DralaRo {
                 // Get the handle of the main WPF window
                 this.fc = new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
                 // Create an instance of our global application iTunes handler 
-                Tools.GetiTunesAppInstance(this.fc);
+                this.StartITunesLibraryCOMObject();
             } catch {
             }
 
@@ -367,7 +367,7 @@ namespace DralaRo {
             // Set initial focus on the main button
             System.Windows.Input.Keyboard.Focus(this.btnChooseFolder);
             // Load up collection
-            this.AddTracksToCollection(false);
+            this.AddTracksToCollection();
             // TagLib# writes ID3v2.3 tags instead of its default v2.4, and ForceDefaultVersion
             // makes tags read in another version also be written back as v2.3.
             TagLib.Id3v2.Tag.DefaultVersion = (byte)3;
@@ -705,7 +705,7 @@ namespace DralaRo {
                     albumTrack.DownloadedAlbumArt.Add(new DownloadedAlbumArtProperties(
                         searchResult.ImageUrl, localFileName, SearchSource.SecondarySource, dimension, null, searchResult.ImageWidth, searchResult.ImageHeight));
                 }
-                this.ShowHideNoArtworkFoundButton(albumTrack);
+                CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
             } catch (Exception ex) {
                 ShowExceptionDialog("Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ", ex);
             }
@@ -820,7 +820,7 @@ namespace DralaRo {
             try {
                 AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];
                 albumTrack.DownloadedAlbumArt.Clear();
-                this.ShowHideNoArtworkFoundButton(albumTrack);
+                CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
             } catch (Exception ex) {
@@ -834,7 +834,7 @@ namespace DralaRo {
         private void ClearAllSearchResults_Executed(object sender, ExecutedRoutedEventArgs e) {
             foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                 albumTrack.DownloadedAlbumArt.Clear();
-                this.ShowHideNoArtworkFoundButton(albumTrack);
+                CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
             }

@@ -213,7 +213,7 @@ namespace DralaRo
             {
                 var selectedButton = e.OriginalSource; //as Button
 
-                AlbumTrack selectedAlbum = (AlbumTrack)imageListBox.Items[GetListBoxItemIndex(selectedButton as DependencyObject)];
+                AlbumTrack selectedAlbum = GetSelectedAlbumTrack(selectedButton);
                 AddLocalAlbumArtwork(selectedAlbum);
 
             }
@@ -240,7 +240,7 @@ namespace DralaRo
                 }
 
                 var selectedButton = e.OriginalSource; //as Button
-                AlbumTrack albumTrack = (AlbumTrack)imageListBox.Items[GetListBoxItemIndex(selectedButton as DependencyObject)];
+                AlbumTrack albumTrack = GetSelectedAlbumTrack(selectedButton);
                 string url = albumTrack.DownloadedAlbumArt[albumTrack.ImageIndexSelectedToSave].ProductDetailPageURL;
 
                 //DO NOT ADD "http" to url string (can't open that option)
@@ -276,8 +276,13 @@ namespace DralaRo
                     string item = path.Trim('"');
                     if (item.EndsWith(@"\*", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        fileList.AddRange(Helpers.FolderSearch(item));
-                        Helpers.Remove(item);
+                        fileList.Add(item.Substring(0, item.Length - 2));
+                    }
+                    else if (item.EndsWith(".mpl", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        // The file list the Send To extension writes for -f
+                        fileList.AddRange(DralaRo.ShellExtensions.Utility.ToConvertLoadFilesFromXML(item));
+                        DralaRo.ShellExtensions.Utility.TryDeleteFile(item);
                     }
                     else
                     {
@@ -286,7 +291,7 @@ namespace DralaRo
                 }
                 if (fileList.Count > 0)
                 {
-                    OpenAndProcessFiles(fileList, _arguments.AutoSearch, _arguments.AlwaysAddFile, true);
+                    AddFullPathAlbumTracksAsync(fileList, _arguments.AutoSearch, _arguments.AlwaysAddFile);
                 }
             }
         }

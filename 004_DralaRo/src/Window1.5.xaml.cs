@@ -42,7 +42,7 @@ namespace DralaRo
 
             foreach (AlbumTrack album in imageListBox.Items)
             {
-                UpdateAlbumArtStatus(album);
+                CompleteWithoutResults(new List<AlbumTrack> { album });
 
                 if (album.DownloadedAlbumArt.Count > 0)
                     albumsWithArtwork++;

@@ -21,11 +21,11 @@ namespace DralaRo {
                 // rebuild after clearing.
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                     // At DataBind priority the rebuild runs before the next render pass.
-                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyle));
+                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyle));
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, new System.Threading.ThreadStart(delegate { }));
@@ -79,7 +79,7 @@ namespace DralaRo {
         }
         
         private void ClearSavedAlbums_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ClearSavedAlbumsFromListBox(this.GetAllAlbumTrackSelectedToSave());
+            this.ClearSavedAlbumsFromListBox(this.GetPreparedAlbumTracksToSaveNoDownloadedImages());
             System.Windows.Input.CommandManager.InvalidateRequerySuggested();
             this.popupMainListBoxButtons.IsOpen = false;
         }
@@ -480,8 +480,8 @@ namespace DralaRo {
         /// </summary>
         private void AddSelectedTrack(AlbumTrack at, string imageLocation, string searchSource, int downloadSize, int actualSize) {
             at.SearchingStatus = SearchStatus.Default;
-            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, downloadSize));
-            this.ShowCurrentSelectedDownloadedAlbumArtBottomLeftAndSetZIndex(at);
+            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, actualSize));
+            this.RefreshAlbumTrack(at);
             at.Saved = false;
             at.ImageIndexSelectedToSaveUndo = at.ImageIndexSelectedToSave;
             at.ImageIndexSelectedToSave = 0;
@@ -499,32 +499,32 @@ namespace DralaRo {
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
                     if ((this.CurrentAlbums != null)) {
                         if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyleForFewAlbums));
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyleForManyAlbums));
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyle));
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                         if ((this.CurrentAlbums != null)) {
                             if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyleForFewAlbums));
+                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                             else {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyleForManyAlbums));
+                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyle));
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.DataGridGridStyle));
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._albumListView_DisplayDetailsViewWithTrackOrder));
                     }
                 }
             }

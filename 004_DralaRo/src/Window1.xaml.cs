@@ -593,7 +593,6 @@ namespace DralaRo
                     try
                     {
                         _itunesApp = new iTunesLib.iTunesAppClass();
-                        Utils.RefreshMouseHook(_hookId);
                     }
                     catch (Exception ex)
                     {
@@ -1054,7 +1053,6 @@ namespace DralaRo
                             // constructor throws it stays null, and every later call returns at
                             // the early guard for the rest of the session.
                             _itunesApp = new iTunesLib.iTunesAppClass();
-                            Utils.RefreshMouseHook(_hookId);
 
                             //And retry to update the track once more without warning again
                             this.UpdateITunesLibraryTrack(newTracks, false);
