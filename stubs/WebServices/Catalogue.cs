@@ -37,7 +37,8 @@ namespace WebServices
             {
                 if (albums == null)
                 {
-                    albums = Load(Path.Combine(Path.GetDirectoryName(typeof(Catalogue).Assembly.Location), "catalogue.tsv"));
+                    // CodeBase, not Location: a test runner may run a shadow copy of the assembly without the data file.
+                    albums = Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Catalogue).Assembly.CodeBase).LocalPath), "catalogue.tsv"));
                 }
                 return albums;
             }

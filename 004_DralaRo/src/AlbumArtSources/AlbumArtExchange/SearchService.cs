@@ -37,6 +37,8 @@ namespace DralaRo.AlbumArtSources.AlbumArtExchange
                 var responseStream = response.GetResponseStream();
                 var streamReader = new StreamReader(responseStream);
                 var xmlResponse = XElement.Load(streamReader);
+                // Closing the response frees its connection for the next request to the host.
+                response.Close();
 
                 // Each <image> element becomes one result. A missing artist, imagedesc or
                 // imagetype element throws, which empties the whole search.
@@ -54,7 +56,7 @@ namespace DralaRo.AlbumArtSources.AlbumArtExchange
                                        ImageWidth = (int?)data.imageDescription.Element("filedetails").Element("imagewidth") ?? 0,
                                        ImageHeight = (int?)data.imageDescription.Element("filedetails").Element("imageheight") ?? 0,
                                        ImageSize = (int?)data.imageDescription.Element("imagesize") ?? 0,
-                                       FileExtension = (data.imageDescription.Element("imagetype").Value.ToLower() == "jpg") ? ".jpg" : (string)data.imageDescription.Element("imagetype"),
+                                       FileExtension = (data.imageDescription.Element("imagetype").Value.ToLower() == "jpg") ? "jpg" : (string)data.imageDescription.Element("imagetype"),
                                        FileName = data.imageDirectValue.Substring(data.imageDirectValue.LastIndexOf("/") + 1, data.imageDirectValue.LastIndexOf(".") - 1 - data.imageDirectValue.LastIndexOf("/"))
                                    };
 

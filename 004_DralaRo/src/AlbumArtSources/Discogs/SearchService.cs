@@ -147,6 +147,8 @@ namespace DralaRo.AlbumArtSources.Discogs
 
                 // A body that is not XML throws here, and the search ends with an empty list.
                 XElement root = XElement.Parse(streamReader.ReadToEnd());
+                // Closing the reader closes the response and frees its connection.
+                streamReader.Close();
 
                 // Checked before this search adds anything, so only counts reached in earlier
                 // searches start the wait.
