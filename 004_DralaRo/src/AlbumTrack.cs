@@ -106,8 +106,6 @@ namespace DralaRo
 
         public string Filename { get; set; }
 
-        public SearchSource SourceUsed { get; set; }
-
         /// <summary>
         /// Milliseconds recorded by the last search, overall and per secondary source; 0 until that
         /// search has run. The search reads a nonzero value as that source's results being cached.

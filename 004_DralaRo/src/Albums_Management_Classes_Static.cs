@@ -385,6 +385,23 @@ namespace DralaRo
         { }
 
         /// <summary>
+        /// True while the names of any listed album are being edited.
+        /// </summary>
+        public bool IsInEditMode
+        {
+            get
+            {
+                foreach (object item in this.Items)
+                {
+                    AlbumTrack albumTrack = item as AlbumTrack;
+                    if (albumTrack != null && albumTrack.IsEditing)
+                        return true;
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Supplies AlbumListBoxItem containers, which OnKeyUp casts to.
         /// </summary>
         protected override System.Windows.DependencyObject GetContainerForItemOverride()

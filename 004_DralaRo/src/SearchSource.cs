@@ -10,12 +10,6 @@ namespace DralaRo
         Discogs = 4,
         GoogleImageSearch = 5,
         Local = 2,
-        SecondarySource = 3,
-        iTunesBuy = 6,
-        Itunes = 7,
-        MusicBrainz = 8,
-        FileName = 9,
-        TheMovieDB = 10,
-        None = 11
+        SecondarySource = 3
     }
 }
