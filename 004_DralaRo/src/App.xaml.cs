@@ -26,7 +26,7 @@ namespace DralaRo
     /// <summary>
     /// Interaction logic for App.xaml
     /// </summary>
-    public class App : Application
+    public partial class App : Application
     {
         #region Properties
         private bool handlingException = false;
@@ -34,14 +34,13 @@ namespace DralaRo
         public static DateTime startupTime;
         #endregion
         SplashScreen mySplash;
-        private bool _contentLoaded;
         public App()
         {
 
         }
         private void AppStartup(object sender, StartupEventArgs args)
         {
-            Log.InitStart("logger.App");
+            A.H.SetupLogger();
 
             Timeline.DesiredFrameRateProperty.OverrideMetadata(
     typeof(Timeline),
@@ -58,7 +57,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Log.Exception("Error starting DralaRo.", ex);
+                A.H.LogError("Error starting DralaRo.", ex);
             }
             if (SytavikEnum.ProcessUtilsSingleInstance.ThisProcessIsAlreadyRunning())
             {
@@ -72,7 +71,7 @@ namespace DralaRo
                             StringBuilder sb = new StringBuilder();
                             foreach (String s in argStruct.Files)
                             {
-                                sb.Append(s + ";");
+                                sb.Append(s + "|");
                             }
                             SendStringToPreviousInstance(sb.ToString(), res);
                         }
@@ -80,7 +79,7 @@ namespace DralaRo
                 }
                 catch (Exception ex)
                 {
-                    Log.Exception("", ex);
+                    A.H.LogError("", ex);
                 }
                 Application.Current.Shutdown();
                 return;
@@ -156,7 +155,7 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
    {
        try
        {
-           DirectoryInfo dir = new DirectoryInfo(Log.GetAppDataPath());
+           DirectoryInfo dir = new DirectoryInfo(A.H.LocalUserAppDataPath());
 
            foreach (FileInfo file in dir.GetFiles("*.edl", SearchOption.AllDirectories))
            {
@@ -170,7 +169,7 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
        }
        catch (Exception ex)
        {
-           Log.Exception("Error while cleaning out .edl files from the local appdata directory: ", ex);
+           A.H.LogError("Error while cleaning out .edl files from the local appdata directory: ", ex);
        }
    }));
 
@@ -179,7 +178,7 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
             }
             #endregion
 
-            Log.initialiseLogger();
+            A.H.LogMessage("Started " + curApplicationVersion);
             Window1 win = new Window1(argStruct);
             this.MainWindow = win;
             CloseSplashScreen(mySplash);
@@ -214,16 +213,16 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
         /// <param name="ptr"></param>
         private void SendStringToPreviousInstance(string str, IntPtr ptr)
         {
-            NativeMethods.COPYDATASTRUCT structData = new NativeMethods.COPYDATASTRUCT();
+            A.NativeMethods.COPYDATASTRUCT structData = new A.NativeMethods.COPYDATASTRUCT();
 
-            IntPtr copyDataStructPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeMethods.COPYDATASTRUCT)));
+            IntPtr copyDataStructPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(A.NativeMethods.COPYDATASTRUCT)));
             structData.dwData = IntPtr.Zero;
             structData.cbData = str.Length * 2;
             structData.lpData = Marshal.StringToHGlobalUni(str);
             Marshal.StructureToPtr(structData, copyDataStructPtr, false);
             const uint WM_COPYDATA = 0x4A;
 
-            NativeMethods.SendMessage((IntPtr)ptr, (int)WM_COPYDATA, 0, ref structData);
+            A.NativeMethods.SendMessage((IntPtr)ptr, (int)WM_COPYDATA, 0, ref structData);
             Marshal.FreeHGlobal(structData.lpData);
             Marshal.FreeHGlobal(copyDataStructPtr);
         }
@@ -239,24 +238,24 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
         {
             if (e.Exception.ToString().Contains("The monitor scale awareness enumeration"))
             {
-                Log.Exception("That exception about monitor dpi that I can't figure out how to handle.", e.Exception);
+                A.H.LogError("That exception about monitor dpi that I can't figure out how to handle.", e.Exception);
                 e.Handled = true;
                 return;
             }
             if (e.Exception.ToString().Contains("your computer library is configured with a different database encoding"))
             {
-                Log.Exception("Cannot open iTunes library, improperly encoded.", e.Exception);
-                bool? caseComplete = MessageBoxWPF.AlertBox(I18N.Strings.ITunesMediaLibraryOpenErrorDescriptionEncodingNotRuName);
+                A.H.LogError("Cannot open iTunes library, improperly encoded.", e.Exception);
+                bool? caseComplete = MessageBoxWPF.Show(DralaRo.Properties.Resources.ITunesMediaLibraryOpenErrorDescriptionEncodingNotRuName);
                 Application.Current.Shutdown();
                 KillApplication.Commit();
             }
             else if ((e.Exception.ToString().Contains("WPF is not properly installed")) ||
                 (e.Exception.ToString().Contains("the resource is missing or inaccessible")))
             {
-                Log.Exception("This exception was probably caused by WPF being missing or improperly installed.  Would you like to download a copy of the latest Net Framework? ", e.Exception);
-                if (!OSInfo.Is7)
+                A.H.LogError("This exception was probably caused by WPF being missing or improperly installed.  Would you like to download a copy of the latest Net Framework? ", e.Exception);
+                if (!DralaRo.ShellExtensions.OSInfo.Is7)
                 {
-                    bool? x = MessageBoxWPF.AlertBox("DralaRo may function better with the latest Net Framework.  Would you like to go the Microsoft website to find the newest version? ", "Dralaro will freeze or crash if .Net cannot do what DralaRo is asking it to do", MessageBoxButtonsWPF.OKCancel, MessageBoxIconWPF.Critical);
+                    bool? x = MessageBoxWPF.Show("DralaRo may function better with the latest Net Framework.  Would you like to go the Microsoft website to find the newest version? ", "Dralaro will freeze or crash if .Net cannot do what DralaRo is asking it to do", MessageBoxButtonsWPF.OKCancel, MessageBoxIconWPF.Critical);
                     if (x == true)
                     {
                         DownloadDotNet d = new DownloadDotNet("http://www.microsoft.com/en-us/download/details.aspx?id=30653", "https://www.microsoft.com/net/core#windows");
@@ -270,19 +269,19 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
             {
                 handlingException = true;
                 e.Handled = false;
-                Log.Exception("App Dispatcher Unhandled exception:: Rewriting sources:", e.Exception);
+                A.H.LogError("App Dispatcher Unhandled exception:: Rewriting sources:", e.Exception);
                 Exception_Handler.Exception_Handler wind = new Exception_Handler.Exception_Handler(e.Exception, "Desktop,DralaRo",startupTime);
-                Window1 clone = Log.GetWindow1();
+                Window1 clone = A.H.FindMainWindow();
                 wind.ShowDialog();
                 if (clone != null)
                 {
-                    Log.FreeWindow1();
+                    A.H.StopShining();
                 }
                 Application.Current.Shutdown();
             }
             else
             {
-                Log.Exception("App Dispatcher Unhandled exception:: Rewriting sources.  Shutting down application.", e.Exception);
+                A.H.LogError("App Dispatcher Unhandled exception:: Rewriting sources.  Shutting down application.", e.Exception);
                 Application.Current.Shutdown(0);
                 KillApplication.Commit();
             }
@@ -293,25 +292,6 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
 
 
         #region Class Overrides
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-
-            this.DispatcherUnhandledException += new System.Windows.Threading.DispatcherUnhandledExceptionEventHandler(this.Application_DispatcherUnhandledException);
-
-            this.Startup += new System.Windows.StartupEventHandler(this.AppStartup);
-
-            Uri resourceLocater = new Uri("/DralaRo;component/app.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
-
         [DebuggerNonUserCode]
         [STAThread]
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]

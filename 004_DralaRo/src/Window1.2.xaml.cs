@@ -22,7 +22,6 @@ namespace DralaRo {
     using System.Windows.Documents;
     using System.Windows.Controls.Primitives;
     using System.Windows.Media.Effects;
-    using MuvUnderCoverCustomUI;
     using System.Media;
     using System.Windows.Threading;
     using System.Windows.Interop;

@@ -549,9 +549,9 @@ namespace DralaRo {
                 }
             }
             if (unSavedArtWorkExists && Properties.Settings.Default.ConfirmExitWithUnsavedArtwork) {
-                bool? dialogResults = MessageBoxWPF.Show("Changes Pending",
+                bool? dialogResults = MessageBoxWPF.Show(
                     "Are you sure you wish to quit and and not apply " + Environment.NewLine +
-                    "the changes you have made to your albumart?",
+                    "the changes you have made to your albumart?", "Changes Pending",
                     MessageBoxButtonsWPF.YesNoAlways, MessageBoxIconWPF.Warning);
                 // A null result stands for "Always": closing goes ahead and the prompt is switched
                 // off and saved for later sessions.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Collections;
 using System.Windows.Input;
 using System.Windows.Automation.Peers;
@@ -95,7 +94,7 @@ namespace DralaRo
                 else
                 {
                     // Shown once for each dequeued album; the queue is still drained.
-                    bool? result = MessageBoxWPF.Show("Search", "This search type is not available.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
+                    bool? result = MessageBoxWPF.Show("This search type is not available.", "Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
             }
         }

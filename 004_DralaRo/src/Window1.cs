@@ -109,7 +109,7 @@ namespace DralaRo {
             // The confirmation result is read with .Value. Every item in hb.Items is queued,
             // including those without a picture, even though enabling only needed one item with a
             // picture.
-            if (MessageBoxWPF.Show("Are you sure?", "Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
+            if (MessageBoxWPF.Show("Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", "Are you sure?", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
                 System.Collections.Generic.Queue<AlbumTrack> tracksWithPicturesToDelete = new System.Collections.Generic.Queue<AlbumTrack>();
                 foreach(AlbumTrack ati in this.imageListBox.Items) {
                     tracksWithPicturesToDelete.Enqueue(ati);
@@ -390,25 +390,25 @@ namespace DralaRo {
             // then reset to None, so the next call starts from None.
             switch (m_licenseVerificationObj.ActivationResult) {
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Banned:
-                    MessageBoxWPF.Show("Error Activating", "Error: Banned. Please contact MuvUnderCover.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    MessageBoxWPF.Show("Error: Banned. Please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.NoInternet:
-                    System.Nullable<bool> dialogResultNoInternet = MessageBoxWPF.Show("Error Activating", "Error: There was a problem activating. Please check your internet connection and try again. If you still have problems please contact MuvUnderCover.\r\n\r\nActivation will work without an internet connection, but MuvUnderCover will check the activation details the first time MuvUnderCover is run with an internet connection.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultNoInternet = MessageBoxWPF.Show("Error: There was a problem activating. Please check your internet connection and try again. If you still have problems please contact MuvUnderCover.\r\n\r\nActivation will work without an internet connection, but MuvUnderCover will check the activation details the first time MuvUnderCover is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.TooManyActivations:
-                    System.Nullable<bool> dialogResultTooManyActivations = MessageBoxWPF.Show("Error Activating", "Error: Too many activations, please contact MuvUnderCover.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultTooManyActivations = MessageBoxWPF.Show("Error: Too many activations, please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Unknown:
-                    System.Nullable<bool> dialogResultUnknown = MessageBoxWPF.Show("Error Activating", "Error: There wan an problem activating.\r\n\r\nPlease ensure the Username and Validation Code that was entered is exactly as you received and try again.\r\n\r\nPlease ensure that the Username also includes the Invoice Number no spaces/line breaks", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultUnknown = MessageBoxWPF.Show("Error: There wan an problem activating.\r\n\r\nPlease ensure the Username and Validation Code that was entered is exactly as you received and try again.\r\n\r\nPlease ensure that the Username also includes the Invoice Number no spaces/line breaks", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.ErrorAddingActivationRecord:
-                    System.Nullable<bool> dialogResultErrorAddingActivationRecord = MessageBoxWPF.Show("Error Activating", "Error: There was a problem registering this computer with MuvUnderCover. Please contact MuvUnderCover so that your software can be activated.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultErrorAddingActivationRecord = MessageBoxWPF.Show("Error: There was a problem registering this computer with MuvUnderCover. Please contact MuvUnderCover so that your software can be activated.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Cancelled:
-                    MessageBoxWPF.Show("Error Activating", "You have cancelled the connection to activate MuvUnderCover online. Without an internet connection MuvUnderCover can only use the files saved to the start, pick and save folders.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    MessageBoxWPF.Show("You have cancelled the connection to activate MuvUnderCover online. Without an internet connection MuvUnderCover can only use the files saved to the start, pick and save folders.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.None:
-                    System.Nullable<bool> dialogResultResultNone = MessageBoxWPF.Show("Error Activating", "The connection to MuvUnderCover's activation server has been cancelled.\r\n\r\nThe program will continue to work with the files saved in the start, pick and save folders, but the activation status will be checked the next time the software is run with an internet connection.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultResultNone = MessageBoxWPF.Show("The connection to MuvUnderCover's activation server has been cancelled.\r\n\r\nThe program will continue to work with the files saved in the start, pick and save folders, but the activation status will be checked the next time the software is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
             }
             m_licenseVerificationObj.ActivationResult = DralaRo.Licensing.LicenseVerification.ActivationResults.None;
@@ -456,7 +456,7 @@ namespace DralaRo {
                     // SnapshotAndReplace replaces any animation already running on the same
                     // properties of fu.
                     activationCompletedHideStackPanel.Begin(this.stackPanelActivation, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
-                    System.Nullable<bool> result = MessageBoxWPF.Show("Activation code has been registered!", "Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
+                    System.Nullable<bool> result = MessageBoxWPF.Show("Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.", "Activation code has been registered!", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
             }
         }

@@ -15,7 +15,6 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Security.AccessControl;
 using DralaRo.Licensing;
-using DralaRo.Frames;
 using SytavikEnum;
 
 
@@ -857,7 +856,7 @@ namespace DralaRo
                             }
 
                             // Otherwise resize only if the image is larger than its resized version
-                            else if (Utils.IsLargerThanResizedImage(saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].LocalImageURL))
+                            else if (IsLargerThanResizedImage(saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].LocalImageURL))
                             {
                                 // Reached only when both width and height are set to auto.
                                 ResizeImage(saveArtTrackItem);
