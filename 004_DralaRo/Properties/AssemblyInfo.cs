@@ -1,7 +1,6 @@
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Windows;
 
 [assembly: AssemblyTitle("DralaRo")]
 [assembly: AssemblyDescription("Finds and saves album art for the albums in your music folders.")]
@@ -9,7 +8,6 @@ using System.Windows;
 [assembly: AssemblyProduct("DralaRo")]
 [assembly: AssemblyCopyright("Copyright © TalvaBex")]
 [assembly: ComVisible(false)]
-[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 [assembly: AssemblyVersion("1.9.1.0")]
 [assembly: AssemblyFileVersion("1.9.1.0")]
 [assembly: InternalsVisibleTo("DralaRo.Tests")]
