@@ -447,7 +447,7 @@ namespace DralaRo
                             // value finally returned covers only the span after the last album
                             // that needed other sources.
                             stopWatch.Stop();
-                            this.SaveMusicListviewElasedMS(Convert.ToInt32(stopWatch.ElapsedMilliseconds));
+                            albumItem.MillisecondsSinceLastSearch = Convert.ToInt32(stopWatch.ElapsedMilliseconds);
                             stopWatch.Reset();
                             stopWatch.Start();
                             this.BrowseForAlbumArt(new List<AlbumTrack> { albumItem }, false, AdditionalSearchType.FromFullSearch);
@@ -548,7 +548,7 @@ namespace DralaRo
                 // e.g. a 500 by 500 image gives "500 X 500". A Width or Height without a value
                 // throws here, so no entry is added and the album is not marked Completed.
                 string widthHeight = image.Width.Value.ToString() + @" X " + image.Height.Value.ToString();
-                string localFilename = System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), imageUrl.Remove(0, imageUrl.LastIndexOf("/") + 1));
+                string localFilename = this.GetHighlightedArtworkDestinationFilePath(albumTrack, index);
                 if (!System.IO.File.Exists(localFilename) || IsInvalidImageFile(localFilename, "DownloadAmazonImage"))
                 {
                     using (WebClient wc = new WebClient())

@@ -367,15 +367,15 @@ namespace DralaRo {
                     }
                 }
                 // store what to do with songs that already contain artwork
-                if ((bool)options.radioAddImagesInFolderNoChanges.IsChecked)
+                if ((bool)options.rb_IfSongAlreadyContaisArtworkExclude.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Exclude;
                 }
-                else if ((bool)options.radioAddImagesInFolderWhenNoImagesAreFound.IsChecked)
+                else if ((bool)options.rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Add;
                 }
-                else if ((bool)options.radioAddImagesInFolderReplaceAllImages.IsChecked)
+                else if ((bool)options.rb_IfSongAlreadyContainsArtwork_ReplaceArtwork.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Replace;
                 }
@@ -449,7 +449,7 @@ namespace DralaRo {
             // are dropped, and the rest are ordered by Source, then by FileSize from largest to
             // smallest. ToList assigns a new list, so anything still holding the old list
             // reference does not see the new order.
-            album.DownloadedAlbumArt = album.DownloadedAlbumArt.OrderBy(i => i.Source).ThenByDescending(i => i.FileSize).ToList();
+            album.DownloadedAlbumArt = album.DownloadedAlbumArt.OrderBy(i => i.SearchSource).ThenByDescending(i => i.Width * i.Height).ToList();
         }
         #endregion // SaveArtworkInFileSecondarySourcePreference
 
@@ -600,6 +600,7 @@ namespace DralaRo {
             _backgroundWorker.DoWork += delegate (object sender, DoWorkEventArgs e) {
                 BackgroundWorker worker = (BackgroundWorker)sender;
                 worker.ReportProgress(0);
+                int albumsDone = 0;
 
                 // The queue is enumerated on the worker thread for the whole run. Adding to or
                 // dequeuing from it during the search makes the enumerator throw
@@ -698,7 +699,7 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 // Images are added first, then the caches are written. The AKAMAI
@@ -706,7 +707,7 @@ namespace DralaRo {
                                 // results rather than OtherSearchResults.
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -763,12 +764,12 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -779,6 +780,7 @@ namespace DralaRo {
                                 break;
                         }
                     }
+                    worker.ReportProgress(++albumsDone);
                 }
             };
             _backgroundWorker.ProgressChanged += (s, e) => {
@@ -804,7 +806,7 @@ namespace DralaRo {
                     if (TaskbarManager.IsPlatformSupported)
                     {
                         TaskbarManager.Instance.SetProgressValue(percentComplete, totalAlbumTracks);
-                        _taskbarItem.ProgressValue = percentComplete;
+                        _taskbarItem.ProgressValue = (double)percentComplete / totalAlbumTracks;
                     }
                         // The window flashes on every progress report unless the setting disables
                         // it.
@@ -843,10 +845,7 @@ namespace DralaRo {
                 {
                     // if the search nav didn't use its own buttons to search, update the search nav to the current status
                     CommandManager.InvalidateRequerySuggested();
-                    stackPanelWarning.Visibility = Visibility.Collapsed;
-                    btnSearchForAlbumArt.IsEnabled = true;
-                    DisableThingsForModal.IsEnabled = false;
-                    textBlockTrialMode.Visibility = Visibility.Hidden;
+                    this.ShowIdle();
                     // When nothing is selected after a run, the first album is selected so the
                     // detail view has content.
                     if (imageListBox.Items.Count > 0 && imageListBox.SelectedIndex == -1)
@@ -974,12 +973,12 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -1043,12 +1042,12 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);

@@ -114,11 +114,7 @@ namespace DralaRo
                 }
                 this.SetAlbumListSortOrderAndFilters();
                 this.RefreshListBox(true);
-                this.btnChooseFolder.IsEnabled = true;
-                this.DisableThingsForModal.IsEnabled = false;
-                this.progressBar1.Visibility = Visibility.Hidden;
-                this.stackPanelWarning.Visibility = Visibility.Collapsed;
-                CommandManager.InvalidateRequerySuggested();
+                this.ShowIdle();
                 if (autoSearch && !e.Cancelled)
                 {
                     this.DownloadArtwork(this.GetPreparedAlbumTracks(), SearchType.AdditionalSources, true);
@@ -133,6 +129,28 @@ namespace DralaRo
             worker.RunWorkerAsync();
         }
         #endregion
+
+        /// <summary>
+        /// The controls as they are when no search, save or add runs.
+        /// </summary>
+        private void ShowIdle()
+        {
+            this.stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Visible;
+            this.btnChooseFolder.IsEnabled = true;
+            this.btnSearchForAlbumArt.IsEnabled = true;
+            this.btnSaveAlbumArtToFile.IsEnabled = true;
+            this.DisableThingsForModal.IsEnabled = false;
+            this.stackPanelWarning.Visibility = Visibility.Collapsed;
+            this.textBlockTrialMode.Visibility = Visibility.Hidden;
+            this.progressBar1.IsIndeterminate = false;
+            this.progressBar1.Visibility = Visibility.Hidden;
+            this._taskbarItem.ProgressState = TaskbarItemProgressState.None;
+            if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
+            {
+                Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressState(Microsoft.WindowsAPICodePack.Taskbar.TaskbarProgressBarState.NoProgress);
+            }
+            CommandManager.InvalidateRequerySuggested();
+        }
 
         #region Commands
         private void AlwaysCanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -488,6 +506,25 @@ namespace DralaRo
             this.textBlockTrialMode.Visibility = Visibility.Visible;
             this.stackPanelWarning.Visibility = Visibility.Visible;
             this._backgroundWorker.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Adds up to three Amazon images (their image sets cached for later runs) and the other sources' images to the album.
+        /// </summary>
+        private void AddImagesToAlbumTrack(AlbumTrack albumTrack, AlbumArtSources.SearchResultsFacade facade)
+        {
+            AmazonProductAdvtApi.Items[] items = facade.CurrentAmazonSearchResults.Items;
+            for (int i = 0; items != null && items.Length > 0 && items[0].Item != null && i < Math.Min(3, items[0].Item.Length); i++)
+            {
+                AmazonProductAdvtApi.Item item = items[0].Item[i];
+                if (item != null && item.ImageSets != null && item.ImageSets.Length > 0 && item.ImageSets[0].ImageSet != null && item.ImageSets[0].ImageSet.Length > 0)
+                {
+                    this.SaveAWSImageSet(item.ImageSets[0].ImageSet[0], albumTrack, i);
+                    this.SaveAWSImageItem(item.DetailPageURL ?? string.Empty, albumTrack, i);
+                    this.DownloadAmazonImage(albumTrack, i, item.ImageSets[0].ImageSet[0], item.DetailPageURL ?? string.Empty);
+                }
+            }
+            this.AddSearchResultsToAlbumTrack(albumTrack, facade.OtherSearchResults);
         }
 
         /// <summary>

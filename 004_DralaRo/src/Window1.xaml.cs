@@ -536,7 +536,7 @@ namespace DralaRo
                 //Taskbar Icon progress text
                 if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
                 {
-                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, progressBar1.Maximum);
+                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, (int)progressBar1.Maximum);
                 }
             };
 
@@ -550,7 +550,7 @@ namespace DralaRo
                 {
                     queue.Clear();
                 }
-
+                this.ShowIdle();
             };
 
             // Run the worker
