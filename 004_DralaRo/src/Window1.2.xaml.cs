@@ -1223,7 +1223,7 @@ namespace DralaRo {
         #region WarningButtonClick
         private void btnBuyNow_Click(object sender, RoutedEventArgs e) {
 
-            if (btnBuyNow.Visibility != Visibility.Collapsed || btnBuyNow.Visibility != Visibility.Hidden) {
+            if (btnBuyNow.Visibility != Visibility.Collapsed && btnBuyNow.Visibility != Visibility.Hidden) {
                 try {
                     A.H.LaunchFileOrURLThreaded(Globals.Constants.BuyNowUrl);
                 }
@@ -1235,7 +1235,7 @@ namespace DralaRo {
         #region btnActivate_Click
         private void btnActivate_Click(object sender, RoutedEventArgs e) {
 
-            if (btnActivate.Visibility == Visibility.Collapsed && btnActivate.Visibility == Visibility.Hidden) {
+            if (btnActivate.Visibility == Visibility.Collapsed || btnActivate.Visibility == Visibility.Hidden) {
                 return;
             }
 

@@ -57,10 +57,9 @@ namespace DralaRo
         private void imageAlbumArt_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             ListBoxItem item = GetListViewItemClicked(this.imageListBox, e.GetPosition(this.imageListBox));
-            item.IsSelected = true;
-
             if (item != null)
             {
+                item.IsSelected = true;
                 ContentPresenter contentPresenter = FindVisualChild<ContentPresenter>(item);
                 Image imageAlbumArt = (Image)contentPresenter.ContentTemplate.FindName("imageAlbumArt", contentPresenter);
                 var blah = imageAlbumArt.CaptureMouse();
@@ -151,7 +150,7 @@ namespace DralaRo
 
                     if (selectedAlbumTrack.Tracks.Count > 0)
                     {
-                        string newFileName = "file:///" + @selectedAlbumTrack.Tracks[0].Filename + "|||COVERART|||[00]";
+                        string newFileName = "/Select," + selectedAlbumTrack.Tracks[0].Filename;
 
                         A.H.Launch("explorer.exe", newFileName);
                     }
