@@ -227,7 +227,7 @@ namespace DralaRo {
             {
                 // If depObj has no ListBoxItem ancestor, GetParent eventually returns null and the
                 // next call throws. The catch turns that into -1, which is also what
-                // IndexFromContainer returns for a container not owned by hb.
+                // IndexFromContainer returns for a container not owned by imageListBox.
                 while (!(depObj is ListBoxItem))
                     depObj = VisualTreeHelper.GetParent(depObj);
 
@@ -859,7 +859,7 @@ namespace DralaRo {
                     System.Threading.Timer timer = null;
                     // One-shot timer: an infinite period means it fires once after 1600 ms. The
                     // callback disposes the timer through the captured variable. It must marshal
-                    // to the dispatcher because hj belongs to the UI thread.
+                    // to the dispatcher because progressBar1 belongs to the UI thread.
                     timer = new System.Threading.Timer((obj) =>
                     {
                         this.Dispatcher.Invoke(new Action(() =>

@@ -187,7 +187,7 @@ namespace DralaRo {
         private void Window_Drop(object sender, DragEventArgs e) {
             if (this.btnChooseFolder.IsEnabled) {
                 e.Handled = true;
-                // Only runs while hd is enabled; the drop is marked handled before the paths are
+                // Only runs while btnChooseFolder is enabled; the drop is marked handled before the paths are
                 // queued.
                 List<string> dropFullPaths = ConvertArrayToList<string>(e.Data.GetData(DataFormats.FileDrop, true) as string[]);
                 this.AddFullPathAlbumTracksAsync(dropFullPaths);
@@ -778,7 +778,7 @@ namespace DralaRo {
             }
         }
         /// <summary>
-        /// CanExecute stays false unless an album is selected, hl is not enabled, and that album
+        /// CanExecute stays false unless an album is selected, DisableThingsForModal is not enabled, and that album
         /// has at least one downloaded image.
         /// </summary>
         private void ClearSearchResults_CanExecute(object sender, CanExecuteRoutedEventArgs e) {

@@ -40,7 +40,7 @@ namespace DralaRo {
         }
         
         /// <summary>
-        /// The command is enabled only while fj exists, is busy and supports cancellation.
+        /// The command is enabled only while _backgroundWorker exists, is busy and supports cancellation.
         /// Otherwise CanExecute keeps its default of false.
         /// </summary>
         private void Cancel_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
@@ -85,7 +85,7 @@ namespace DralaRo {
         }
         
         /// <summary>
-        /// This command is enabled only when hb and hl exist, hl is disabled, and at least one item
+        /// This command is enabled only when imageListBox and DisableThingsForModal exist, DisableThingsForModal is disabled, and at least one item
         /// has a non-empty Picture. The loop stops at the first such item.
         /// </summary>
         private void DeleteAlbumArtworkFromFilesAlbumOptions_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
@@ -106,7 +106,7 @@ namespace DralaRo {
         }
         
         private void DeleteAlbumArtworkFromFilesAlbumOptions_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            // The confirmation result is read with .Value. Every item in hb.Items is queued,
+            // The confirmation result is read with .Value. Every item in imageListBox.Items is queued,
             // including those without a picture, even though enabling only needed one item with a
             // picture.
             if (MessageBoxWPF.Show("Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", "Are you sure?", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
@@ -150,7 +150,7 @@ namespace DralaRo {
 
         /// <summary>
         /// Searching is enabled only when some item's search terms changed since its last search,
-        /// under the same hb/hl gate as the other album commands.
+        /// under the same imageListBox/DisableThingsForModal gate as the other album commands.
         /// </summary>
         private void SearchForAlbumArtMultiple_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
@@ -188,7 +188,7 @@ namespace DralaRo {
         }
 
         /// <summary>
-        /// Select-to-save is always available, with no gate on hl.
+        /// Select-to-save is always available, with no gate on DisableThingsForModal.
         /// </summary>
         private void SelectToSave_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             e.CanExecute = true;
@@ -427,7 +427,7 @@ namespace DralaRo {
         
         private void HideStackPanelActivationShowLabelRegistered() {
             this.popupTextBlock.Text = "Activation code accepted.";
-            // The collapse animation runs only when ft.Height is exactly 115. At any other height
+            // The collapse animation runs only when gridInfoAndOptions.Height is exactly 115. At any other height
             // the text still changes, but the panel stays and the completion handler never runs.
             // It animates height to 35 over 0.2 seconds.
             if ((this.gridInfoAndOptions.Height == 115)) {
@@ -446,7 +446,7 @@ namespace DralaRo {
         
         private void activationCompletedSuccessfullyAnimation_Completed(object sender, System.EventArgs e) {
             // The sender is the animation clock. The handler continues only when its timeline is a
-            // ElementDoubleAnimation whose A() refers to ft.
+            // ElementDoubleAnimation whose TargetElement is gridInfoAndOptions.
             ElementDoubleAnimation da = (sender as System.Windows.Media.Animation.Clock).Timeline as ElementDoubleAnimation;
             if ((da != null)) {
                 if (((da.TargetElement != null) 
@@ -454,7 +454,7 @@ namespace DralaRo {
                     Storyboard activationCompletedHideStackPanel = ((Storyboard)(this.FindResource("activationHideStackPanelActivation")));
                     activationCompletedHideStackPanel.Completed += new System.EventHandler(this.activationCompletedHideStackPanel_Completed);
                     // SnapshotAndReplace replaces any animation already running on the same
-                    // properties of fu.
+                    // properties of stackPanelActivation.
                     activationCompletedHideStackPanel.Begin(this.stackPanelActivation, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
                     System.Nullable<bool> result = MessageBoxWPF.Show("Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.", "Activation code has been registered!", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
@@ -463,7 +463,7 @@ namespace DralaRo {
         
         private void activationCompletedHideStackPanel_Completed(object sender, System.EventArgs e) {
             // Final state after activation: the entry controls and feedback text are collapsed and
-            // only fv stays visible.
+            // only textBlockActivationInfo stays visible.
             this.stackPanelExpanded.Visibility = System.Windows.Visibility.Collapsed;
             this.btnActivate.Visibility = System.Windows.Visibility.Collapsed;
             this.btnBuyNow.Visibility = System.Windows.Visibility.Collapsed;
