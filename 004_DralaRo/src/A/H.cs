@@ -763,6 +763,17 @@ namespace A
         }
         #endregion
 
+        #region Split to List
+        /// <summary>
+        /// The parts of a string between the separators, empty ones left out:
+        /// "https://api.discogs.com/masters/42".ToList("/").Last() is "42".
+        /// </summary>
+        internal static List<string> ToList(this string s, string separator)
+        {
+            return s.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries).ToList();
+        }
+        #endregion
+
         #region Get Unique List
         internal static List<string> UniqueList(List<string> inputList)
         {

@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using System.Linq;
 using System.Xml.XPath;
 using System.Threading;
+using A;
 
 //############################################################################################
 //
