@@ -20,6 +20,9 @@ namespace DralaRo
 
 			lblFileVersion.Content = AssemblyTitle + "  ( " + AssemblyVersion + " )";
 			lblCopyRight.Content = AssemblyCopyright + "  / " + AssemblyCompany + "   ";
+			tblkInfo.Text = AssemblyProduct + ": " + AssemblyDescription;
+			lnkWebsite.Content = "muv.alronor.com.au";
+			lnkWebsite.Url = new Uri("http://muv.alronor.com.au/");
 			// Both a null and an empty name count as unregistered.
 			if (!string.IsNullOrEmpty(registeredUsername))
 			{
