@@ -47,6 +47,16 @@ namespace DralaRo.Tests
         }
 
         [Fact]
+        public void UpdateCheckerReturnsFalseWhenTheFeedCannotBeRead()
+        {
+            StubWeb.Route("updates.example");
+            var checker = new UpdateChecker();
+
+            Assert.False(checker.GetUpdateInformation("https://updates.example/muvundercover/missing.xml", false));
+            Assert.False(checker.UpdateAvailable);
+        }
+
+        [Fact]
         public void SendMailDeliversTheReportToTheSmtpServerOfTheSettings()
         {
             using (var receiver = new SmtpReceiver())
