@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using DralaRo.Licensing;
+using DralaRo.Properties;
+using Xunit;
+
+namespace DralaRo.Tests
+{
+    /// <summary>
+    /// The licence file lives in the user's application data; under Mono that folder follows XDG_DATA_HOME, so
+    /// each test gets a new, empty one.
+    /// </summary>
+    public class LicenseVerificationTests : IDisposable
+    {
+        const string WellFormedKey = "3MIAI-SPBTZ-G4AJF-EC3ZH-007AL";
+
+        readonly string dataHome = Path.Combine(Path.GetTempPath(), "DralaRo.Tests.Licence." + Guid.NewGuid().ToString("N"));
+        readonly string previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public LicenseVerificationTests()
+        {
+            Directory.CreateDirectory(dataHome);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previousDataHome);
+            Directory.Delete(dataHome, true);
+        }
+
+        [Fact]
+        public void NewInstallIsInTrial()
+        {
+            var licence = new LicenseVerification();
+
+            Assert.True(licence.IsTrial);
+            Assert.False(licence.IsTrialExpired());
+            Assert.Equal("", licence.RegisteredToForAboutDialog);
+        }
+
+        [Fact]
+        public void RefusedActivationKeepsTheTrialAndRecordsTheRefusal()
+        {
+            Settings.Default.ActivationServerUrl = StubWeb.Server.BaseUrl + "activation.vendor.example/activate";
+            var licence = new LicenseVerification();
+
+            Assert.True(licence.IsValidLicenseKey(WellFormedKey, "buyer@example.com"));
+            Assert.False(licence.IsValidLicenseInformation(WellFormedKey, "buyer@example.com"));
+            Assert.Equal(LicenseVerification.ActivationResults.Unknown, licence.ActivationResult);
+            Assert.True(licence.IsTrial);
+            Assert.True(new LicenseVerification().IsTrial);
+        }
+
+        [Fact]
+        public void TrialExpiresWhenTheSavedCountReachesTheLimitAndStaysExpired()
+        {
+            var licence = new LicenseVerification();
+            licence.TrialAmountSaved = 24;
+            Assert.False(licence.IsTrialExpired());
+
+            licence.TrialAmountSaved++;
+
+            Assert.True(licence.IsTrialExpired());
+            var restarted = new LicenseVerification();
+            Assert.Equal(25, restarted.TrialAmountSaved);
+            Assert.True(restarted.IsTrialExpired());
+        }
+
+        [Fact]
+        public void MalformedKeyIsRejectedBeforeAnyRequest()
+        {
+            // A port nobody listens on: a request would end in NoInternet.
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Settings.Default.ActivationServerUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var licence = new LicenseVerification();
+
+            Assert.False(licence.IsValidLicenseKey("3MIAI SPBTZ", "buyer@example.com"));
+            Assert.False(licence.IsValidLicenseInformation("3MIAI SPBTZ", "buyer@example.com"));
+            Assert.Equal(LicenseVerification.ActivationResults.Unknown, licence.ActivationResult);
+            Assert.True(licence.IsTrial);
+        }
+    }
+}
