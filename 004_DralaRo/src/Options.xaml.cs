@@ -18,6 +18,8 @@ namespace DralaRo
 			: base()
 		{
 			InitializeComponent();
+			// The controls are bound to the settings; Window1 reloads them when the dialog is cancelled.
+			DataContext = Settings.Default;
 			containsAlbum = albumListContainsAlbums;
         }
 
