@@ -18,7 +18,7 @@ namespace DralaRo.ShellExtensions
             {
                 foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
                 {
-                    if (asm.Location.ToLower().Contains("framework64"))
+                    if (!asm.IsDynamic && asm.Location.ToLower().Contains("framework64"))
                     {
                         is64BitOS = true;
                         break;
