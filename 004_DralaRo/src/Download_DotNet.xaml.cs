@@ -77,6 +77,13 @@ namespace DralaRo
 
                     this.progressBar1.Value = 0;
                     this.progressBar1.Visibility = Visibility.Collapsed;
+
+                    // A failed download offers to try again (btnYes_Click restarts on Reinstall).
+                    if (args.Error != null)
+                    {
+                        this.btnYes.Content = Properties.Resources.Reinstall;
+                        this.textBlock1.Text = args.Error.Message;
+                    }
                 }
             );
 

@@ -130,6 +130,12 @@ namespace DralaRo
 				this.lblMessage.Text = FC.A(31757);
 				this.pbDownload.Value = 0.0;
 				this.pbDownload.Visibility = Visibility.Collapsed;
+				// A failed download offers to start it again.
+				if (args.Error != null)
+				{
+					this.btnYes.Content = FC.A(9435);
+					this.lblMessage.Text = args.Error.Message;
+				}
 			};
 			this.btnNo.IsEnabled = false;
 			this.btnNo.Visibility = Visibility.Collapsed;
