@@ -760,25 +760,6 @@ namespace DralaRo
 
         [DllImport("user32.dll")]
         private static extern bool FlashWindow(IntPtr hwnd, bool invert);
-
-        /// <summary>
-        /// Logs how long the block took.
-        /// </summary>
-        private sealed class PerformanceTester : IDisposable
-        {
-            private readonly string name;
-            private readonly System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-
-            public PerformanceTester(string name)
-            {
-                this.name = name;
-            }
-
-            public void Dispose()
-            {
-                A.H.LogMessage(this.name + ": " + this.watch.ElapsedMilliseconds + " ms");
-            }
-        }
         #endregion
     }
 }
