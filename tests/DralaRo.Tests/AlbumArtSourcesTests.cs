@@ -136,6 +136,17 @@ namespace DralaRo.Tests
         }
 
         [Fact]
+        public void FacadeFindsTheAlbumOnAmazon()
+        {
+            StubWeb.Route("webservices.amazon.com");
+            var facade = new SearchResultsFacade(new AmazonProductAdvtApi.ItemSearchRequest { Artist = album.Artist, Keywords = album.Title }, "", (int)AmazonLocaleEnum.US);
+
+            var item = Assert.Single(facade.DownloadSearchResults().Items[0].Item);
+
+            Assert.EndsWith(Cover(album.Sizes[0]), item.ImageSets[0].ImageSet[0].LargeImage.URL);
+        }
+
+        [Fact]
         public void FacadeMergesTheSourcesWithTheCacheWithoutRepeats()
         {
             string cacheFile = Path.GetTempFileName();

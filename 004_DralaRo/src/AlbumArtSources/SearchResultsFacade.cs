@@ -65,27 +65,40 @@ namespace DralaRo.AlbumArtSources
         public List<SearchResult> GISSearchResults { get; set; }
 
         /// <summary>
-        /// <para>Purpose:  Searches Amazon's store of the locale for the request.</para>
-        /// <para>Remarks:  The response is kept as CurrentAmazonSearchResults.</para>
+        /// <para>Purpose:  Searches Amazon's store of the locale for the request, signed as the
+        /// other Amazon searches are.</para>
+        /// <para>Remarks:  The response is kept as CurrentAmazonSearchResults; a failed search is
+        /// logged and leaves it null.</para>
         /// </summary>
         public ItemSearchResponse DownloadSearchResults()
         {
-            AWSECommerceService client = new AWSECommerceService();
-            client.Destination = new Uri(AmazonLocale.GetAmazonLocaleFromEnum(this.amazonLocaleIndex));
-            client.Timeout = 15000;
-
-            if (this.request.ResponseGroup == null)
+            try
             {
-                this.request.ResponseGroup = new string[] { "Small", "Images" };
+                AWSECommerceService client = new AWSECommerceService();
+                client.Destination = new Uri(AmazonLocale.GetAmazonLocaleFromEnum(this.amazonLocaleIndex));
+                client.SetPolicy(new AmazonHmacAssertion("YOUR_AWS_ACCESS_KEY_ID", "YOUR_AWS_SECRET_KEY").Policy());
+                client.Timeout = 15000;
+
+                if (this.request.ResponseGroup == null)
+                {
+                    this.request.ResponseGroup = new string[] { "Small", "Images" };
+                }
+                if (string.IsNullOrEmpty(this.request.SearchIndex))
+                {
+                    this.request.SearchIndex = "Music";
+                }
+
+                ItemSearch search = new ItemSearch();
+                search.AssociateTag = "associatetag";
+                search.AWSAccessKeyId = "YOUR_AWS_ACCESS_KEY_ID";
+                search.Request = new ItemSearchRequest[] { this.request };
+                this.CurrentAmazonSearchResults = client.ItemSearch(search);
             }
-            if (string.IsNullOrEmpty(this.request.SearchIndex))
+            catch (Exception ex)
             {
-                this.request.SearchIndex = "Music";
+                A.H.LogError("SearchResultsFacade.DownloadSearchResults", ex);
             }
 
-            ItemSearch search = new ItemSearch();
-            search.Request = new ItemSearchRequest[] { this.request };
-            this.CurrentAmazonSearchResults = client.ItemSearch(search);
             return this.CurrentAmazonSearchResults;
         }
 
