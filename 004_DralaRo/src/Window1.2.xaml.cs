@@ -579,9 +579,10 @@ namespace DralaRo {
         #region DownloadArtwork
         private void DownloadArtwork(Queue<AlbumTrack> albumTrackQueue, SearchType searchType, bool usePopups)
         {
-            // The failure flag is cleared at the start of every run, so a failure in an earlier
+            // The failure flags are cleared at the start of every run, so a failure in an earlier
             // run does not affect this one.
             AlbumArtSources.JunoRecords.SearchService.ResetWebRequestFailed();
+            AlbumArtSources.Discogs.SearchService.ResetWebRequestFailed();
             // Progress is counted in albums, not percent. The bar's maximum and the "n of total"
             // texts both use this count.
             int totalAlbumTracks = albumTrackQueue.Count;
