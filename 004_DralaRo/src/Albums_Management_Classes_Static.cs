@@ -163,7 +163,7 @@ namespace DralaRo
             if (file != null)
             {
                 //---Ignore trakcs with pictures
-                if (((ifSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.SkipSong) && !ignoreIfSongAlreadyContainsArtworkSetting))
+                if (((ifSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Exclude) && !ignoreIfSongAlreadyContainsArtworkSetting))
                 {
                     //---Add track if it has no embedded artwork
                     if (file.Tag.Pictures.Length == 0)
@@ -189,7 +189,7 @@ namespace DralaRo
                 itemAdded = Add(itemAdded, albumTrack);
             }
             else
-                Logging.Log(albumTrack.Filename + " has no album name (please run \"fix album info\" first).");
+                A.H.LogMessage(albumTrack.Filename + " has no album name (please run \"fix album info\" first).");
 
             return itemAdded;
         }
@@ -323,7 +323,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Logging.Log("UpdateAlbumListCount", ex);
+                A.H.LogError("UpdateAlbumListCount", ex);
             }
         }
 
@@ -383,6 +383,23 @@ namespace DralaRo
         public AlbumListBox()
             : base()
         { }
+
+        /// <summary>
+        /// True while the names of any listed album are being edited.
+        /// </summary>
+        public bool IsInEditMode
+        {
+            get
+            {
+                foreach (object item in this.Items)
+                {
+                    AlbumTrack albumTrack = item as AlbumTrack;
+                    if (albumTrack != null && albumTrack.IsEditing)
+                        return true;
+                }
+                return false;
+            }
+        }
 
         /// <summary>
         /// Supplies AlbumListBoxItem containers, which OnKeyUp casts to.

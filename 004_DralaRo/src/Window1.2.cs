@@ -19,11 +19,6 @@ namespace DralaRo
 	/// </summary>
 	public partial class Window1 : WindowBase, IComponentConnector, IStyleConnector
 	{
-        /// <summary>
-        /// Returns the system double-click interval in milliseconds.
-        /// </summary>
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        private static extern int GetDoubleClickTime();
 
         #region Private Methods
         private static void FindITunesMusicFileInfo(AlbumTrack at, IITTrackCollection tracks)
@@ -37,7 +32,7 @@ namespace DralaRo
                 // Tracks updated in an earlier pass are skipped, so repeated calls do not re-read
                 // the same file.
                 if (track.IsITunesInfoUpdated) continue;
-                if (!Helper.IsSupportedFileExtensionForITunes(trackExtension)) continue;
+                if (!IsSupportedFileExtensionForITunes(trackExtension)) continue;
 
                 bool found = false;
                 // Each album track is looked up by a full scan of the library collection.
@@ -55,25 +50,25 @@ namespace DralaRo
                             itunesTrack.UpdateInfoFromFile();
                             track.IsITunesInfoUpdated = true;
                             found = true;
-                            Helper.WriteTextDebugLog("Updated Itunes metadata for '" + track.Filename + "'");
+                            A.H.LogMessage("Updated Itunes metadata for '" + track.Filename + "'");
                             break;
                         }
                     }
                     catch (Exception ex)
                     {
-                        Helper.WriteExceptionToLog("Error checking Itunes metadata for '" + track.Filename + "'", ex);
+                        A.H.LogError("Error checking Itunes metadata for '" + track.Filename + "'", ex);
                     }
                 }
 
                 if (found) continue;
-                Helper.WriteTextDebugLog("Could not update Itunes metadata for '" + track.Filename + "'");
+                A.H.LogMessage("Could not update Itunes metadata for '" + track.Filename + "'");
             }
         }
         private static void ResizeImage(AlbumTrack at)
         {
             // The resized file's path replaces LocalImageURL, so later saves to the folder or tags
             // use the resized image.
-            at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL = ImageManipulation.ResizeImage(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL,
+            at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL = General.GeneralUtilities.ResizePicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL,
                 Properties.Settings.Default.ArtworkResizeWidth,
                 Properties.Settings.Default.ArtworkResizeHeight,
                 Properties.Settings.Default.ArtworkResizeColor,
@@ -108,20 +103,20 @@ namespace DralaRo
                     }
                     else
                     {
-                        Helper.WriteTextDebugLog("Size found to be zero while saving album art in music folder: ");
+                        A.H.LogMessage("Size found to be zero while saving album art in music folder: ");
                     }
                 }
                 else
                 {
-                    Helper.WriteTextDebugLog("Could not find the file while trying to save album art in music folder: ");
+                    A.H.LogMessage("Could not find the file while trying to save album art in music folder: ");
                 }
             }
             catch (Exception ex)
             {
                 if (System.IO.File.Exists(oldFilename)) { try { System.IO.File.Move(oldFilename, newFilename); } catch { } }
-                Helper.WriteExceptionToLog("Error SaveAlbumArtInFolder(). Album Art URL: " + at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, ex);
+                A.H.LogError("Error SaveAlbumArtInFolder(). Album Art URL: " + at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, ex);
             }
-            if (System.IO.File.Exists(oldFilename)) { Helper.DeleteFile(oldFilename); }
+            if (System.IO.File.Exists(oldFilename)) { DeleteFile(oldFilename); }
         }
         private static string GetAlbumArtworkFilename(AlbumTrack at)
         {
@@ -168,7 +163,7 @@ namespace DralaRo
             }
             // Tag text is inserted verbatim above, so the result goes through SanitizeFilename
             // before it is joined to the folder path.
-            type = Helper.SanitizeFilename(type);
+            type = SanitizeFilename(type);
             return type;
         }
         private static void FindAlbumArtInFile(AlbumTrack at)
@@ -183,158 +178,21 @@ namespace DralaRo
             catch { }
         }
 
-        private void RunAlbumArtWorkerSearch(List<string> pastrings)
-        {
-            this.RunAlbumArtWorkerSearch(pastrings, false, false, false);
-        }
-        private void RunAlbumArtWorkerSearch(List<string> pastrings, bool ClearAlbumListBox, bool IsFromFolderBrowser, bool RefreshFoldersOnly)
-        {
-            // Start the asynchronous operation.
-            this.IsBusy = true;
-            if (!this.IsOrderAndFilteringSet)
-            {
-                // Sort order and filters are applied once, before the first search.
-                this.SetAlbumListSortOrderAndFilters();
-            }
-
-            // A new worker per run means the handlers below are attached once to a fresh instance
-            // and do not pile up across searches.
-            this.worker = new BackgroundWorker();
-            this.worker.WorkerReportsProgress = true;
-            this.worker.WorkerSupportsCancellation = true;
-
-            int artworkType = 0;
-            int artworkTypeCompleted = 0;
-            int artworkTypeCount = 0;
-
-            bool isCanceled = false;
-
-            this.lblStatus.Text = LocalizationResources.SearchingStatus;
-
-            this.mainProgressBar.IsIndeterminate = true;
-
-            this.worker.DoWork += new DoWorkEventHandler((o, ea) =>
-            {
-                this.worker.ReportProgress(artworkType, LocalizationResources.Copying);
-                // The album list is taken once at the start, so albums added during the run are
-                // not searched.
-                ea.Result = this.startSearchingForAlbumArt(this.CurrentAlbums.Cast<AlbumTrack>().ToList());
-            });
-
-            this.worker.ProgressChanged += new ProgressChangedEventHandler((o, ea) =>
-            {
-                try
-                {
-                    AlbumTrack at = this.lbxAlbums.Albums[artworkType];
-
-                    switch (this.lbxAlbums.Albums[artworkType].SourceUsed)
-                    {
-                        case SearchSource.iTunesBuy: at.SourceUsed = SearchSource.iTunesBuy; break;
-                        case SearchSource.Itunes: at.SourceUsed = SearchSource.Itunes; break;
-                        case SearchSource.MusicBrainz: at.SourceUsed = SearchSource.MusicBrainz; break;
-                        case SearchSource.FileName: at.SourceUsed = SearchSource.FileName; break;
-                        case SearchSource.Amazon: at.SourceUsed = SearchSource.Amazon; break;
-                        case SearchSource.TheMovieDB: at.SourceUsed = SearchSource.TheMovieDB; break;
-
-                        // None with art already present is shown as Local; without art it stays
-                        // None.
-                        case SearchSource.None:
-                            if (at.DownloadedAlbumArt.Count > 0)
-                            {
-                                at.SourceUsed = SearchSource.Local;
-                            }
-                            else
-                            {
-                                at.SourceUsed = SearchSource.None;
-                            }
-                            break;
-                    }
-
-                    this.lbxAlbums.Albums[artworkType] = at;
-                    this.UpdateListviewAlbumGridView();
-
-                    this.lblStatus.Text = System.String.Format(LocalizationResources.SearchingStatus + " ({0} on {1})", artworkType + 1, this.lbxAlbums.Albums.Count);
-                    if (MetroWindowHelper.IsInFront(this))
-                    {
-                        this.Activate();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Helper.WriteExceptionToLog("worker_SearchNotYetFinished", ex);
-                }
-            });
-            // what to do when worker completes its task
-            this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((o, ea) =>
-            {
-                this.mainProgressBar.IsIndeterminate = false;
-                try
-                {
-                    // Result carries the millisecond count returned by startSearchingForAlbumArt,
-                    // so the no-artwork branch below is taken when that span is 1000 ms or more.
-                    // Reading Result rethrows if DoWork threw, and the catch below logs it.
-                    if (isCanceled)
-                    {
-                        this.UpdateListviewAlbumGridView();
-                        this.lblStatus.Text = LocalizationResources.SearchingWasCanceled;
-                    }
-                    else if ((int)ea.Result >= 1000)
-                    {
-                        this.lblStatus.Text = LocalizationResources.NoArtWorkFound;
-                    }
-                    else
-                    {
-                        this.UpdateListviewAlbumGridView();
-                        if (Properties.Settings.Default.RecursiveAddFolders) ReloadFoldersView();
-                        this.lblStatus.Text = LocalizationResources.Finished;
-                    }
-                    this.mainProgressBar.IsIndeterminate = false;
-                    this.btnItunes.IsEnabled = true;
-                    this.btnPrev.IsEnabled = true;
-                    this.btnSkip.IsEnabled = true;
-                    this.btnCancelSearch.IsEnabled = false;
-                    this.IsBusy = false;
-
-                    this.LoopButtonClicked();
-                }
-                catch (Exception ex)
-                {
-                    Helper.WriteExceptionToLog("worker_RunWorkerCompleted", ex);
-                }
-            });
-
-            // ProgressChanged and RunWorkerCompleted are posted back to this UI thread, so they
-            // run only after the control changes below have been applied.
-            this.worker.RunWorkerAsync();
-
-            this.spnlAlbumArtSearchStatus.Visibility = Visibility.Hidden;
-            this.btnItunes.IsEnabled = false;
-            this.btnPrev.IsEnabled = false;
-            this.btnSkip.IsEnabled = false;
-            this.btnCancelSearch.IsEnabled = true;
-
-            this.mainProgressBar.Value = 0;
-            this.mainProgressBar.Visibility = Visibility.Visible;
-            this.lblStatus.Visibility = Visibility.Visible;
-            this.btnRecursiveProgressCheckmark.Visibility = Visibility.Visible;
-
-            Keyboard.Focus(this.btnCancelSearch);
-        }
         private void RefreshTheListView()
         {
-            if (this.lbxAlbums != null)
+            if (this.imageListBox != null)
             {
-                if (this.lbxAlbums.ItemsSource != null)
+                if (this.imageListBox.ItemsSource != null)
                 {
                     try
                     {
                         // Refresh re-applies the view's sort and filter to the current items.
-                        CollectionViewSource.GetDefaultView(this.lbxAlbums.ItemsSource).Refresh();
+                        CollectionViewSource.GetDefaultView(this.imageListBox.ItemsSource).Refresh();
                     }
                     catch { }
 
                     // Counts are updated even if the refresh threw.
-                    this.lbxAlbums.Albums.UpdateCounts();
+                    this.CurrentAlbums.UpdateCounts();
                 }
             }
         }
@@ -370,8 +228,8 @@ namespace DralaRo
         {
             // The cache file is named after the last '/' segment of the URL, e.g. "a/b/c.jpg"
             // gives "c.jpg"; an existing valid file is reused without downloading.
-            string cacheFile = System.IO.Path.Combine(Helper.GetAppCacheFolder(albumTrack), localFilename.Remove(0, localFilename.LastIndexOf("/") + 1));
-            if (!System.IO.File.Exists(cacheFile) || Helper.IsInvalidImageFile(cacheFile, "SaveImageCacheFile"))
+            string cacheFile = System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), localFilename.Remove(0, localFilename.LastIndexOf("/") + 1));
+            if (!System.IO.File.Exists(cacheFile) || IsInvalidImageFile(cacheFile, "SaveImageCacheFile"))
             {
                 try
                 {
@@ -395,7 +253,7 @@ namespace DralaRo
             {
                 bool wma = false;
                 bool f4v = false;
-                if (Helper.IsAmvFileFormat(track.Filename)) { wma = true; if (Helper.IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
+                if (IsAmvFileFormat(track.Filename)) { wma = true; if (IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
 
                 TagLib.IPicture albumArt = BuildAlbumArtPicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, track.Filename);
 
@@ -403,15 +261,15 @@ namespace DralaRo
 
                 // All existing pictures are replaced by the single front cover.
                 tfile.Tag.Pictures = new TagLib.IPicture[] { albumArt };
-                Helper.DisposeTagLibObject(tfile);
-
                 tfile.Save();
+
+                tfile.Dispose();
 
                 // Saved is set for non-AMV files and for AMV files that are also MP4 video, the
                 // latter only after conversion; other AMV files stay unsaved.
                 if ((wma) && (f4v))
                 {
-                    bool tret = Helper.ConvertMP4toMP4forITunesInternal(track.Filename);
+                    bool tret = ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
                 else if (!wma)
@@ -421,7 +279,7 @@ namespace DralaRo
             }
             catch (Exception e)
             {
-                Helper.WriteExceptionToLog("Error saving in file: ", e);
+                A.H.LogError("Error saving in file: ", e);
             }
         }
         private static void SaveAlbumArtInFile2(AlbumTrack at, AlbumTrack track)
@@ -430,7 +288,7 @@ namespace DralaRo
             {
                 bool wma = false;
                 bool f4v = false;
-                if (Helper.IsAmvFileFormat(track.Filename)) { wma = true; if (Helper.IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
+                if (IsAmvFileFormat(track.Filename)) { wma = true; if (IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
 
                 TagLib.File tfile = TagLib.File.Create(track.Filename, TagLib.ReadStyle.None);
                 TagLib.IPicture albumArt = BuildAlbumArtPicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, track.Filename);
@@ -455,13 +313,13 @@ namespace DralaRo
                 pics[0] = albumArt;
                 tfile.Tag.Pictures = pics;
 
-                Helper.DisposeTagLibObject(tfile);
-
                 tfile.Save();
+
+                tfile.Dispose();
 
                 if ((wma) && (f4v))
                 {
-                    bool tret = Helper.ConvertMP4toMP4forITunesInternal(track.Filename);
+                    bool tret = ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
                 else if (!wma)
@@ -471,7 +329,7 @@ namespace DralaRo
             }
             catch (Exception e)
             {
-                Helper.WriteExceptionToLog("Error saving in file: ", e);
+                A.H.LogError("Error saving in file: ", e);
             }
         }
         private static IPicture BuildAlbumArtPicture(string form, string to)
@@ -517,7 +375,7 @@ namespace DralaRo
                     // then keeps at most one result.
                     if (at.FindingAlbumArtStatus == FindAlbumArtStatus.MP3Downloads) request.SearchIndex = "MP3Downloads";
                     at.SearchingStatus = SearchStatus.Searching;
-                    AmazonProductAdvtApi.ItemSearchRequest item = this.BuildItemSearch(at);
+                    AmazonProductAdvtApi.ItemSearchRequest item = this.GetInitialAmazonSearchRequest(at);
                     items.Add(item);
                 }
 
@@ -567,12 +425,12 @@ namespace DralaRo
                                     }
                                     catch (Exception ex)
                                     {
-                                        Helper.WriteExceptionToLog("Error StartSearchingForAlbumArt() -- PurchaseUrl Timeout", ex);
+                                        A.H.LogError("Error StartSearchingForAlbumArt() -- PurchaseUrl Timeout", ex);
                                     }
                                 }
                                 catch (Exception ex)
                                 {
-                                    Helper.WriteExceptionToLog("Error StartSearchingForAlbumArt() -- SaveAWSImageSet Timeout", ex);
+                                    A.H.LogError("Error StartSearchingForAlbumArt() -- SaveAWSImageSet Timeout", ex);
                                 }
 
                                 string purchaseUrl = item.DetailPageURL ?? string.Empty;
@@ -589,10 +447,10 @@ namespace DralaRo
                             // value finally returned covers only the span after the last album
                             // that needed other sources.
                             stopWatch.Stop();
-                            this.SaveMusicListviewElasedMS(Convert.ToInt32(stopWatch.ElapsedMilliseconds));
+                            albumItem.MillisecondsSinceLastSearch = Convert.ToInt32(stopWatch.ElapsedMilliseconds);
                             stopWatch.Reset();
                             stopWatch.Start();
-                            int additionalMSForOtherSources = SearchAdditionalSources(albumItem);
+                            this.BrowseForAlbumArt(new List<AlbumTrack> { albumItem }, false, AdditionalSearchType.FromFullSearch);
                         }
                         else if (albumItem.FindingAlbumArtStatus == FindAlbumArtStatus.Completed)
                         {
@@ -607,7 +465,7 @@ namespace DralaRo
             {
                 // Any failure, including a null response, sends every album in the batch through
                 // SaveMyAlbumArt, so each falls back to the other sources or the image search.
-                Helper.WriteExceptionToLog("startSearchingForAlbumArt Exception", ex);
+                A.H.LogError("startSearchingForAlbumArt Exception", ex);
                 foreach (AlbumTrack at in albums)
                 {
                     this.SaveMyAlbumArt(at);
@@ -630,13 +488,13 @@ namespace DralaRo
             // image-search results added instead.
             if (albumTrack.DownloadedAlbumArt.Count == 0)
             {
-                this.SearchAdditionalSourcesForAlbums(albums, false, AdditionalSearchType.FromFullSearch);
+                this.BrowseForAlbumArt(albums, false, AdditionalSearchType.FromFullSearch);
             }
             else
             {
                 this.SearchGoogleImages(albums);
             }
-            this.UpdateAlbumTracks(albums);
+            albums.ForEach(this.RefreshAlbumTrack);
             albums.Clear();
         }
 
@@ -649,18 +507,18 @@ namespace DralaRo
                     string artist = string.Empty;
                     if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
                         artist = albumTrack.AlbumArtist.Trim();
-                    string album = Helper.ToSafeString(albumTrack.Album).Trim();
-                    artist = Helper.RemoveDoubleSpaces(Helper.RemoveSpecialCharacters(Helper.RemoveTextInBrackets(artist)));
-                    album = Helper.RemoveDoubleSpaces(Helper.RemoveSpecialCharacters(Helper.RemoveTextInBrackets(album)));
+                    string album = ToSafeString(albumTrack.Album).Trim();
+                    artist = RemoveDoubleSpaces(RemoveSpecialCharacters(RemoveTextInBrackets(artist)));
+                    album = RemoveDoubleSpaces(RemoveSpecialCharacters(RemoveTextInBrackets(album)));
                     string query = artist + " " + album;
-                    query = Helper.CleanSearchQuery(query.Trim());
+                    query = CleanSearchQuery(query.Trim());
 
                     List<AlbumArtSources.SearchResult> results = new List<AlbumArtSources.SearchResult>();
                     // A saved result file takes precedence over a new query; only non-empty
                     // results are saved, so an empty search is repeated next time.
                     if (System.IO.File.Exists(GetAlbumTrackTempSearchResultPath(albumTrack, AdditionalSearchSources.GIS)))
                     {
-                        results.AddRange(this.LoadAlbumTrackTempSearchResults(albumTrack, AdditionalSearchSources.GIS));
+                        results.AddRange(this.LoadSearchResultsFromDisk(albumTrack, AdditionalSearchSources.GIS));
                     }
                     else
                     {
@@ -668,14 +526,14 @@ namespace DralaRo
                         if (found.Count > 0)
                         {
                             results.AddRange(found);
-                            this.SaveAlbumTrackTempSearchResults(found, albumTrack, AdditionalSearchSources.GIS);
+                            this.SaveSearchResultsToDisk(found, albumTrack, AdditionalSearchSources.GIS);
                         }
                     }
                     this.AddSearchResultsToAlbumTrack(albumTrack, results);
                 }
                 catch (Exception ex)
                 {
-                    Helper.WriteExceptionToLog("Error SearchGoogleImages()", ex);
+                    A.H.LogError("Error SearchGoogleImages()", ex);
                 }
             }
         }
@@ -690,15 +548,15 @@ namespace DralaRo
                 // e.g. a 500 by 500 image gives "500 X 500". A Width or Height without a value
                 // throws here, so no entry is added and the album is not marked Completed.
                 string widthHeight = image.Width.Value.ToString() + @" X " + image.Height.Value.ToString();
-                string localFilename = System.IO.Path.Combine(Helper.GetAppCacheFolder(albumTrack), imageUrl.Remove(0, imageUrl.LastIndexOf("/") + 1));
-                if (!System.IO.File.Exists(localFilename) || Helper.IsInvalidImageFile(localFilename, "DownloadAmazonImage"))
+                string localFilename = this.GetHighlightedArtworkDestinationFilePath(albumTrack, index);
+                if (!System.IO.File.Exists(localFilename) || IsInvalidImageFile(localFilename, "DownloadAmazonImage"))
                 {
                     using (WebClient wc = new WebClient())
                     {
                         wc.Proxy.Credentials = CredentialCache.DefaultCredentials;
                         Uri uri = new Uri(imageUrl);
                         wc.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_ImageDownloadFileCompleted);
-                        wc.DownloadFileAsync(uri, localFilename, new ImageDownloadInfo(albumTrack, localFilename, uri.ToString()));
+                        wc.DownloadFileAsync(uri, localFilename, new AlbumTrackDownload(albumTrack, localFilename, uri.ToString()));
                     }
                 }
                 // The entry is added while the async download may still be running, so
@@ -711,7 +569,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Helper.WriteExceptionToLog("DownloadAmazonImage", ex);
+                A.H.LogError("DownloadAmazonImage", ex);
             }
         }
 
@@ -719,7 +577,7 @@ namespace DralaRo
         {
             try
             {
-                ImageDownloadInfo info = (ImageDownloadInfo)e.UserState;
+                AlbumTrackDownload info = (AlbumTrackDownload)e.UserState;
                 this.RefreshAlbumTrack(info.Album);
 
                 List<DownloadedAlbumArtProperties> invalidImages = new List<DownloadedAlbumArtProperties>();
@@ -727,7 +585,7 @@ namespace DralaRo
                 {
                     // Only the first entry whose local path matches this download is checked.
                     if (info.Filename != properties.LocalImageURL) continue;
-                    if (Helper.IsInvalidImageFile(properties.LocalImageURL, "webClient_ImageDownloadFileCompleted"))
+                    if (IsInvalidImageFile(properties.LocalImageURL, "webClient_ImageDownloadFileCompleted"))
                         invalidImages.Add(properties);
                     break;
                 }
@@ -742,7 +600,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Helper.WriteExceptionToLog("webClient_ImageDownloadFileCompleted", ex);
+                A.H.LogError("webClient_ImageDownloadFileCompleted", ex);
             }
         }
 

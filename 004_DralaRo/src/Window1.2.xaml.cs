@@ -22,18 +22,12 @@ namespace DralaRo {
     using System.Windows.Documents;
     using System.Windows.Controls.Primitives;
     using System.Windows.Media.Effects;
-    using MuvUnderCoverCustomUI;
     using System.Media;
     using System.Windows.Threading;
     using System.Windows.Interop;
     using Newtonsoft.Json;
 
     public partial class Window1 : WindowBase {
-        /// <summary>
-        /// Win32 call returning the system double-click interval in milliseconds.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint = "GetDoubleClickTime", ExactSpelling = true)]
-        private static extern int GetDoubleClickTime();
 
         /// <summary>
         /// Loads the list of search results from disk.
@@ -56,7 +50,7 @@ namespace DralaRo {
                 try { File.Delete(fileName); }
                 catch { }
 
-                ObteniaUtilities.LogError("LoadSearchResultsFromDisk", ex);
+                A.H.LogError("LoadSearchResultsFromDisk", ex);
             }
 
             // The return value is never null. It is empty on any failure.
@@ -77,7 +71,7 @@ namespace DralaRo {
                 }
             }
             catch (Exception ex) {
-                ObteniaUtilities.LogError("SaveSearchResultsToDisk", ex);
+                A.H.LogError("SaveSearchResultsToDisk", ex);
             }
         }
 
@@ -85,17 +79,17 @@ namespace DralaRo {
             // The locale code is part of the file name, for example index 2 gives
             // "<constant>2.<locale>.jpg". Images cached under one AmazonLocaleIndex are not found
             // after the setting changes.
-            return System.IO.Path.Combine(ObteniaUtilities.GetAlbumTrackTempSearchResultsFolder(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
+            return System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
         }
 
         private string GetHighlightedArtworkDestinationFilePath2(AlbumTrack albumTrack, int imageIndex) {
-            return System.IO.Path.Combine(ObteniaUtilities.GetAlbumTrackTempSearchResultsFolder(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName2 + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
+            return System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), Globals.Constants.HighlightedArtworkDestinationFileName2 + imageIndex.ToString() + "." + AmazonLocale.GetAmazonLocale(Properties.Settings.Default.AmazonLocaleIndex) + ".jpg");
         }
 
         private string GetAlbumTrackTempSearchResultPath(AlbumTrack albumTrack, AdditionalSearchSources additionalsource) {
             // One cache file per source in the album's temp folder, named from the enum member,
             // for example "cache-AS-JUNO.dat".
-            return System.IO.Path.Combine(ObteniaUtilities.GetAlbumTrackTempSearchResultsFolder(albumTrack), "cache-AS-" + additionalsource.ToString() + ".dat");
+            return System.IO.Path.Combine(A.H.GetAlbumPath(albumTrack), "cache-AS-" + additionalsource.ToString() + ".dat");
         }
 
         #region FindButtonClick
@@ -139,7 +133,7 @@ namespace DralaRo {
             request.Artist = string.Empty;
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Keywords = ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
+                request.Keywords = AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
@@ -150,7 +144,7 @@ namespace DralaRo {
                 // Double-quote removal is applied to the album part only, not to the artist part
                 // added above. With both set, Keywords becomes the artist term, a space, then the
                 // album term.
-                request.Keywords += ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.Album));
+                request.Keywords += RemoveDoubleQuotesFromArtistAndAlbumForSearch(AddMp3DownloadsTermForSearch(albumTrack.Album));
             }
             return request;
         }
@@ -158,7 +152,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.RemoveDiacritics(albumTrack.AlbumArtist);
+                request.Artist = A.H.StripDiacriticMarks(albumTrack.AlbumArtist);
             }
             else
             {
@@ -166,7 +160,7 @@ namespace DralaRo {
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
-                request.Keywords = ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.RemoveDiacritics(albumTrack.Album));
+                request.Keywords = RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album));
             }
             else
             {
@@ -178,7 +172,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(ObteniaUtilities.RemoveDiacritics(albumTrack.AlbumArtist));
+                request.Artist = ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(A.H.StripDiacriticMarks(albumTrack.AlbumArtist));
             }
             else
             {
@@ -188,7 +182,7 @@ namespace DralaRo {
             {
                 // Order matters: diacritics are removed first, then double quotes, then the
                 // remaining characters are converted to spaces.
-                request.Keywords = ObteniaUtilities.ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.RemoveDiacritics(albumTrack.Album)));
+                request.Keywords = ConvertDiacriticsReplacedRomanizedAccentedAndAlphaNumericCharsToSpaceForSearch(RemoveDoubleQuotesFromArtistAndAlbumForSearch(A.H.StripDiacriticMarks(albumTrack.Album)));
             }
             else
             {
@@ -200,7 +194,7 @@ namespace DralaRo {
         {
             if (!string.IsNullOrEmpty(albumTrack.AlbumArtist))
             {
-                request.Artist = ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
+                request.Artist = AddMp3DownloadsTermForSearch(albumTrack.AlbumArtist);
             }
             else
             {
@@ -208,7 +202,7 @@ namespace DralaRo {
             }
             if (!string.IsNullOrEmpty(albumTrack.Album))
             {
-                request.Keywords = ObteniaUtilities.RemoveDoubleQuotesFromArtistAndAlbumForSearch(ObteniaUtilities.AddMp3DownloadsTermForSearch(albumTrack.Album));
+                request.Keywords = RemoveDoubleQuotesFromArtistAndAlbumForSearch(AddMp3DownloadsTermForSearch(albumTrack.Album));
             }
             else
             {
@@ -223,7 +217,7 @@ namespace DralaRo {
             // is passed back unchanged.
             List<AlbumTrack> albumTracks = new List<AlbumTrack>();
             albumTracks.Add(albumTrack);
-            return PrepareSearch(albumTracks);
+            return startSearchingForAlbumArt(albumTracks);
         }
         #endregion // FindButtonClick
 
@@ -233,11 +227,11 @@ namespace DralaRo {
             {
                 // If depObj has no ListBoxItem ancestor, GetParent eventually returns null and the
                 // next call throws. The catch turns that into -1, which is also what
-                // IndexFromContainer returns for a container not owned by hb.
+                // IndexFromContainer returns for a container not owned by imageListBox.
                 while (!(depObj is ListBoxItem))
                     depObj = VisualTreeHelper.GetParent(depObj);
 
-                return this.hb.ItemContainerGenerator.IndexFromContainer(depObj);
+                return this.imageListBox.ItemContainerGenerator.IndexFromContainer(depObj);
             }
             catch { }
 
@@ -294,7 +288,7 @@ namespace DralaRo {
 
             // Only unsaved albums that have downloaded art and are selected to save are queued.
             Queue<AlbumTrack> albumTracksPreparedToSave = GetPreparedAlbumTracksToSave();
-            SaveArtworkToFile(albumTracksPreparedToSave, true);
+            SaveAlbumArtworkImageQueue(albumTracksPreparedToSave, true);
             CommandManager.InvalidateRequerySuggested();
         }
 
@@ -324,10 +318,10 @@ namespace DralaRo {
 
             string oldAlbumSortOrder = Properties.Settings.Default.AlbumListSortedBy;
 
-            Window1 window1 = ObteniaUtilities.GetMainWindow();
+            Window1 window1 = this;
 
             bool albumListHasItems = false;
-            if (hb != null && hb.Items != null && hb.Items.Count > 0)
+            if (imageListBox != null && imageListBox.Items != null && imageListBox.Items.Count > 0)
             {
                 albumListHasItems = true;
             }
@@ -343,11 +337,11 @@ namespace DralaRo {
 
                 if (oldListBoxStyleIndex != Properties.Settings.Default.ListBoxStyleIndex)
                 {
-                    DisplayItems(true);
+                    RefreshListBox(true);
                 }
 
                 // Go through all the album tracks to see if they need to be researched or saved.
-                foreach (AlbumTrack albumTrack in hb.Items)
+                foreach (AlbumTrack albumTrack in imageListBox.Items)
                 {
                     // Runs for every album on OK, so every album's art list is trimmed to ten and
                     // re-sorted even if nothing relevant changed.
@@ -373,15 +367,15 @@ namespace DralaRo {
                     }
                 }
                 // store what to do with songs that already contain artwork
-                if ((bool)options.radioAddImagesInFolderNoChanges.IsChecked)
+                if ((bool)options.rb_IfSongAlreadyContaisArtworkExclude.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Exclude;
                 }
-                else if ((bool)options.radioAddImagesInFolderWhenNoImagesAreFound.IsChecked)
+                else if ((bool)options.rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Add;
                 }
-                else if ((bool)options.radioAddImagesInFolderReplaceAllImages.IsChecked)
+                else if ((bool)options.rb_IfSongAlreadyContainsArtwork_ReplaceArtwork.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Replace;
                 }
@@ -406,7 +400,7 @@ namespace DralaRo {
                     }
                     catch (Exception ex)
                     {
-                        ObteniaUtilities.LogError("EditPreferences ClearAlbumListChangedToExclude", ex);
+                        A.H.LogError("EditPreferences ClearAlbumListChangedToExclude", ex);
                     }
                 }
 
@@ -438,7 +432,7 @@ namespace DralaRo {
             // SetMainZoomSize runs for both OK and cancel, but only when the main window can be
             // found.
             if (window1 != null)
-                ObteniaUtilities.SetMainZoomSize();
+                uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
         }
         #endregion // OptionsMenuItem
 
@@ -455,7 +449,7 @@ namespace DralaRo {
             // are dropped, and the rest are ordered by Source, then by FileSize from largest to
             // smallest. ToList assigns a new list, so anything still holding the old list
             // reference does not see the new order.
-            album.DownloadedAlbumArt = album.DownloadedAlbumArt.OrderBy(i => i.Source).ThenByDescending(i => i.FileSize).ToList();
+            album.DownloadedAlbumArt = album.DownloadedAlbumArt.OrderBy(i => i.SearchSource).ThenByDescending(i => i.Width * i.Height).ToList();
         }
         #endregion // SaveArtworkInFileSecondarySourcePreference
 
@@ -467,7 +461,7 @@ namespace DralaRo {
 
             // Albums are skipped if already saved or without downloaded art. Of the rest, only
             // those marked IsSelectedToSave are queued, in list order.
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 if (albumTrack.Saved)
                     continue;
@@ -484,7 +478,7 @@ namespace DralaRo {
         {
             Queue<AlbumTrack> preparedAlbumTracks = new Queue<AlbumTrack>();
 
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 if (albumTrack == null)
                     continue;
@@ -520,7 +514,7 @@ namespace DralaRo {
         private Queue<AlbumTrack> GetPreparedAlbumTracks()
         {
             Queue<AlbumTrack> preparedAlbumTracks = new Queue<AlbumTrack>();
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 // Only albums flagged as changed are queued. Their search state is reset right
                 // below so each one starts its chain from the first step.
@@ -536,7 +530,7 @@ namespace DralaRo {
         private Queue<AlbumTrack> GetSelectedAlbumTracksWithNoArt()
         {
             Queue<AlbumTrack> preparedAlbumTracks = new Queue<AlbumTrack>();
-            foreach (AlbumTrack albumTrack in hb.Items)
+            foreach (AlbumTrack albumTrack in imageListBox.Items)
             {
                 // Albums with a null art list are left out. Only an existing, empty list
                 // qualifies.
@@ -585,27 +579,29 @@ namespace DralaRo {
         #region DownloadArtwork
         private void DownloadArtwork(Queue<AlbumTrack> albumTrackQueue, SearchType searchType, bool usePopups)
         {
-            // The failure flag is cleared at the start of every run, so a failure in an earlier
+            // The failure flags are cleared at the start of every run, so a failure in an earlier
             // run does not affect this one.
-            JunoRecords.SearchService.ResetWebRequestFailed();
+            AlbumArtSources.JunoRecords.SearchService.ResetWebRequestFailed();
+            AlbumArtSources.Discogs.SearchService.ResetWebRequestFailed();
             // Progress is counted in albums, not percent. The bar's maximum and the "n of total"
             // texts both use this count.
             int totalAlbumTracks = albumTrackQueue.Count;
-            hh.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
+            textBlockTrialMode.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
             // A new worker replaces the field on every call. CancelFindAlbumArtSearch acts only on
             // the most recent one.
-            fj = new BackgroundWorker();
-            fj.WorkerReportsProgress = true;
-            fj.WorkerSupportsCancellation = true;
-            hj.Maximum = totalAlbumTracks;
+            _backgroundWorker = new BackgroundWorker();
+            _backgroundWorker.WorkerReportsProgress = true;
+            _backgroundWorker.WorkerSupportsCancellation = true;
+            progressBar1.Maximum = totalAlbumTracks;
             if (TaskbarManager.IsPlatformSupported)
             {
                 TaskbarManager.Instance.SetProgressState(TaskbarProgressBarState.Normal);
                 TaskbarManager.Instance.SetProgressValue(0, totalAlbumTracks);
             }
-            fj.DoWork += delegate (object sender, DoWorkEventArgs e) {
+            _backgroundWorker.DoWork += delegate (object sender, DoWorkEventArgs e) {
                 BackgroundWorker worker = (BackgroundWorker)sender;
                 worker.ReportProgress(0);
+                int albumsDone = 0;
 
                 // The queue is enumerated on the worker thread for the whole run. Adding to or
                 // dequeuing from it during the search makes the enumerator throw
@@ -628,29 +624,29 @@ namespace DralaRo {
                     // Send priority with Invoke blocks the worker until this UI work has run, so
                     // the status and list state are updated before the album is searched.
                     this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
-                        if (hb.IsInEditMode)
+                        if (imageListBox.IsInEditMode)
                         {
-                            if (hb.SelectedIndex != -1)
+                            if (imageListBox.SelectedIndex != -1)
                             {
                                 // don't give one album special treatment ,but mainly don't apply this rule for all albums
-                                foreach (AlbumTrack album in hb.Items)
+                                foreach (AlbumTrack album in imageListBox.Items)
                                 {
                                     album.IsEditing = false;
                                 }
                             }
                             else
                             {
-                                foreach (AlbumTrack album in hb.Items)
+                                foreach (AlbumTrack album in imageListBox.Items)
                                 {
                                     album.IsEditing = true;
                                 }
                             }
-                            hb.ScrollIntoView(hb.Items[hb.Items.Count - 1]);
-                            hb.ScrollIntoView(hb.Items[0]);
+                            imageListBox.ScrollIntoView(imageListBox.Items[imageListBox.Items.Count - 1]);
+                            imageListBox.ScrollIntoView(imageListBox.Items[0]);
                         }
                         else
                         {
-                            hh.Visibility = Visibility.Hidden;
+                            textBlockTrialMode.Visibility = Visibility.Hidden;
                         }
                     }));
 
@@ -704,7 +700,7 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 // Images are added first, then the caches are written. The AKAMAI
@@ -712,7 +708,7 @@ namespace DralaRo {
                                 // results rather than OtherSearchResults.
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -769,12 +765,12 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -785,46 +781,47 @@ namespace DralaRo {
                                 break;
                         }
                     }
+                    worker.ReportProgress(++albumsDone);
                 }
             };
-            fj.ProgressChanged += (s, e) => {
+            _backgroundWorker.ProgressChanged += (s, e) => {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
                     // ProgressPercentage carries a count of albums here, so it is shown as "n of
                     // total" and passed to the taskbar as a value against the album total.
                     int percentComplete = ((int)e.ProgressPercentage);
-                    hj.Value = e.ProgressPercentage;
+                    progressBar1.Value = e.ProgressPercentage;
                     // While selected albums are queued for a new search, the reloading text takes
                     // precedence over the search type.
                     if(searchSelectedAlbumTracksQueue.Count > 0)
                     {
-                        hh.Text = Globals.Constants.ReloadingImages + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.ReloadingImages + percentComplete + " of " + totalAlbumTracks;
                     }
                     else if (searchType == SearchType.AdditionalSources)
                     {
-                        hh.Text = Globals.Constants.FindingAdditionalAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt + percentComplete + " of " + totalAlbumTracks;
                     }
                     else
                     {
-                        hh.Text = Globals.Constants.FindingAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.FindingAlbumArt + percentComplete + " of " + totalAlbumTracks;
                     }
                     if (TaskbarManager.IsPlatformSupported)
                     {
                         TaskbarManager.Instance.SetProgressValue(percentComplete, totalAlbumTracks);
-                        _taskbarItem.ProgressValue = percentComplete;
+                        _taskbarItem.ProgressValue = (double)percentComplete / totalAlbumTracks;
                     }
                         // The window flashes on every progress report unless the setting disables
                         // it.
                         if (!Properties.Settings.Default.DisableFlashInTaskbarWhenSearchIsCompleted)
                         {
-                            WindowInteropHelper interopHelper = new WindowInteropHelper(ObteniaUtilities.GetMainWindow());
-                            UacHelperBase.FlashWindow(interopHelper.Handle, true);
+                            WindowInteropHelper interopHelper = new WindowInteropHelper(this);
+                            FlashWindow(interopHelper.Handle, true);
                         }
-                        DisplayItems(true);
+                        RefreshListBox(true);
                         DisplayTotalSearchProgress(percentComplete, totalAlbumTracks);
-                        hb.SetListViewItemSource(hb.SelectedIndex);
+                        RefreshTheListView();
                 }));
             };
-            fj.RunWorkerCompleted += (s, e) => {
+            _backgroundWorker.RunWorkerCompleted += (s, e) => {
                 if (e.Error != null)
                 {
                     this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
@@ -834,7 +831,7 @@ namespace DralaRo {
                 // This runs after every run, including cancelled and failed ones. Only the first
                 // 21 .thb files matched in each song folder are checked, and the empty ones are
                 // deleted.
-                System.IO.DirectoryInfo di = new DirectoryInfo(ObteniaUtilities.GetAppSongsDirectory());
+                System.IO.DirectoryInfo di = new DirectoryInfo(A.H.TempFolderPath());
                 foreach (DirectoryInfo dirs in di.GetDirectories())
                 {
                     foreach (string file in System.IO.Directory.GetFiles(dirs.FullName, "*.thb").Take(21))
@@ -848,31 +845,28 @@ namespace DralaRo {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() =>
                 {
                     // if the search nav didn't use its own buttons to search, update the search nav to the current status
-                    GetImageSearchNavigation().ForceSearchNavToUpdateMatchingStatus();
-                    hg.Visibility = Visibility.Collapsed;
-                    he.IsEnabled = true;
-                    hl.IsEnabled = false;
-                    hh.Visibility = Visibility.Hidden;
+                    CommandManager.InvalidateRequerySuggested();
+                    this.ShowIdle();
                     // When nothing is selected after a run, the first album is selected so the
                     // detail view has content.
-                    if (hb.Items.Count > 0 && hb.SelectedIndex == -1)
+                    if (imageListBox.Items.Count > 0 && imageListBox.SelectedIndex == -1)
                     {
-                        hb.SelectedIndex = 0;
-                        hb.ScrollIntoView(hb.SelectedItem);
+                        imageListBox.SelectedIndex = 0;
+                        imageListBox.ScrollIntoView(imageListBox.SelectedItem);
                     }
-                    DisplayItems(true);
+                    RefreshListBox(true);
                     
                     // Moves the progress bar back to starting location after a moment.
                     System.Threading.Timer timer = null;
                     // One-shot timer: an infinite period means it fires once after 1600 ms. The
                     // callback disposes the timer through the captured variable. It must marshal
-                    // to the dispatcher because hj belongs to the UI thread.
+                    // to the dispatcher because progressBar1 belongs to the UI thread.
                     timer = new System.Threading.Timer((obj) =>
                     {
                         this.Dispatcher.Invoke(new Action(() =>
                         {
-                            hj.Value = 0;
-                            hj.Visibility = Visibility.Hidden;
+                            progressBar1.Value = 0;
+                            progressBar1.Visibility = Visibility.Hidden;
                         }));
                         timer.Dispose();
                     },
@@ -885,17 +879,17 @@ namespace DralaRo {
                 }));
 
             };
-            fj.RunWorkerAsync();
+            _backgroundWorker.RunWorkerAsync();
             // These UI changes run before any of the worker's Dispatcher.Invoke calls can execute,
             // because those wait for the UI thread, which is still inside this method.
-            hc.Visibility = Visibility.Hidden;
-            he.IsEnabled = false;
-            hl.IsEnabled = true;
-            hj.Value = 0;
-            hj.Visibility = Visibility.Visible;
-            hh.Visibility = Visibility.Visible;
-            hg.Visibility = Visibility.Visible;
-            Keyboard.Focus(hl);
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
+            btnSearchForAlbumArt.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
+            progressBar1.Value = 0;
+            progressBar1.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            Keyboard.Focus(DisableThingsForModal);
         }
         #endregion // DownloadArtwork
 
@@ -980,12 +974,12 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -1049,12 +1043,12 @@ namespace DralaRo {
 
                                 if (downloadSearchResults)
                                 {
-                                    searchResultsFacade.CurrentAmazonSearchResults = this.DownloadSearchResults(albumTrack);
+                                    searchResultsFacade.DownloadSearchResults();
                                 }
 
                                 if (searchResultsFacade.CurrentAmazonSearchResults != null)
                                 {
-                                    AddImagesToAlbumTrack(searchResultsFacade);
+                                    AddImagesToAlbumTrack(albumTrack, searchResultsFacade);
 
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.JUNO);
                                     SaveSearchResultsToDisk(searchResultsFacade.OtherSearchResults, albumTrack, AdditionalSearchSources.YAHOO);
@@ -1102,9 +1096,9 @@ namespace DralaRo {
         {
             // This only requests a stop. The worker ends at the next album boundary and
             // RunWorkerCompleted still runs.
-            if (fj != null && fj.IsBusy && fj.WorkerSupportsCancellation)
+            if (_backgroundWorker != null && _backgroundWorker.IsBusy && _backgroundWorker.WorkerSupportsCancellation)
             {
-                fj.CancelAsync();
+                _backgroundWorker.CancelAsync();
             }
         }
 
@@ -1125,8 +1119,8 @@ namespace DralaRo {
                     {
                         if (File.Exists(GetHighlightedArtworkDestinationFilePath(albumTrack, imageIndex)))
                         {
-                            AmazonProductAdvtApi.ImageSet imageSet = LoadImageSetFromDisk(albumTrack, imageIndex);
-                            string filePath = GetArtworkDestinationFilePath(albumTrack, imageIndex);
+                            AmazonProductAdvtApi.ImageSet imageSet = RetrieveAWSImageSet(albumTrack, imageIndex);
+                            string filePath = GetHighlightedArtworkDestinationFilePath(albumTrack, imageIndex);
                             if (imageSet != null)
                             {
                                 AddImageSetToAlbumTrack(albumTrack, imageIndex, imageSet, filePath);
@@ -1177,9 +1171,9 @@ namespace DralaRo {
                 for (int i = 0; i < searchResults.Count; i++)
                 {
                     SearchResult searchResult = searchResults[i];
-                    if (ObteniaUtilities.IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
+                    if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
                     {
-                        AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
+                        CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, imageIndex, true);
                         imageIndex++;
                     }
                 }
@@ -1195,7 +1189,7 @@ namespace DralaRo {
                 for (int i = 0; i < searchResults.Count; i++)
                 {
                     SearchResult searchResult = searchResults[i];
-                    if (ObteniaUtilities.IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
+                    if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension))
                     {
                         // An exact artist match replaces the image at the running index only when
                         // that slot exists and is narrower. Otherwise it is added at index 0 with
@@ -1206,11 +1200,11 @@ namespace DralaRo {
                         {
                             if (albumTrack.DownloadedAlbumArt.Count > imageIndex && searchResult.ImageWidth > albumTrack.DownloadedAlbumArt[imageIndex].Width)
                             {
-                                AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
+                                CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, imageIndex, true);
                             }
                             else
                             {
-                                AddSearchResultToAlbumTrack(albumTrack, searchResult, 0, false);
+                                CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, 0, false);
                             }
                             imageIndex++;
                         }
@@ -1218,7 +1212,7 @@ namespace DralaRo {
                         {
                             // Results that are not exact matches always go to the running index
                             // and advance it.
-                            AddSearchResultToAlbumTrack(albumTrack, searchResult, imageIndex, true);
+                            CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack(albumTrack, searchResult, imageIndex, true);
                             imageIndex++;
                         }
                     }
@@ -1230,9 +1224,9 @@ namespace DralaRo {
         #region WarningButtonClick
         private void btnBuyNow_Click(object sender, RoutedEventArgs e) {
 
-            if (fw.Visibility != Visibility.Collapsed || fw.Visibility != Visibility.Hidden) {
+            if (btnBuyNow.Visibility != Visibility.Collapsed && btnBuyNow.Visibility != Visibility.Hidden) {
                 try {
-                    ObteniaUtilities.OpenWebPage(Globals.Constants.BuyNowUrl);
+                    A.H.LaunchFileOrURLThreaded(Globals.Constants.BuyNowUrl);
                 }
                 catch (Exception) { }
             }
@@ -1242,32 +1236,32 @@ namespace DralaRo {
         #region btnActivate_Click
         private void btnActivate_Click(object sender, RoutedEventArgs e) {
 
-            if (fx.Visibility == Visibility.Collapsed && fx.Visibility == Visibility.Hidden) {
+            if (btnActivate.Visibility == Visibility.Collapsed || btnActivate.Visibility == Visibility.Hidden) {
                 return;
             }
 
-            DurationAnimation durationAnimation = new DurationAnimation();
+            ElementDoubleAnimation durationAnimation = new ElementDoubleAnimation();
             durationAnimation.Duration = new Duration(TimeSpan.Parse(Globals.Constants.AnimationDurationStringOf0point2Seconds));
             durationAnimation.AccelerationRatio = 0.33;
             durationAnimation.DecelerationRatio = 0.33;
-            durationAnimation.SetTarget(ft);
+            durationAnimation.TargetElement = gridInfoAndOptions;
 
             // if not expanded, expand it, else collapse it.
-            if (ft.Height != 115) {
+            if (gridInfoAndOptions.Height != 115) {
                 // The content's visibility changes right away, before the 0.2 s height animation
                 // starts.
-                fy.Visibility = Visibility.Visible;
+                stackPanelExpanded.Visibility = Visibility.Visible;
                 durationAnimation.To = 115;
             }
             else {
-                fy.Visibility = Visibility.Collapsed;
+                stackPanelExpanded.Visibility = Visibility.Collapsed;
                 durationAnimation.To = 35;
             }
 
             // focus to the textbox when then animation finishes
             durationAnimation.Completed += this.btnActivateAnimation_Completed;
 
-            ft.BeginAnimation(FrameworkElement.HeightProperty, durationAnimation);
+            gridInfoAndOptions.BeginAnimation(FrameworkElement.HeightProperty, durationAnimation);
         }
 
         /// <summary>
@@ -1275,13 +1269,13 @@ namespace DralaRo {
         /// </summary>
         private void btnActivateAnimation_Completed(object sender, EventArgs e) {
 
-            DurationAnimation durAnim = (sender as Clock).Timeline as DurationAnimation;
+            ElementDoubleAnimation durAnim = (sender as Clock).Timeline as ElementDoubleAnimation;
 
             if (durAnim != null) {
                 // Every click attaches this handler to a new animation. The target check makes
                 // sure focus only moves for the activation panel's own animation.
-                if (durAnim.GetTarget() != null && durAnim.GetTarget() == ft) {
-                    bool focusedToPassword = fz.Focus();
+                if (durAnim.TargetElement != null && durAnim.TargetElement == gridInfoAndOptions) {
+                    bool focusedToPassword = textBoxOrderEmailReceipt.Focus();
                 }
             }
         }
@@ -1298,7 +1292,7 @@ namespace DralaRo {
                 {
                     // Only the first dropped path is checked. It must be an existing file with an
                     // image extension for a copy to be offered.
-                    if (System.IO.File.Exists(drags[0]) && ObteniaUtilities.IsImageFile(Path.GetExtension(drags[0])))
+                    if (System.IO.File.Exists(drags[0]) && IsImageFile(Path.GetExtension(drags[0])))
                     {
                         e.Effects = DragDropEffects.Copy;
                         e.Handled = true;

@@ -24,8 +24,6 @@ namespace DralaRo {
     /// </summary>
     public partial class Window1: WindowBase {
         #region Imports
-        [DllImport("user32.dll")]
-        extern static int GetDoubleClickTime();
         #endregion
 
         #region Main ListBox
@@ -44,12 +42,12 @@ namespace DralaRo {
                 try {
                     string myFile = myFiles[0];
                     int index = this.GetListBoxItemIndex(sender as DependencyObject);
-                    AlbumTrack albumTrack = this.hb.Items[index] as AlbumTrack;
+                    AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
                     Uri uri = new Uri(myFile, UriKind.RelativeOrAbsolute);
-                    string saveDir = Tools.GetCoverArtFolder(albumTrack);
+                    string saveDir = A.H.GetAlbumPath(albumTrack);
                     string destinationFileName = string.Empty;
                     if (File.Exists(myFile)) {
-                        if (Tools.IsValidImageFile(Path.GetExtension(myFile))) {
+                        if (IsImageFile(Path.GetExtension(myFile))) {
                             // GetRandomFileName also invents a random extension; ChangeExtension
                             // swaps it for the dropped file's own extension, so a dropped
                             // "cover.png" is stored as a random name ending in ".png" and later
@@ -70,7 +68,7 @@ namespace DralaRo {
                     System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName);
                     // Size text is width, "x", height, e.g. 600 by 400 gives "600x400".
                     string size = img.Width.ToString() + "x" + img.Height.ToString();
-                    this.AddAlbumArtWork(albumTrack, destinationFileName, size, img.Width, img.Height);
+                    this.AddSelectedTrack(albumTrack, destinationFileName, size, img.Width, img.Height);
                     if (null != img) {
                         img.Dispose();
                     }
@@ -79,7 +77,7 @@ namespace DralaRo {
                     // treats it as a folder or track path to add.
                     e.Handled = true;
                 } catch (Exception ex) {
-                    Tools.ShowExceptionDialog("Error in viewBoxEachItem_PreviewDrop: ", ex);
+                    ShowExceptionDialog("Error in viewBoxEachItem_PreviewDrop: ", ex);
                 }
             }
         }
@@ -91,10 +89,10 @@ namespace DralaRo {
             }
             if (null != toggleButton) {
                 if (toggleButton.IsChecked == true) {
-                    this.ge.IsOpen = true;
-                    System.Windows.Input.Keyboard.Focus(this.gf);
+                    this.popupHelp.IsOpen = true;
+                    System.Windows.Input.Keyboard.Focus(this.btnPopupHelp);
                 } else {
-                    this.ge.IsOpen = false;
+                    this.popupHelp.IsOpen = false;
                 }
             }
         }
@@ -102,13 +100,13 @@ namespace DralaRo {
         private void btnSearchForAlbumArtViaBrowser_Click(object sender, RoutedEventArgs e) {
             try {
                 int index = this.GetListBoxItemIndex(e.OriginalSource as DependencyObject);
-                AlbumTrack albumTrack = this.hb.Items[index] as AlbumTrack;
-                this.BrowseForAlbumArtAmazonONLY(this.GetSearchTermsFromAlbumTrack(albumTrack), SearchType.AdditionalSources, true);
+                AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
+                this.BrowseForAlbumArtAmazonONLY(this.GetAlbumTrackToSearch(albumTrack), SearchType.AdditionalSources, true);
                 // Makes commands re-evaluate CanExecute now instead of waiting for the next input
                 // event.
                 System.Windows.Input.CommandManager.InvalidateRequerySuggested();
             } catch (Exception ex) {
-                Tools.ShowExceptionDialog("Error in btnSearchForAlbumArtViaBrowser_Click: ", ex);
+                ShowExceptionDialog("Error in btnSearchForAlbumArtViaBrowser_Click: ", ex);
             }
         }
 
@@ -126,7 +124,7 @@ namespace DralaRo {
         private void uiZoomSlider_DragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e) {
             System.Windows.Controls.Slider slider = sender as System.Windows.Controls.Slider;
             slider.Value = Math.Round(slider.Value, 2);
-            this.hm.Text = slider.Value.ToString();
+            this.uiZoomFactor.Text = slider.Value.ToString();
             this.RefreshAlbumArtDisplay();
             this.SaveInLocalXml();
         }
@@ -137,22 +135,22 @@ namespace DralaRo {
             // Home -- scroll to first album
             if (e.Key == Key.Home) {
                 // An empty list has no first item, so there is nothing to scroll to.
-                if (this.hb.Items.Count > 0) {
+                if (this.imageListBox.Items.Count > 0) {
                     try {
-                        this.hb.ScrollIntoView(this.hb.Items[0]);
+                        this.imageListBox.ScrollIntoView(this.imageListBox.Items[0]);
                     } catch (Exception ex) {
-                        Tools.ShowExceptionDialog("Error in Window_PreviewKeyUp: ", ex);
+                        ShowExceptionDialog("Error in Window_PreviewKeyUp: ", ex);
                     }
                 }
                 // Esc
             } else if (e.Key == Key.Escape) {
                 // Each Escape closes one popup, and the help popup goes before the other.
-                if (this.ge.IsOpen) {
+                if (this.popupHelp.IsOpen) {
                     this.CloseHelpPopup();
                     return;
                 }
-                if (this.go.IsOpen) {
-                    this.go.IsOpen = false;
+                if (this.popupMainListBoxButtons.IsOpen) {
+                    this.popupMainListBoxButtons.IsOpen = false;
                     return;
                 }
 
@@ -176,7 +174,7 @@ namespace DralaRo {
             // window itself accepts them.
             if (System.IO.File.Exists(myFiles[0])) {
                 // Images are left to the drop targets of the single albums
-                if (!Tools.IsValidImageFile(Path.GetExtension(myFiles[0]))) {
+                if (!IsImageFile(Path.GetExtension(myFiles[0]))) {
                     e.Effects = System.Windows.DragDropEffects.Copy;
                     e.Handled = true;
                 }
@@ -187,22 +185,22 @@ namespace DralaRo {
         }
 
         private void Window_Drop(object sender, DragEventArgs e) {
-            if (this.hd.IsEnabled) {
+            if (this.btnChooseFolder.IsEnabled) {
                 e.Handled = true;
-                // Only runs while hd is enabled; the drop is marked handled before the paths are
+                // Only runs while btnChooseFolder is enabled; the drop is marked handled before the paths are
                 // queued.
-                List<string> dropFullPaths = this.ConvertArrayToList<string>(e.Data.GetData(DataFormats.FileDrop, true) as string[]);
+                List<string> dropFullPaths = ConvertArrayToList<string>(e.Data.GetData(DataFormats.FileDrop, true) as string[]);
                 this.AddFullPathAlbumTracksAsync(dropFullPaths);
                 CommandManager.InvalidateRequerySuggested();
             }
         }
         private void btnAlbumOptions_Click(object sender, RoutedEventArgs e) {
-            if (go.IsOpen) {
-                go.IsOpen = false;
+            if (popupMainListBoxButtons.IsOpen) {
+                popupMainListBoxButtons.IsOpen = false;
             } else {
-                go.IsOpen = true;
+                popupMainListBoxButtons.IsOpen = true;
                 // Set initial focus on the first button
-                System.Windows.Input.Keyboard.Focus(this.gp);
+                System.Windows.Input.Keyboard.Focus(this.btnPopupMainListBoxButtons);
             }
         }
         /// <summary>
@@ -212,7 +210,7 @@ namespace DralaRo {
         /// </summary>
         private void textboxAlbum_PreviewKeyDown(object sender, KeyEventArgs e) {
             if (e.Key == Key.Tab) {
-                AlbumListBoxItem myItem = (AlbumListBoxItem)this.hb.ItemContainerGenerator.ContainerFromItem(this.hb.Items.CurrentItem);
+                AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
                 TextBox txtboxTemp = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
                 bool isfocussed = txtboxTemp.Focus();
@@ -238,7 +236,7 @@ namespace DralaRo {
                 return;
             }
             // Return clears the list selection.
-            this.hb.SelectedIndex = -1;
+            this.imageListBox.SelectedIndex = -1;
             e.Handled = true;
         }
         // ----- Set the number pad selected index as 3 different methods
@@ -255,7 +253,7 @@ namespace DralaRo {
         /// nothing changes.
         /// </summary>
         private void PageSelectedImageToSave(object sender, bool goForward) {
-            AlbumListBoxItem myItem = (AlbumListBoxItem)this.hb.ItemContainerGenerator.ContainerFromIndex(this.GetListBoxItemIndex(sender as DependencyObject));
+            AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromIndex(this.GetListBoxItemIndex(sender as DependencyObject));
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
             RadioButton rdoButtonTemp = null;
@@ -323,7 +321,7 @@ namespace DralaRo {
         /// must exist in the template, because a missing one would be null on the next line.
         /// </summary>
         private void page_CheckRadioButtonOne(AlbumTrack albumTrack) {
-            AlbumListBoxItem myItem = (AlbumListBoxItem)this.hb.ItemContainerGenerator.ContainerFromItem(albumTrack);
+            AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(albumTrack);
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
             for (int i = 1; i < 11; i++) {
@@ -334,12 +332,12 @@ namespace DralaRo {
         #region Album Art Display
         // Reassigns the downloaded album art of every album so the GUI redraws it
         private void RefreshAlbumArtDisplay() {
-            if (null != this.hb) {
-                if (this.hb.Items.Count > 0) {
+            if (null != this.imageListBox) {
+                if (this.imageListBox.Items.Count > 0) {
                 } else {
                     return;
                 }
-                foreach (AlbumTrack albumTrack in this.hb.Items) {
+                foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                     if (albumTrack.DownloadedAlbumArt != null) {
                         if (albumTrack.DownloadedAlbumArt.Count > 0) {
                         } else {
@@ -361,27 +359,27 @@ namespace DralaRo {
                 // Get the handle of the main WPF window
                 this.fc = new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
                 // Create an instance of our global application iTunes handler 
-                Tools.GetiTunesAppInstance(this.fc);
+                this.StartITunesLibraryCOMObject();
             } catch {
             }
 
-            this.hm.Text = Properties.Settings.Default.MainZoomLevel.ToString();
+            this.uiZoomFactor.Text = Properties.Settings.Default.MainZoomLevel.ToString();
             // Set initial focus on the main button
-            System.Windows.Input.Keyboard.Focus(this.hd);
+            System.Windows.Input.Keyboard.Focus(this.btnChooseFolder);
             // Load up collection
-            this.AddTracksToCollection(false);
+            this.AddTracksToCollection();
             // TagLib# writes ID3v2.3 tags instead of its default v2.4, and ForceDefaultVersion
             // makes tags read in another version also be written back as v2.3.
             TagLib.Id3v2.Tag.DefaultVersion = (byte)3;
             TagLib.Id3v2.Tag.ForceDefaultVersion = true;
-            if (!this.fi.IsTrial) {
-                this.fw.Visibility = Visibility.Collapsed;
-                this.fx.Visibility = Visibility.Collapsed;
+            if (!this.m_licenseVerificationObj.IsTrial) {
+                this.btnBuyNow.Visibility = Visibility.Collapsed;
+                this.btnActivate.Visibility = Visibility.Collapsed;
             } else {
                 this.TrialCheck(true);
             }
             // Check to see if we need to update
-            this.CheckForUpdates();
+            this.CheckForUpdatesForBeta();
             // The flag is cleared and saved before the intro window opens, so the intro is shown
             // only once even if the session ends while it is up.
             if (Properties.Settings.Default.FirstRun) {
@@ -400,28 +398,28 @@ namespace DralaRo {
             Window1 mainWindow = null;
             if (showAlwaysOnError) {
             } else {
-                mainWindow = Tools.GetMainWindow();
+                mainWindow = A.H.FindMainWindow();
             }
-            bool ttil = this.fi.IsTrialExpired();
+            bool ttil = this.m_licenseVerificationObj.IsTrialExpired();
 
-            Trial trialWindow = new Trial(this.fi.TrialAmountSaved);
+            Trial trialWindow = new Trial(this.m_licenseVerificationObj.TrialAmountSaved);
             bool? checkWindowShow = trialWindow.ShowDialog();
             if (showAlwaysOnError) {
             } else {
                 if (null != mainWindow) {
-                    Tools.ShowMainWindow();
+                    A.H.StopShining();
                 }
             }
             if (trialWindow.dialogResult == Trial.TrialDialogResult.Activate) {
                 // Raises the button's Invoke pattern so its own Click handling runs exactly as a
                 // user press would.
-                IInvokeProvider provider = new ButtonAutomationPeer(this.fx).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
+                IInvokeProvider provider = new ButtonAutomationPeer(this.btnActivate).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
                 provider.Invoke();
-            } else if (trialWindow.dialogResult == Trial.TrialDialogResult.Buy) {
-                IInvokeProvider provider = new ButtonAutomationPeer(this.fw).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
+            } else if (trialWindow.dialogResult == Trial.TrialDialogResult.BuyNow) {
+                IInvokeProvider provider = new ButtonAutomationPeer(this.btnBuyNow).GetPattern(PatternInterface.Invoke) as IInvokeProvider;
                 provider.Invoke();
             } else if (trialWindow.dialogResult == Trial.TrialDialogResult.MoreInfo) {
-                Tools.LaunchAndNavigateToWebSite("https://www.vendor.example/");
+                A.H.LaunchFileOrURLThreaded("https://www.vendor.example/");
             }
         }
         /// <summary>
@@ -438,13 +436,13 @@ namespace DralaRo {
         private void ChooseFolder() {
             // The main window is shown again whatever the dialog result; albums are added only
             // when at least one folder was picked.
-            Window1 mainWindow = Tools.GetMainWindow();
+            Window1 mainWindow = A.H.FindMainWindow();
             BrowseForFolders browseDialog = new BrowseForFolders();
             browseDialog.Owner = this;
             bool? browseDialogResults = browseDialog.ShowDialog();
             if (browseDialogResults == true) {
                 if (null != mainWindow) {
-                    Tools.ShowMainWindow();
+                    A.H.StopShining();
                 }
                 if (browseDialog.SelectedDirectories.Count > 0) {
                     this.AddFullPathAlbumTracksAsync(browseDialog.SelectedDirectories);
@@ -452,7 +450,7 @@ namespace DralaRo {
                 }
             } else {
                 if (null != mainWindow) {
-                    Tools.ShowMainWindow();
+                    A.H.StopShining();
                 }
                 return;
             }
@@ -467,9 +465,9 @@ namespace DralaRo {
             // wheel notch moves by SmallChange and a zero delta does nothing.
             if (Keyboard.Modifiers == ModifierKeys.Control) {
                 if (e.Delta > 0) {
-                    this.gy.Value = this.gy.Value + this.gy.SmallChange;
+                    this.uiZoomSlider.Value = this.uiZoomSlider.Value + this.uiZoomSlider.SmallChange;
                 } else if (e.Delta < 0) {
-                    this.gy.Value = this.gy.Value - this.gy.SmallChange;
+                    this.uiZoomSlider.Value = this.uiZoomSlider.Value - this.uiZoomSlider.SmallChange;
                 }
             } else {
                 // Only scroll sideways when the albums are lined up horizontally
@@ -478,7 +476,7 @@ namespace DralaRo {
                     return;
                 }
                 // Wheel up scrolls left and wheel down scrolls right.
-                ScrollViewer scrollviewer = this.FindVisualChild<ScrollViewer>(this.hb);
+                ScrollViewer scrollviewer = this.FindVisualChild<ScrollViewer>(this.imageListBox);
                 if (e.Delta > 0) {
                     scrollviewer.LineLeft();
                 } else if (e.Delta < 0) {
@@ -492,13 +490,13 @@ namespace DralaRo {
         /// container the menu is left as it was.
         /// </summary>
         private void Image_ContextMenuOpening(object sender, ContextMenuEventArgs e) {
-            ListBoxItem listBoxItem = (ListBoxItem)this.hb.ItemContainerGenerator.ContainerFromItem(this.hb.Items.CurrentItem);
+            ListBoxItem listBoxItem = (ListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
             if (null != listBoxItem) {
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(listBoxItem);
                 DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
                 Image image = (Image)dataTemplate.FindName("mainImage", contentPresenterMain);
                 StackPanel itemStackPanel = (StackPanel)dataTemplate.FindName("itemStackPanel", contentPresenterMain);
-                itemStackPanel.ContextMenu = this.GetListBoxContextMenu(image);
+                itemStackPanel.ContextMenu = this.GetContextMenu(image);
             }
         }
         /// <summary>
@@ -532,7 +530,7 @@ namespace DralaRo {
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
             // Check for any unsaved artwork
             bool unSavedArtWorkExists = false;
-            foreach (AlbumTrack albumTrack in this.hb.Items) {
+            foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                 if (albumTrack.DownloadedAlbumArt != null) {
                     if (albumTrack.DownloadedAlbumArt.Count > 0) {
                     } else {
@@ -551,9 +549,9 @@ namespace DralaRo {
                 }
             }
             if (unSavedArtWorkExists && Properties.Settings.Default.ConfirmExitWithUnsavedArtwork) {
-                bool? dialogResults = MessageBoxWPF.Show("Changes Pending",
+                bool? dialogResults = MessageBoxWPF.Show(
                     "Are you sure you wish to quit and and not apply " + Environment.NewLine +
-                    "the changes you have made to your albumart?",
+                    "the changes you have made to your albumart?", "Changes Pending",
                     MessageBoxButtonsWPF.YesNoAlways, MessageBoxIconWPF.Warning);
                 // A null result stands for "Always": closing goes ahead and the prompt is switched
                 // off and saved for later sessions.
@@ -574,9 +572,9 @@ namespace DralaRo {
             if (!e.Cancel) {
                 // The COM object is released only when the close will really happen, since a
                 // cancelled close keeps the window running.
-                if (null != this.fe) {
-                    int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this.fe);
-                    this.fe = null;
+                if (null != this._itunesApp) {
+                    int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this._itunesApp);
+                    this._itunesApp = null;
                     GC.Collect();
                 }
             }
@@ -585,11 +583,11 @@ namespace DralaRo {
             this.CloseHelpPopup();
         }
         private void CloseHelpPopup() {
-            this.gc.IsChecked = false;
-            this.ge.IsOpen = false;
+            this.btnHelp.IsChecked = false;
+            this.popupHelp.IsOpen = false;
         }
         private void popupMainListBoxButtons_Closed(object sender, EventArgs e) {
-            System.Windows.IInputElement isKeyBoardFocussed = System.Windows.Input.Keyboard.Focus(this.gz);
+            System.Windows.IInputElement isKeyBoardFocussed = System.Windows.Input.Keyboard.Focus(this.btnAlbumOptions2);
         }
         #region MANUAL SINGLE ALBUM SEARCH METHODS
         private void BrowseForAlbumArt(List<AlbumTrack> albumTracks, bool updateUI, AdditionalSearchType additionalSearchType) {
@@ -601,13 +599,13 @@ namespace DralaRo {
                     if (!string.IsNullOrEmpty(albumTrack.AlbumArtist)) {
                         artist = albumTrack.AlbumArtist.Trim();
                     }
-                    string album = Tools.CleanUpAlbumName(albumTrack.Album).Trim();
-                    artist = Tools.PurifyName(Tools.DeleteAfteratIfAny(Tools.DeleteAfterDashIfAny(artist)));
-                    album = Tools.PurifyName(Tools.DeleteAfteratIfAny(Tools.DeleteAfterDashIfAny(album)));
+                    string album = ToSafeString(albumTrack.Album).Trim();
+                    artist = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(artist)));
+                    album = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(album)));
                     // Artist and album are each put in double quotes before cleanup, e.g. artist X
                     // and album Y give "X" "Y".
                     searchTerms = "\"" + artist + "\" \"" + album + "\"";
-                    searchTerms = Tools.CleanUpBrowseSearchString(searchTerms.Trim());
+                    searchTerms = CleanSearchQuery(searchTerms.Trim());
                     // Search for album art in all of our sources
                     List<SearchResult> searchResults = new List<SearchResult>();
                     searchResults.Sort();
@@ -651,7 +649,7 @@ namespace DralaRo {
                             for (int i = 0; i < searchResults.Count; i++) {
                                 SearchResult searchResult = searchResults[i];
                                 // Only add valid images
-                                if (Tools.IsValidImageFile("." + searchResult.FileExtension)) {
+                                if (IsImageFile("." + searchResult.FileExtension)) {
                                 } else {
                                     continue;
                                 }
@@ -665,7 +663,7 @@ namespace DralaRo {
                     // Start out by blanking this one
                     albumTrack.LastSearchedAlbum = "VERY UNKNOWN";
                     albumTrack.LastSearchedAlbumArtist = "VERY UNKNOWN";
-                    Tools.ShowExceptionDialog("Error during BrowseForAlbumArt: ", ex);
+                    ShowExceptionDialog("Error during BrowseForAlbumArt: ", ex);
                 }
             } // foreach (AlbumTrack albumTrack in albumTracks)
         }
@@ -681,16 +679,16 @@ namespace DralaRo {
             albumTrack.SearchingStatus = SearchStatus.Downloading;
             try {
                 // Now go out and download the image that we're showing to local folder
-                string localFileName = Path.Combine(Tools.GetCoverArtFolder(albumTrack), searchResult.FullFileName);
+                string localFileName = Path.Combine(A.H.GetAlbumPath(albumTrack), searchResult.FullFileName);
                 // Only download if we don't already have a sound copy of this file
                 if (!File.Exists(localFileName) ||
-                    Tools.IsImageFileCorrupt(localFileName, "Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ")) {
+                    IsInvalidImageFile(localFileName, "Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ")) {
                     using (WebClient webClient = new WebClient()) {
                         webClient.Proxy.Credentials = CredentialCache.DefaultCredentials;
                         Uri imageUri = new Uri(searchResult.ImageUrl);
                         webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.webClient_ImageDownloadFileCompleted);
                         webClient.DownloadFileAsync(imageUri, localFileName,
-                            new ImageDownloadState(albumTrack, localFileName, imageUri.ToString()));
+                            new AlbumTrackDownload(albumTrack, localFileName, imageUri.ToString()));
                     }
                 }
                 // E.g. a 300 by 300 result gives "300x300".
@@ -707,9 +705,9 @@ namespace DralaRo {
                     albumTrack.DownloadedAlbumArt.Add(new DownloadedAlbumArtProperties(
                         searchResult.ImageUrl, localFileName, SearchSource.SecondarySource, dimension, null, searchResult.ImageWidth, searchResult.ImageHeight));
                 }
-                this.ShowHideNoArtworkFoundButton(albumTrack);
+                CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
             } catch (Exception ex) {
-                Tools.ShowExceptionDialog("Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ", ex);
+                ShowExceptionDialog("Error during CreateAlbumArtObjectAndFileFromSearchResultAndAddToIndividualTrack: ", ex);
             }
         }
         #endregion
@@ -751,16 +749,16 @@ namespace DralaRo {
             Properties.Settings.Default.Save();
         }
         private void SearchTermChanged() {
-            if (null != this.hb) {
-                if (null != this.hb.Items) {
+            if (null != this.imageListBox) {
+                if (null != this.imageListBox.Items) {
                 } else {
                     return;
                 }
-                if (this.hb.Items.Count > 0) {
+                if (this.imageListBox.Items.Count > 0) {
                 } else {
                     return;
                 }
-                foreach (AlbumTrack albumTrack in this.hb.Items) {
+                foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                     albumTrack.SearchTermsChangedSinceLastSearch = true;
                 }
             }
@@ -771,32 +769,32 @@ namespace DralaRo {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void MainListBox_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e) {
-            if (null != this.hb) {
-                if (null != this.hb.Items) {
-                    if (this.hb.Items.Count == 0) {
+            if (null != this.imageListBox) {
+                if (null != this.imageListBox.Items) {
+                    if (this.imageListBox.Items.Count == 0) {
                         this.ChooseFolder();
                     }
                 }
             }
         }
         /// <summary>
-        /// CanExecute stays false unless an album is selected, hl is not enabled, and that album
+        /// CanExecute stays false unless an album is selected, DisableThingsForModal is not enabled, and that album
         /// has at least one downloaded image.
         /// </summary>
         private void ClearSearchResults_CanExecute(object sender, CanExecuteRoutedEventArgs e) {
-            if (null != this.hb) {
-                if (null != this.hb.Items) {
+            if (null != this.imageListBox) {
+                if (null != this.imageListBox.Items) {
                 } else {
                     return;
                 }
-                if (this.hb.SelectedIndex == -1) {
+                if (this.imageListBox.SelectedIndex == -1) {
                     return;
                 }
-                if (null != this.hl) {
-                    if (this.hl.IsEnabled) {
+                if (null != this.DisableThingsForModal) {
+                    if (this.DisableThingsForModal.IsEnabled) {
                     } else {
                         try {
-                            AlbumTrack albumTrack = (AlbumTrack)this.hb.Items[this.hb.SelectedIndex];
+                            AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];
                             if (albumTrack.DownloadedAlbumArt != null) {
                             } else {
                                 return;
@@ -805,7 +803,7 @@ namespace DralaRo {
                                 e.CanExecute = true;
                             }
                         } catch (Exception ex) {
-                            Tools.ShowExceptionDialog("Error in ClearSearchResults_CanExecute: ", ex);
+                            ShowExceptionDialog("Error in ClearSearchResults_CanExecute: ", ex);
                         }
                     }
                 }
@@ -816,17 +814,17 @@ namespace DralaRo {
         /// search.
         /// </summary>
         private void ClearSearchResults_Executed(object sender, ExecutedRoutedEventArgs e) {
-            if (this.hb.SelectedIndex == -1) {
+            if (this.imageListBox.SelectedIndex == -1) {
                 return;
             }
             try {
-                AlbumTrack albumTrack = (AlbumTrack)this.hb.Items[this.hb.SelectedIndex];
+                AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];
                 albumTrack.DownloadedAlbumArt.Clear();
-                this.ShowHideNoArtworkFoundButton(albumTrack);
+                CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
             } catch (Exception ex) {
-                Tools.ShowExceptionDialog("Error in ClearSearchResults_Executed: ", ex);
+                ShowExceptionDialog("Error in ClearSearchResults_Executed: ", ex);
             }
         }
         /// <summary>
@@ -834,13 +832,13 @@ namespace DralaRo {
         /// check.
         /// </summary>
         private void ClearAllSearchResults_Executed(object sender, ExecutedRoutedEventArgs e) {
-            foreach (AlbumTrack albumTrack in this.hb.Items) {
+            foreach (AlbumTrack albumTrack in this.imageListBox.Items) {
                 albumTrack.DownloadedAlbumArt.Clear();
-                this.ShowHideNoArtworkFoundButton(albumTrack);
+                CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
             }
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
 
         #region Animators
@@ -850,16 +848,16 @@ namespace DralaRo {
         /// pass.
         /// </summary>
         private void FadeInAndOutInformationTextBlock(string messageText) {
-            this.gn.Text = messageText;
-            NumericAnimation fadeInAndOutAnimation = new NumericAnimation();
+            this.mainStatusBarText.Text = messageText;
+            ElementDoubleAnimation fadeInAndOutAnimation = new ElementDoubleAnimation();
             fadeInAndOutAnimation.Duration = new System.Windows.Duration(TimeSpan.Parse("00:00:02"));
             fadeInAndOutAnimation.AccelerationRatio = 0.025;
             fadeInAndOutAnimation.DecelerationRatio = 0.975;
-            fadeInAndOutAnimation.AttachTo(this.gn);
+            fadeInAndOutAnimation.TargetElement = this.mainStatusBarText;
             fadeInAndOutAnimation.AutoReverse = true;
             fadeInAndOutAnimation.From = 0;
             fadeInAndOutAnimation.To = 1;
-            this.gn.BeginAnimation(UIElement.OpacityProperty, fadeInAndOutAnimation);
+            this.mainStatusBarText.BeginAnimation(UIElement.OpacityProperty, fadeInAndOutAnimation);
         }
         #endregion
     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Collections;
 using System.Windows.Input;
 using System.Windows.Automation.Peers;
@@ -40,9 +39,9 @@ namespace DralaRo
                 }
             }
 
-            foreach (AlbumTrack album in lstAlbums.Items)
+            foreach (AlbumTrack album in imageListBox.Items)
             {
-                UpdateAlbumArtStatus(album);
+                CompleteWithoutResults(new List<AlbumTrack> { album });
 
                 if (album.DownloadedAlbumArt.Count > 0)
                     albumsWithArtwork++;
@@ -51,20 +50,20 @@ namespace DralaRo
             searchQueue.Clear();
             searchQueue.TrimExcess();
 
-            btnSearch.IsEnabled = true;
-            btnCancelSearch.IsEnabled = false;
-            pbSearch.Value = 0d;
-            pbSearch.Visibility = Visibility.Collapsed;
-            txtSearchProgress.Visibility = Visibility.Collapsed;
-            txtSearchProgress.Text = string.Empty;
-            grdAlbums.Visibility = Visibility.Visible;
-            grdSearching.Visibility = Visibility.Collapsed;
+            btnSearchForAlbumArt.IsEnabled = true;
+            DisableThingsForModal.IsEnabled = false;
+            progressBar1.Value = 0d;
+            progressBar1.Visibility = Visibility.Collapsed;
+            textBlockTrialMode.Visibility = Visibility.Collapsed;
+            textBlockTrialMode.Text = string.Empty;
+            gridImages.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Collapsed;
 
             // Zero found shows no message.
             if (albumsWithArtwork == 1)
-                ShowStatusMessage(string.Format("Album art found for {0} album.", albumsWithArtwork));
+                FadeInAndOutInformationTextBlock(string.Format("Album art found for {0} album.", albumsWithArtwork));
             else if (albumsWithArtwork > 1)
-                ShowStatusMessage(string.Format("Album art found for {0} albums.", albumsWithArtwork));
+                FadeInAndOutInformationTextBlock(string.Format("Album art found for {0} albums.", albumsWithArtwork));
 
             // Button states changed, so commands must re-evaluate CanExecute.
             CommandManager.InvalidateRequerySuggested();
@@ -80,14 +79,14 @@ namespace DralaRo
 
                 if (searchType == SearchType.AdditionalSources)
                 {
-                    PrepareAdditionalSearch(album);
+                    PrepareAlbumTrackForNewSearch(album);
                     albumsToSearch.Add(album);
 
                     // The list has just received an album, so this fires every time; each search
                     // covers a single album.
                     if (albumsToSearch.Count == 1 || searchQueue.Count == 0)
                     {
-                        SearchAdditionalSources(albumsToSearch, autoSelectArt, AdditionalSearchType.FromGlobeButton);
+                        BrowseForAlbumArt(albumsToSearch, autoSelectArt, AdditionalSearchType.FromGlobeButton);
                         Window1.ShowAdditionalSearchResults(albumsToSearch);
                         albumsToSearch.Clear();
                     }
@@ -95,7 +94,7 @@ namespace DralaRo
                 else
                 {
                     // Shown once for each dequeued album; the queue is still drained.
-                    bool? result = CustomMessageBox.Show("This search type is not available.");
+                    bool? result = MessageBoxWPF.Show("This search type is not available.", "Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
             }
         }

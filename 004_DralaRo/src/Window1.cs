@@ -11,8 +11,6 @@ namespace DralaRo {
         
         #region Methods
 
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetDoubleClickTime", ExactSpelling = true)]
-        private static extern int GetDoubleClickTime();
 
         private void ClearAlbumList_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
@@ -23,38 +21,38 @@ namespace DralaRo {
                 // rebuild after clearing.
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                     // At DataBind priority the rebuild runs before the next render pass.
-                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyle));
+                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyle));
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, new System.Threading.ThreadStart(delegate { }));
             }
             catch (System.Exception exc) {
-                global::A.H.A("ClearAlbumList_Executed", exc);
+                global::A.H.LogError("ClearAlbumList_Executed", exc);
             }
             // The cursor is reset after the catch, so a failure while clearing still restores the
             // arrow.
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         /// <summary>
-        /// The command is enabled only while fj exists, is busy and supports cancellation.
+        /// The command is enabled only while _backgroundWorker exists, is busy and supports cancellation.
         /// Otherwise CanExecute keeps its default of false.
         /// </summary>
         private void Cancel_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.fj != null) 
-                        && this.fj.IsBusy) 
-                        && this.fj.WorkerSupportsCancellation)) {
+            if ((((this._backgroundWorker != null) 
+                        && this._backgroundWorker.IsBusy) 
+                        && this._backgroundWorker.WorkerSupportsCancellation)) {
                 e.CanExecute = true;
             }
         }
         
         private void Cancel_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.CancelSearch();
+            this.CancelFindAlbumArtSearch();
             // This makes command buttons re-evaluate CanExecute now rather than at the next input
             // event.
             System.Windows.Input.CommandManager.InvalidateRequerySuggested();
@@ -64,39 +62,39 @@ namespace DralaRo {
         /// Marks all albums as &apos;not to save&apos;
         /// </summary>
         private void CheckNoneToSave_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            foreach(AlbumTrack at in this.hb.Items) {
+            foreach(AlbumTrack at in this.imageListBox.Items) {
                 at.IsSelectedToSave = false;
             }
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         /// <summary>
         /// Mark all albums to save
         /// </summary>
         private void CheckAllToSave_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            foreach(AlbumTrack at in this.hb.Items) {
+            foreach(AlbumTrack at in this.imageListBox.Items) {
                 at.IsSelectedToSave = true;
             }
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         private void ClearSavedAlbums_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ClearSavedAlbumsFromListBox(this.GetAllAlbumTrackSelectedToSave());
+            this.ClearSavedAlbumsFromListBox(this.GetPreparedAlbumTracksToSaveNoDownloadedImages());
             System.Windows.Input.CommandManager.InvalidateRequerySuggested();
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         /// <summary>
-        /// This command is enabled only when hb and hl exist, hl is disabled, and at least one item
+        /// This command is enabled only when imageListBox and DisableThingsForModal exist, DisableThingsForModal is disabled, and at least one item
         /// has a non-empty Picture. The loop stops at the first such item.
         /// </summary>
         private void DeleteAlbumArtworkFromFilesAlbumOptions_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && (this.hl != null)) 
-                        && (this.hl.IsEnabled == false)) {
-                if ((this.hb.Items.Count > 0)) {
-                    foreach(AlbumTrack ati in this.hb.Items) {
+            if ((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && (this.DisableThingsForModal != null)) 
+                        && (this.DisableThingsForModal.IsEnabled == false)) {
+                if ((this.imageListBox.Items.Count > 0)) {
+                    foreach(AlbumTrack ati in this.imageListBox.Items) {
                         if (((ati.Picture != null) 
                                     && (ati.Picture.Length != 0))) {
                             e.CanExecute = true;
@@ -108,59 +106,59 @@ namespace DralaRo {
         }
         
         private void DeleteAlbumArtworkFromFilesAlbumOptions_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            // The confirmation result is read with .Value. Every item in hb.Items is queued,
+            // The confirmation result is read with .Value. Every item in imageListBox.Items is queued,
             // including those without a picture, even though enabling only needed one item with a
             // picture.
-            if (global::A.LB.A("Are you sure?", "Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
+            if (MessageBoxWPF.Show("Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", "Are you sure?", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
                 System.Collections.Generic.Queue<AlbumTrack> tracksWithPicturesToDelete = new System.Collections.Generic.Queue<AlbumTrack>();
-                foreach(AlbumTrack ati in this.hb.Items) {
+                foreach(AlbumTrack ati in this.imageListBox.Items) {
                     tracksWithPicturesToDelete.Enqueue(ati);
                 }
                 this.DeleteArtwork(tracksWithPicturesToDelete);
             }
             // The popup closes whether the user answered yes or no.
-            this.go.IsOpen = false;
+            this.popupMainListBoxButtons.IsOpen = false;
         }
         
         private void OnlineManual_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
-            global::A.H.ta("http://muv.alronor.com.au/Manual.aspx");
+            this.popupHelp.IsOpen = false;
+            global::A.H.LaunchFileOrURLThreaded("http://muv.alronor.com.au/Manual.aspx");
         }
         
         private void Support_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
-            global::A.H.ta("http://muv.alronor.com.au/forum.aspx?g=categories");
+            this.popupHelp.IsOpen = false;
+            global::A.H.LaunchFileOrURLThreaded("http://muv.alronor.com.au/forum.aspx?g=categories");
         }
 
         private void CheckForUpdates_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
-            global::A.H.A(false);
+            this.popupHelp.IsOpen = false;
+            global::A.H.Update(false);
         }
         
         private void About_Executed(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            this.ge.IsOpen = false;
-            // tg() is read before the modal About dialog opens. A.H.D() runs afterwards only if
+            this.popupHelp.IsOpen = false;
+            // FindMainWindow() is read before the modal About dialog opens. StopShining() runs afterwards only if
             // that earlier value was not null.
-            Window1 w1 = global::A.H.tg();
-            About w = new About(fi.RegisteredToForAboutDialog);
+            Window1 w1 = global::A.H.FindMainWindow();
+            About w = new About(m_licenseVerificationObj.RegisteredToForAboutDialog);
             w.Owner = this;
             w.ShowDialog();
             if ((w1 != null)) {
-                global::A.H.D();
+                global::A.H.StopShining();
             }
         }
 
         /// <summary>
         /// Searching is enabled only when some item's search terms changed since its last search,
-        /// under the same hb/hl gate as the other album commands.
+        /// under the same imageListBox/DisableThingsForModal gate as the other album commands.
         /// </summary>
         private void SearchForAlbumArtMultiple_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && ((this.hl != null) 
-                            && ((this.hl.IsEnabled == false) 
-                            && (this.hb.Items.Count > 0))))) {
-                foreach(AlbumTrack at in this.hb.Items) {
+            if ((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && ((this.DisableThingsForModal != null) 
+                            && ((this.DisableThingsForModal.IsEnabled == false) 
+                            && (this.imageListBox.Items.Count > 0))))) {
+                foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.SearchTermsChangedSinceLastSearch) {
                         e.CanExecute = true;
                         return;
@@ -174,11 +172,11 @@ namespace DralaRo {
         /// save.
         /// </summary>
         private void SaveImages_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if (((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && (this.hl != null)) 
-                        && (this.hl.IsEnabled == false))) {
-                foreach(AlbumTrack at in this.hb.Items) {
+            if (((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && (this.DisableThingsForModal != null)) 
+                        && (this.DisableThingsForModal.IsEnabled == false))) {
+                foreach(AlbumTrack at in this.imageListBox.Items) {
                     if ((((at.DownloadedAlbumArt != null) 
                                 && (at.DownloadedAlbumArt.Count > 0)) 
                                 && ((at.Saved == false) && at.IsSelectedToSave))) {
@@ -190,7 +188,7 @@ namespace DralaRo {
         }
 
         /// <summary>
-        /// Select-to-save is always available, with no gate on hl.
+        /// Select-to-save is always available, with no gate on DisableThingsForModal.
         /// </summary>
         private void SelectToSave_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             e.CanExecute = true;
@@ -200,11 +198,11 @@ namespace DralaRo {
         /// This is enabled when at least one item is marked Saved.
         /// </summary>
         private void ClearSavedAlbums_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
-            if ((((this.hb != null) 
-                        && (this.hb.Items != null)) 
-                        && ((this.hl != null) 
-                        && (this.hl.IsEnabled == false)))) {
-                foreach(AlbumTrack at in this.hb.Items) {
+            if ((((this.imageListBox != null) 
+                        && (this.imageListBox.Items != null)) 
+                        && ((this.DisableThingsForModal != null) 
+                        && (this.DisableThingsForModal.IsEnabled == false)))) {
+                foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.Saved) {
                         e.CanExecute = true;
                         return;
@@ -251,7 +249,7 @@ namespace DralaRo {
                 // The date is stamped before the check call and is not reset afterwards, so the
                 // next interval counts from this attempt.
                 DralaRo.Properties.Settings.Default.DateLastCheckedForUpdates = DateTime.Now;
-                global::A.H.A(true);
+                global::A.H.Update(true);
             }
         }
         
@@ -359,9 +357,9 @@ namespace DralaRo {
         /// </summary>
         private void ActivateFirst31UsersLicenseCheck() {
             this.ShowCircularProgressInsteadOfTextCloseButtonRegisterNowButton();
-            if (fi.IsValidLicenseKey(this.ga.Text, this.fz.Text)) {
+            if (m_licenseVerificationObj.IsValidLicenseKey(this.textBoxLicenseActivationCode.Text, this.textBoxOrderEmailReceipt.Text)) {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.ShowOrHideButtonsStandardUsers));
-                if (fi.IsValidLicenseInformation(this.ga.Text, this.fz.Text)) {
+                if (m_licenseVerificationObj.IsValidLicenseInformation(this.textBoxLicenseActivationCode.Text, this.textBoxOrderEmailReceipt.Text)) {
                     this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
                     this.HideStackPanelActivationShowLabelRegistered();
                 }
@@ -373,7 +371,7 @@ namespace DralaRo {
             else {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.FadeToRed));
             }
-            if ((string.IsNullOrEmpty(this.fz.Text) && string.IsNullOrEmpty(this.ga.Text))) {
+            if ((string.IsNullOrEmpty(this.textBoxOrderEmailReceipt.Text) && string.IsNullOrEmpty(this.textBoxLicenseActivationCode.Text))) {
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new System.Threading.ThreadStart(this.HideLicenseUserActivationFeedbackTextBlock));
             }
             this.HideCircularProgressShowTextCloseButtonRegisterNowButton();
@@ -390,30 +388,30 @@ namespace DralaRo {
         private void ShowActivationErrorsIfAny() {
             // Each listed result shows one message; results not listed show nothing. The result is
             // then reset to None, so the next call starts from None.
-            switch (fi.ActivationResult) {
+            switch (m_licenseVerificationObj.ActivationResult) {
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Banned:
-                    global::A.LB.A("Error: Banned. Please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    MessageBoxWPF.Show("Error: Banned. Please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.NoInternet:
-                    System.Nullable<bool> dialogResultNoInternet = global::A.LB.A("Error: There was a problem activating. Please check your internet connection and try again. If you still have problems please contact MuvUnderCover.\r\n\r\nActivation will work without an internet connection, but MuvUnderCover will check the activation details the first time MuvUnderCover is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultNoInternet = MessageBoxWPF.Show("Error: There was a problem activating. Please check your internet connection and try again. If you still have problems please contact MuvUnderCover.\r\n\r\nActivation will work without an internet connection, but MuvUnderCover will check the activation details the first time MuvUnderCover is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.TooManyActivations:
-                    System.Nullable<bool> dialogResultTooManyActivations = global::A.LB.A("Error: Too many activations, please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultTooManyActivations = MessageBoxWPF.Show("Error: Too many activations, please contact MuvUnderCover.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Unknown:
-                    System.Nullable<bool> dialogResultUnknown = global::A.LB.A("Error: There wan an problem activating.\r\n\r\nPlease ensure the Username and Validation Code that was entered is exactly as you received and try again.\r\n\r\nPlease ensure that the Username also includes the Invoice Number no spaces/line breaks", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultUnknown = MessageBoxWPF.Show("Error: There wan an problem activating.\r\n\r\nPlease ensure the Username and Validation Code that was entered is exactly as you received and try again.\r\n\r\nPlease ensure that the Username also includes the Invoice Number no spaces/line breaks", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.ErrorAddingActivationRecord:
-                    System.Nullable<bool> dialogResultErrorAddingActivationRecord = global::A.LB.A("Error: There was a problem registering this computer with MuvUnderCover. Please contact MuvUnderCover so that your software can be activated.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultErrorAddingActivationRecord = MessageBoxWPF.Show("Error: There was a problem registering this computer with MuvUnderCover. Please contact MuvUnderCover so that your software can be activated.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.Cancelled:
-                    global::A.LB.A("You have cancelled the connection to activate MuvUnderCover online. Without an internet connection MuvUnderCover can only use the files saved to the start, pick and save folders.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    MessageBoxWPF.Show("You have cancelled the connection to activate MuvUnderCover online. Without an internet connection MuvUnderCover can only use the files saved to the start, pick and save folders.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
                 case DralaRo.Licensing.LicenseVerification.ActivationResults.None:
-                    System.Nullable<bool> dialogResultResultNone = global::A.LB.A("The connection to MuvUnderCover's activation server has been cancelled.\r\n\r\nThe program will continue to work with the files saved in the start, pick and save folders, but the activation status will be checked the next time the software is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+                    System.Nullable<bool> dialogResultResultNone = MessageBoxWPF.Show("The connection to MuvUnderCover's activation server has been cancelled.\r\n\r\nThe program will continue to work with the files saved in the start, pick and save folders, but the activation status will be checked the next time the software is run with an internet connection.", "Error Activating", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
                     break;
             }
-            fi.ActivationResult = DralaRo.Licensing.LicenseVerification.ActivationResults.None;
+            m_licenseVerificationObj.ActivationResult = DralaRo.Licensing.LicenseVerification.ActivationResults.None;
         }
 
         /// <summary>
@@ -428,51 +426,51 @@ namespace DralaRo {
         }
         
         private void HideStackPanelActivationShowLabelRegistered() {
-            this.gb.Text = "Activation code accepted.";
-            // The collapse animation runs only when ft.Height is exactly 115. At any other height
+            this.popupTextBlock.Text = "Activation code accepted.";
+            // The collapse animation runs only when gridInfoAndOptions.Height is exactly 115. At any other height
             // the text still changes, but the panel stays and the completion handler never runs.
             // It animates height to 35 over 0.2 seconds.
-            if ((this.ft.Height == 115)) {
-                global::A.MB activationCompletedSuccessfullyAnimation = new global::A.MB();
+            if ((this.gridInfoAndOptions.Height == 115)) {
+                ElementDoubleAnimation activationCompletedSuccessfullyAnimation = new ElementDoubleAnimation();
                 activationCompletedSuccessfullyAnimation.Duration = new Duration(TimeSpan.Parse("0:0:0.2"));
                 activationCompletedSuccessfullyAnimation.AccelerationRatio = 0.33;
                 activationCompletedSuccessfullyAnimation.DecelerationRatio = 0.33;
-                activationCompletedSuccessfullyAnimation.A(this.ft);
+                activationCompletedSuccessfullyAnimation.TargetElement = this.gridInfoAndOptions;
                 activationCompletedSuccessfullyAnimation.To = new System.Nullable<double>(35);
                 // Completed must be attached before BeginAnimation, which freezes the timeline; a
                 // handler cannot be added to a frozen timeline.
                 activationCompletedSuccessfullyAnimation.Completed += new System.EventHandler(this.activationCompletedSuccessfullyAnimation_Completed);
-                this.ft.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, activationCompletedSuccessfullyAnimation);
+                this.gridInfoAndOptions.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, activationCompletedSuccessfullyAnimation);
             }
         }
         
         private void activationCompletedSuccessfullyAnimation_Completed(object sender, System.EventArgs e) {
             // The sender is the animation clock. The handler continues only when its timeline is a
-            // global::A.MB whose A() refers to ft.
-            global::A.MB da = (sender as System.Windows.Media.Animation.Clock).Timeline as global::A.MB;
+            // ElementDoubleAnimation whose TargetElement is gridInfoAndOptions.
+            ElementDoubleAnimation da = (sender as System.Windows.Media.Animation.Clock).Timeline as ElementDoubleAnimation;
             if ((da != null)) {
-                if (((da.A() != null) 
-                            && ((object)da.A() == (object)this.ft))) {
+                if (((da.TargetElement != null) 
+                            && ((object)da.TargetElement == (object)this.gridInfoAndOptions))) {
                     Storyboard activationCompletedHideStackPanel = ((Storyboard)(this.FindResource("activationHideStackPanelActivation")));
                     activationCompletedHideStackPanel.Completed += new System.EventHandler(this.activationCompletedHideStackPanel_Completed);
                     // SnapshotAndReplace replaces any animation already running on the same
-                    // properties of fu.
-                    activationCompletedHideStackPanel.Begin(this.fu, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
-                    System.Nullable<bool> result = global::A.LB.A("Activation code has been registered!", "Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.");
+                    // properties of stackPanelActivation.
+                    activationCompletedHideStackPanel.Begin(this.stackPanelActivation, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
+                    System.Nullable<bool> result = MessageBoxWPF.Show("Thank you for activating MuvUnderCover. The full legal version is now being used.\r\n\r\nPlease make a backup of your new activation code, in the off change your computer crashes.", "Activation code has been registered!", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
             }
         }
         
         private void activationCompletedHideStackPanel_Completed(object sender, System.EventArgs e) {
             // Final state after activation: the entry controls and feedback text are collapsed and
-            // only fv stays visible.
-            this.fy.Visibility = System.Windows.Visibility.Collapsed;
-            this.fx.Visibility = System.Windows.Visibility.Collapsed;
-            this.fw.Visibility = System.Windows.Visibility.Collapsed;
-            this.ga.Visibility = System.Windows.Visibility.Collapsed;
-            this.fz.Visibility = System.Windows.Visibility.Collapsed;
-            this.gb.Visibility = System.Windows.Visibility.Collapsed;
-            this.fv.Visibility = System.Windows.Visibility.Visible;
+            // only textBlockActivationInfo stays visible.
+            this.stackPanelExpanded.Visibility = System.Windows.Visibility.Collapsed;
+            this.btnActivate.Visibility = System.Windows.Visibility.Collapsed;
+            this.btnBuyNow.Visibility = System.Windows.Visibility.Collapsed;
+            this.textBoxLicenseActivationCode.Visibility = System.Windows.Visibility.Collapsed;
+            this.textBoxOrderEmailReceipt.Visibility = System.Windows.Visibility.Collapsed;
+            this.popupTextBlock.Visibility = System.Windows.Visibility.Collapsed;
+            this.textBlockActivationInfo.Visibility = System.Windows.Visibility.Visible;
         }
         
         /// <summary>
@@ -482,8 +480,8 @@ namespace DralaRo {
         /// </summary>
         private void AddSelectedTrack(AlbumTrack at, string imageLocation, string searchSource, int downloadSize, int actualSize) {
             at.SearchingStatus = SearchStatus.Default;
-            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, downloadSize));
-            this.ShowCurrentSelectedDownloadedAlbumArtBottomLeftAndSetZIndex(at);
+            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, actualSize));
+            this.RefreshAlbumTrack(at);
             at.Saved = false;
             at.ImageIndexSelectedToSaveUndo = at.ImageIndexSelectedToSave;
             at.ImageIndexSelectedToSave = 0;
@@ -501,37 +499,37 @@ namespace DralaRo {
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
                     if ((this.CurrentAlbums != null)) {
                         if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyleForFewAlbums));
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyleForManyAlbums));
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxListStyle));
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                         if ((this.CurrentAlbums != null)) {
                             if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyleForFewAlbums));
+                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                             else {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyleForManyAlbums));
+                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.UpdateListBoxGridStyle));
+                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this.DataGridGridStyle));
+                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._albumListView_DisplayDetailsViewWithTrackOrder));
                     }
                 }
             }
             catch (System.Exception ex) {
-                global::A.H.A("RefreshListBox", ex);
+                global::A.H.LogError("RefreshListBox", ex);
             }
         }
 

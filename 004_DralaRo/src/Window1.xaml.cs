@@ -15,7 +15,6 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Security.AccessControl;
 using DralaRo.Licensing;
-using DralaRo.Frames;
 using SytavikEnum;
 
 
@@ -26,8 +25,6 @@ namespace DralaRo
     /// </summary>
     public partial class Window1 : WindowBase
     {
-        [DllImport("user32.dll")]
-        static extern int GetDoubleClickTime();
 
         /// <summary>
         /// Builds the cover's right-click menu on each call. Failures while finding icons or source
@@ -87,9 +84,9 @@ namespace DralaRo
             //Lets try to find what image the copy will use, as an icon
             try
             {
-                if (albumListBox.SelectedIndex != -1)
+                if (imageListBox.SelectedIndex != -1)
                 {
-                    AlbumTrack selectedAlbum = (AlbumTrack)albumListBox.Items[albumListBox.SelectedIndex];
+                    AlbumTrack selectedAlbum = (AlbumTrack)imageListBox.Items[imageListBox.SelectedIndex];
 
                     if (selectedAlbum.DownloadedAlbumArt.Count > 0)
                     {
@@ -137,7 +134,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Utils.LogThis(DebugLog.Exception, ex);
+                A.H.LogError("GetContextMenu", ex);
             }
 
             // Paste Menu item
@@ -182,7 +179,7 @@ namespace DralaRo
                     // icon.
                     string filePathName = System.Windows.Clipboard.GetFileDropList()[0];
                     if (File.Exists(filePathName) &&
-                        Utils.IsValidPictureFileExtension(Path.GetExtension(filePathName)))
+                        IsImageFile(Path.GetExtension(filePathName)))
                     {
                         using (MemoryStream mStream = new MemoryStream(File.ReadAllBytes(filePathName)))
                         {
@@ -205,7 +202,7 @@ namespace DralaRo
                     {
                         if (File.Exists(clipboardImageURL))
                         {
-                            if (Utils.IsValidPictureFileExtension(Path.GetExtension(clipboardImageURL)))
+                            if (IsImageFile(Path.GetExtension(clipboardImageURL)))
                             {
                                 using (MemoryStream mStream = new MemoryStream(File.ReadAllBytes(clipboardImageURL)))
                                 {
@@ -231,7 +228,7 @@ namespace DralaRo
                     // used only if it names an existing file with a picture extension.
                     if (File.Exists(clipboardImageURL))
                     {
-                        if (Utils.IsValidPictureFileExtension(Path.GetExtension(clipboardImageURL)))
+                        if (IsImageFile(Path.GetExtension(clipboardImageURL)))
                         {
                             using (MemoryStream mStream = new MemoryStream(File.ReadAllBytes(clipboardImageURL)))
                             {
@@ -280,9 +277,9 @@ namespace DralaRo
 
             try
             {
-                if (albumListBox.SelectedIndex != -1)
+                if (imageListBox.SelectedIndex != -1)
                 {
-                    AlbumTrack selectedAlbum = (AlbumTrack)albumListBox.Items[albumListBox.SelectedIndex];
+                    AlbumTrack selectedAlbum = (AlbumTrack)imageListBox.Items[imageListBox.SelectedIndex];
 
                     // One entry per distinct directory: the first track found in each directory
                     // supplies the filename kept in the entry's Tag, and the directory is shown as
@@ -323,7 +320,7 @@ namespace DralaRo
             }
             catch (Exception ex)
             {
-                Utils.LogThis(DebugLog.Exception, ex);
+                A.H.LogError("GetContextMenu", ex);
             }
             
             // This item is added even when no album is selected, in which case it has no entries
@@ -397,7 +394,7 @@ namespace DralaRo
 
                 if (newAlbum.SearchingStatus == SearchStatus.Exception)
                 {
-                    Utils.TClog("completed without results item " + newAlbum.Album);
+                    A.H.LogMessage("completed without results item " + newAlbum.Album);
                 }
                 newAlbum.SearchingStatus = SearchStatus.Default;
             }
@@ -446,11 +443,11 @@ namespace DralaRo
             Queue <AlbumTrack> queue = originalQueue;
 
             //Display a useful DEBUG message to the log if Debugging is enabled
-            Utils.TClog("Saving Albums' Artwork: " + queue.Count.ToString());
+            A.H.LogMessage("Saving Albums' Artwork: " + queue.Count.ToString());
 
             //Limit if in trial
-            if (m_License.IsTrial &&
-                m_License.IsTrialExpired())
+            if (m_licenseVerificationObj.IsTrial &&
+                m_licenseVerificationObj.IsTrialExpired())
             {
                 // An expired trial stops before any counting or worker setup, so the progress UI
                 // is left as it was.
@@ -474,11 +471,11 @@ namespace DralaRo
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
                 
-                textBatchProgressDescription.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBatchProgressDescription.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
+                textBlockTrialMode.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
             }
 
 
@@ -490,7 +487,7 @@ namespace DralaRo
             _backgroundWorker.WorkerSupportsCancellation = true;
 
             // Start progress bar
-            progressBar.Maximum = progressItemsCurrent;
+            progressBar1.Maximum = progressItemsCurrent;
 
 #region Taskbar Icon Progress Code
             // Set the progress state and value on the taskbar button.
@@ -534,12 +531,12 @@ namespace DralaRo
                 // ProgressPercentage carries the running track count from
                 // SaveAllSelectedAlbumArtToTrackFiles, not a percent, which matches the
                 // track-count maximum set above.
-                progressBar.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = (int)args.ProgressPercentage;
 
                 //Taskbar Icon progress text
                 if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
                 {
-                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, progressBar.Maximum);
+                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, (int)progressBar1.Maximum);
                 }
             };
 
@@ -553,32 +550,32 @@ namespace DralaRo
                 {
                     queue.Clear();
                 }
-
+                this.ShowIdle();
             };
 
             // Run the worker
             _backgroundWorker.RunWorkerAsync();
 
             // Make the UI react to the progress
-            buttonPanelPause.Visibility = Visibility.Hidden;
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
 
             // Disable other stuff
-            buttonFindAlbumArt.IsEnabled = false;
+            btnSearchForAlbumArt.IsEnabled = false;
             // Everything from here on runs before any ProgressChanged or RunWorkerCompleted
             // handler. Those are posted back to this UI thread and only run after this method
             // returns, so resetting the bar to zero below cannot overwrite a reported value.
-            buttonSaveAlbumArt.IsEnabled = false;
-            buttonCancelSearchSave.IsEnabled = true;
+            btnSaveAlbumArtToFile.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
 
             // Resetting
-            progressBar.Value = 0;
+            progressBar1.Value = 0;
 
-            buttonPanelProgressBar.Visibility = Visibility.Visible;
-            textBatchProgressDescription.Visibility = Visibility.Visible;
-            progressBar.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(buttonCancelSearchSave);
+            Keyboard.Focus(DisableThingsForModal);
         }
 
         /// <summary>
@@ -595,11 +592,10 @@ namespace DralaRo
                     try
                     {
                         _itunesApp = new iTunesLib.iTunesAppClass();
-                        Utils.RefreshMouseHook(_hookId);
                     }
                     catch (Exception ex)
                     {
-                        Utils.LogThis("ERROR: iTunes had a problem during the COM object creation. So, I'm not going to update iTunes library tracks in this session.", ex);
+                        A.H.LogError("ERROR: iTunes had a problem during the COM object creation. So, I'm not going to update iTunes library tracks in this session.", ex);
                     }
                 }
             }
@@ -637,7 +633,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object sender, ProgressChangedEventArgs e)
             {
-                progressBar.Value = (int)e.ProgressPercentage;
+                progressBar1.Value = (int)e.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e)
             {
@@ -650,23 +646,23 @@ namespace DralaRo
             _backgroundWorker.RunWorkerAsync();
 
             // Make the UI react to the progress.
-            buttonPanelPause.Visibility = Visibility.Hidden;
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
 
             // Disable other stuff.
-            buttonFindAlbumArt.IsEnabled = false;
-            buttonSaveAlbumArt.IsEnabled = false;
-            buttonBrowseForAlbumArtAll.IsEnabled = false;
-            buttonCancelSearchSave.IsEnabled = true;
+            btnSearchForAlbumArt.IsEnabled = false;
+            btnSaveAlbumArtToFile.IsEnabled = false;
+            btnSearchAlbumArt.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
 
             // Resetting
-            progressBar.Value = 0;
+            progressBar1.Value = 0;
 
-            buttonPanelProgressBar.Visibility = Visibility.Visible;
-            textBatchProgressDescription.Visibility = Visibility.Visible;
-            progressBar.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(buttonCancelSearchSave);
+            Keyboard.Focus(DisableThingsForModal);
         }
 
         /// <summary>
@@ -693,7 +689,7 @@ namespace DralaRo
             }
 
             // Set the maximum number of the progress bar.
-            progressBar.Maximum = albumsWithArtwork;
+            progressBar1.Maximum = albumsWithArtwork;
 
             // Set the progress state and value on the taskbar button.
             if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
@@ -704,11 +700,11 @@ namespace DralaRo
 
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
-                textBatchProgressDescription.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBatchProgressDescription.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
+                textBlockTrialMode.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
             }
 
             _backgroundWorker.DoWork += delegate(object s, DoWorkEventArgs args)
@@ -734,7 +730,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs args)
             {
-                progressBar.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = (int)args.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
@@ -744,24 +740,24 @@ namespace DralaRo
             _backgroundWorker.RunWorkerAsync();
 
             // Make  the UI react to the progress
-            buttonPanelPause.Visibility = Visibility.Hidden;
+            stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
 
             // Disable other buttons and screens
-            buttonFindAlbumArt.IsEnabled = false;
-            buttonSaveAlbumArt.IsEnabled = false;
-            buttonBrowseForAlbumArtAll.IsEnabled = false;
-            buttonCancelSearchSave.IsEnabled = true;
+            btnSearchForAlbumArt.IsEnabled = false;
+            btnSaveAlbumArtToFile.IsEnabled = false;
+            btnSearchAlbumArt.IsEnabled = false;
+            DisableThingsForModal.IsEnabled = true;
 
             // Clear the progress bar
-            progressBar.Value = 0;
+            progressBar1.Value = 0;
 
             // Show the progress bar UI
-            buttonPanelProgressBar.Visibility = Visibility.Visible;
-            textBatchProgressDescription.Visibility = Visibility.Visible;
-            progressBar.Visibility = Visibility.Visible;
+            stackPanelWarning.Visibility = Visibility.Visible;
+            textBlockTrialMode.Visibility = Visibility.Visible;
+            progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(buttonCancelSearchSave);
+            Keyboard.Focus(DisableThingsForModal);
         }
 
         /// <summary>
@@ -776,11 +772,11 @@ namespace DralaRo
             try
             {
                 //Limit if in trial
-                if (m_License.IsTrial && 
-                    m_License.IsTrialExpired())
+                if (m_licenseVerificationObj.IsTrial && 
+                    m_licenseVerificationObj.IsTrialExpired())
                 {
-                    if (m_License.IsTrial &&
-                        m_License.IsTrialExpired())
+                    if (m_licenseVerificationObj.IsTrial &&
+                        m_licenseVerificationObj.IsTrialExpired())
                     {
                         DisplayAddKeyFrameAsPages(false);
                     }
@@ -818,13 +814,13 @@ namespace DralaRo
                     {
                         //Just for Amazon results which are either medium or small images, get their large images instead for every image of this album
                         string largeFilename = string.Empty;
-                        largeFilename = GetImageURLForCommonResult(saveArtTrackItem, ImageSize.LargeImage);
+                        largeFilename = GetVideoLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
                         
                         // The stored link is replaced only when a large-image URL was found;
                         // otherwise the selected result is kept as it is.
                         if (!String.IsNullOrEmpty(largeFilename))
                         {
-                                UpdateLinkToAlbumArtFromOriginalToGiven(saveArtTrackItem, largeFilename);
+                                SaveImageCacheFile(saveArtTrackItem, largeFilename);
                         }
                             
                     }
@@ -847,7 +843,7 @@ namespace DralaRo
                                 // auto nor a number makes Convert.ToInt32 throw; the outer handler
                                 // logs it and the batch ends.
                                 if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].Width >
-                                    Convert.ToInt32(Settings.Default.ArtworkResizeWidth)) JustChangeAlbumArtSize(saveArtTrackItem);
+                                    Convert.ToInt32(Settings.Default.ArtworkResizeWidth)) ResizeImage(saveArtTrackItem);
                             }
 
                             // for vertical sizing
@@ -856,21 +852,21 @@ namespace DralaRo
 
                                 // Check if height is set to a number value through if and if the image is larger than that value
                                 if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].Height >
-                                    Convert.ToInt32(Settings.Default.ArtworkResizeHeight)) JustChangeAlbumArtSize(saveArtTrackItem);
+                                    Convert.ToInt32(Settings.Default.ArtworkResizeHeight)) ResizeImage(saveArtTrackItem);
                             }
 
                             // Otherwise resize only if the image is larger than its resized version
-                            else if (Utils.IsLargerThanResizedImage(saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].LocalImageURL))
+                            else if (IsLargerThanResizedImage(saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].LocalImageURL))
                             {
                                 // Reached only when both width and height are set to auto.
-                                JustChangeAlbumArtSize(saveArtTrackItem);
+                                ResizeImage(saveArtTrackItem);
                             }
                         }
 
                         // Always resize
                         else
                         {
-                            JustChangeAlbumArtSize(saveArtTrackItem);
+                            ResizeImage(saveArtTrackItem);
                         }
                     }
                     #endregion
@@ -888,18 +884,18 @@ namespace DralaRo
                             // existing artwork is to be excluded already returned above.
                             case IfSongAlreadyContainsArtwork.Replace:
                             case IfSongAlreadyContainsArtwork.Exclude:
-                                SaveAlbumArtAsReplaceToAlbum(saveArtTrackItem, albumTrack);
-                                UpdateSavedTrack(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFile(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
 
                             case IfSongAlreadyContainsArtwork.Add:
-                                SaveAlbumArtAsAppendToAlbum(saveArtTrackItem, albumTrack);
-                                UpdateSavedTrack(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFile2(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
 
                             default:
-                                SaveAlbumArtAsReplaceToAlbum(saveArtTrackItem, albumTrack);
-                                UpdateSavedTrack(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFile(saveArtTrackItem, albumTrack);
+                                SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
                         }
 
@@ -944,11 +940,11 @@ namespace DralaRo
                         saveArtTrackItem.DownloadedAlbumArt.Clear();
 
                         //show the actual artwork for this album which is actually in the library now
-                        UpdateCurrentAlbumArtwork(saveArtTrackItem);
+                        FindAlbumArtInFile(saveArtTrackItem);
 
                         //only want to update the amount saved once...
-                        if (m_License.IsTrial)
-                            m_License.TrialAmountSaved++;
+                        if (m_licenseVerificationObj.IsTrial)
+                            m_licenseVerificationObj.TrialAmountSaved++;
                     }
 
                     //update the tracks in the iTunes library if necessary
@@ -959,7 +955,7 @@ namespace DralaRo
             {
                 if (!String.IsNullOrEmpty(saveArtTrackItem.Filename))
                 {
-                    Utils.LogThis("Error when trying to update the selected album:" + Environment.NewLine +
+                    A.H.LogError("Error when trying to update the selected album:" + Environment.NewLine +
                     saveArtTrackItem.Filename, ex);
                 }
                 // Any failure ends the batch; the album's Filename is logged only when it is
@@ -1005,7 +1001,7 @@ namespace DralaRo
                     if (!String.IsNullOrEmpty(newTracks.AlbumOriginal))
                     {
                         iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldAlbums);
-                        MatchITunesTrackWithGivenAudioFiles(newTracks, collector); 
+                        FindITunesMusicFileInfo(newTracks, collector); 
                     }
 
                     //Then search by Album Artist
@@ -1032,7 +1028,7 @@ namespace DralaRo
                         if (IsAvailable)
                         {
                             iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumArtistOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldArtists);
-                            MatchITunesTrackWithGivenAudioFiles(newTracks, collector);
+                            FindITunesMusicFileInfo(newTracks, collector);
 
                         }
                     }
@@ -1048,7 +1044,7 @@ namespace DralaRo
                         if (mayDisplayUserWarn)
                         {
                             //Log the basic exception
-                            Utils.LogThis("The selected or currently saved Album Artwork cannot be saved now.\r\n\r\n\r\n", ex);
+                            A.H.LogError("The selected or currently saved Album Artwork cannot be saved now.\r\n\r\n\r\n", ex);
 
                             //attempt to reset the COM object
                             _itunesApp = null;
@@ -1056,19 +1052,18 @@ namespace DralaRo
                             // constructor throws it stays null, and every later call returns at
                             // the early guard for the rest of the session.
                             _itunesApp = new iTunesLib.iTunesAppClass();
-                            Utils.RefreshMouseHook(_hookId);
 
                             //And retry to update the track once more without warning again
                             this.UpdateITunesLibraryTrack(newTracks, false);
                         }
                         else
                         {
-                            Utils.LogThis("The iTunes COM intrerface could not save this album info", ex);
+                            A.H.LogError("The iTunes COM intrerface could not save this album info", ex);
                         }
                     }
                     catch (Exception resetEx)
                     {
-                        Utils.LogThis("The iTunes COM object could not be restarted", resetEx);
+                        A.H.LogError("The iTunes COM object could not be restarted", resetEx);
                     }
                 }
 

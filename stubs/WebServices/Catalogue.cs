@@ -37,6 +37,7 @@ namespace WebServices
             {
                 if (albums == null)
                 {
+                    // CodeBase, not Location: a test runner may run a shadow copy of the assembly without the data file.
                     albums = Load(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Catalogue).Assembly.CodeBase).LocalPath), "catalogue.tsv"));
                 }
                 return albums;

@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using System.Linq;
 using System.Xml.XPath;
 using System.Threading;
+using A;
 
 //############################################################################################
 //
@@ -147,6 +148,8 @@ namespace DralaRo.AlbumArtSources.Discogs
 
                 // A body that is not XML throws here, and the search ends with an empty list.
                 XElement root = XElement.Parse(streamReader.ReadToEnd());
+                // Closing the reader closes the response and frees its connection.
+                streamReader.Close();
 
                 // Checked before this search adds anything, so only counts reached in earlier
                 // searches start the wait.
@@ -263,7 +266,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                         //*************************************************************
                         // Just log and drive on.
                         //*************************************************************
-                        H.NewLogException("thumbnailUrl :" + Environment.NewLine + query, e);
+                        A.H.LogError("thumbnailUrl :" + Environment.NewLine + query, e);
                     }
 
                     //*************************************************************
@@ -274,7 +277,7 @@ namespace DralaRo.AlbumArtSources.Discogs
             }
             catch (Exception e)
             {
-                H.NewLogException("query: " + Environment.NewLine + query, e);
+                A.H.LogError("query: " + Environment.NewLine + query, e);
             }
 
             return strResult;
@@ -333,9 +336,9 @@ namespace DralaRo.AlbumArtSources.Discogs
                 //*********************************************************************
                 // Log any web connection error.
                 //*********************************************************************
-                H.NewLogException("Problem with URL: " + Environment.NewLine + url.Split('?')[0], webEx);
+                A.H.LogError("Problem with URL: " + Environment.NewLine + url.Split('?')[0], webEx);
 
-                if (H.IsConnectionProblem(webEx))
+                if (A.H.IsConnectionProblem(webEx))
                 {
                     // Sets the shared flag, so later searches skip the network until
                     // ResetWebRequestFailed is called.
