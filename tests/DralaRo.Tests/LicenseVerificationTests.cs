@@ -6,6 +6,9 @@ using DralaRo.Licensing;
 using DralaRo.Properties;
 using Xunit;
 
+// These tests move the application-data folder that the Send To and licence code write to: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DralaRo.Tests
 {
     /// <summary>
