@@ -84,6 +84,8 @@ namespace DralaRo
         private void imageAlbumArt_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             ClosePopup();
+            // The press captured the mouse (PreviewMouseLeftButtonDown); the release gives it back
+            ((UIElement)sender).ReleaseMouseCapture();
 
             bool returnValue = ThreadPool.QueueUserWorkItem(new WaitCallback(DelayedLeftMouseUp));
         }
