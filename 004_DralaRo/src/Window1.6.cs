@@ -34,7 +34,6 @@ namespace DralaRo
         private DateTime lastWebRequest = DateTime.MinValue;
 
         public AlbumList CurrentAlbums { get; private set; }
-        public bool IsBusy { get; set; }
         public bool IsOrderAndFilteringSet { get; set; }
         #endregion
 
@@ -697,7 +696,8 @@ namespace DralaRo
         private void ShowExceptionDialog(string message, Exception ex)
         {
             A.H.LogError(message, ex);
-            MessageBoxWPF.Show(message + ex.Message, Globals.Constants.MessageBoxError, MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+            // Also called from the search workers: the message box opens on the window's thread
+            this.Dispatcher.Invoke(new Action(() => MessageBoxWPF.Show(message + ex.Message, Globals.Constants.MessageBoxError, MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical)));
         }
 
         private static string ToSafeString(string text)
