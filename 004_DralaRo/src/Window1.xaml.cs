@@ -941,6 +941,7 @@ namespace DralaRo
 
                         //show the actual artwork for this album which is actually in the library now
                         FindAlbumArtInFile(saveArtTrackItem);
+                        this.RefreshAlbumTrack(saveArtTrackItem);
 
                         //only want to update the amount saved once...
                         if (m_licenseVerificationObj.IsTrial)
