@@ -281,7 +281,8 @@ namespace DralaRo
         private void SaveIndividualImage_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             this.SingleAlbum_CanExecute(e);
-            e.CanExecute = e.CanExecute && HasChosenImage(this.GetSelectedAlbumTrack(e.OriginalSource));
+            // The save skips albums not selected to save (SaveAllSelectedAlbumArtToTrackFiles)
+            e.CanExecute = e.CanExecute && HasChosenImage(this.GetSelectedAlbumTrack(e.OriginalSource)) && this.GetSelectedAlbumTrack(e.OriginalSource).IsSelectedToSave;
         }
 
         private void SaveIndividualImage_Executed(object sender, ExecutedRoutedEventArgs e)
