@@ -34,7 +34,6 @@ namespace DralaRo
         private DateTime lastWebRequest = DateTime.MinValue;
 
         public AlbumList CurrentAlbums { get; private set; }
-        public bool IsBusy { get; set; }
         public bool IsOrderAndFilteringSet { get; set; }
         #endregion
 
@@ -282,7 +281,8 @@ namespace DralaRo
         private void SaveIndividualImage_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             this.SingleAlbum_CanExecute(e);
-            e.CanExecute = e.CanExecute && HasChosenImage(this.GetSelectedAlbumTrack(e.OriginalSource));
+            // The save skips albums not selected to save (SaveAllSelectedAlbumArtToTrackFiles)
+            e.CanExecute = e.CanExecute && HasChosenImage(this.GetSelectedAlbumTrack(e.OriginalSource)) && this.GetSelectedAlbumTrack(e.OriginalSource).IsSelectedToSave;
         }
 
         private void SaveIndividualImage_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -697,7 +697,8 @@ namespace DralaRo
         private void ShowExceptionDialog(string message, Exception ex)
         {
             A.H.LogError(message, ex);
-            MessageBoxWPF.Show(message + ex.Message, Globals.Constants.MessageBoxError, MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical);
+            // Also called from the search workers: the message box opens on the window's thread
+            this.Dispatcher.Invoke(new Action(() => MessageBoxWPF.Show(message + ex.Message, Globals.Constants.MessageBoxError, MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Critical)));
         }
 
         private static string ToSafeString(string text)
