@@ -615,6 +615,9 @@ namespace DralaRo {
                         return;
                     }
 
+                    // The album is marked as searched with its current terms and its earlier
+                    // results are cleared, so a further search does not add them again.
+                    PrepareAlbumTrackForNewSearch(albumTrack);
                     // Each call moves the album one step along its search chain and builds the
                     // request for the step it just left. The switch below therefore sees the
                     // status that names the next step, not the one this request was built for.

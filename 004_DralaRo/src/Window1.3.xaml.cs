@@ -606,8 +606,11 @@ namespace DralaRo {
                     // and album Y give "X" "Y".
                     searchTerms = "\"" + artist + "\" \"" + album + "\"";
                     searchTerms = CleanSearchQuery(searchTerms.Trim());
-                    // Search for album art in all of our sources
-                    List<SearchResult> searchResults = new List<SearchResult>();
+                    // Search for album art in all of our sources; Google is asked below, so the facade leaves it out
+                    SearchResultsFacade facade = new SearchResultsFacade(new AmazonProductAdvtApi.ItemSearchRequest { Artist = artist, Keywords = album },
+                        GetAlbumTrackTempSearchResultPath(albumTrack, AdditionalSearchSources.AKAMAI), Properties.Settings.Default.AmazonLocaleIndex);
+                    facade.GISSearchResults = new List<SearchResult>();
+                    List<SearchResult> searchResults = facade.OtherSearchResults;
                     searchResults.Sort();
                     // Determine if we should use the secondary source (Google)
                     bool useGoogle = false;
@@ -629,16 +632,14 @@ namespace DralaRo {
                             break;
                     }
                     if (useGoogle) {
-                    } else {
-                        continue;
-                    }
-                    try {
-                        List<SearchResult> googleSearchresults = SearchService.SearchImages(searchTerms,
-                            0, 4, false, SafeSearchFiltering.Moderate);
-                        if (googleSearchresults.Count > 0) {
-                            searchResults.AddRange(googleSearchresults);
+                        try {
+                            List<SearchResult> googleSearchresults = SearchService.SearchImages(searchTerms,
+                                0, 4, false, SafeSearchFiltering.Moderate);
+                            if (googleSearchresults.Count > 0) {
+                                searchResults.AddRange(googleSearchresults);
+                            }
+                        } catch (Exception) {
                         }
-                    } catch (Exception) {
                     }
                     if (null != searchResults) {
                         if (searchResults.Count > 0) {

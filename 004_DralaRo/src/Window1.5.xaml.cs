@@ -53,6 +53,7 @@ namespace DralaRo
             btnSearchForAlbumArt.IsEnabled = true;
             DisableThingsForModal.IsEnabled = false;
             progressBar1.Value = 0d;
+            progressBar1.IsIndeterminate = false;
             progressBar1.Visibility = Visibility.Collapsed;
             textBlockTrialMode.Visibility = Visibility.Collapsed;
             textBlockTrialMode.Text = string.Empty;

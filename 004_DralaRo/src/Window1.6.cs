@@ -430,6 +430,8 @@ namespace DralaRo
 
         private void DisplayTotalSearchProgress(int done, int total)
         {
+            // The "album art found" fade holds the text's opacity at 0 once it has run: the count drops it.
+            this.mainStatusBarText.BeginAnimation(UIElement.OpacityProperty, null);
             this.mainStatusBarText.Text = done + " of " + total;
         }
 

@@ -1,6 +1,7 @@
-// Stand-in for the Amazon Product Advertising API (SOAP, 2011-08-01) at webservices.amazon.com/onca/soap: answers
-// ItemSearch from the catalogue after checking the request's signature against its key pair, which it takes from
-// the environment variables WEBSERVICES_AWS_ACCESS_KEY_ID and WEBSERVICES_AWS_SECRET_KEY (see README).
+// Stand-in for the Amazon Product Advertising API (SOAP, 2011-08-01) at webservices.amazon.com/onca/soap and the other
+// store locales' hosts: answers ItemSearch from the catalogue after checking the request's signature against its key
+// pair, which it takes from the environment variables WEBSERVICES_AWS_ACCESS_KEY_ID and WEBSERVICES_AWS_SECRET_KEY
+// (see README).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,7 +35,9 @@ namespace WebServices
         /// <summary>The slots in the order the service's schema writes them.</summary>
         static readonly string[] SchemaOrder = { "SwatchImage", "SmallImage", "ThumbnailImage", "TinyImage", "MediumImage", "LargeImage" };
 
-        [Route("webservices.amazon.com")]
+        /// <summary>Each store locale's host (AmazonLocale in the program) answers from the one catalogue.</summary>
+        [Route("webservices.amazon.com"), Route("webservices.amazon.co.uk"), Route("webservices.amazon.de"), Route("webservices.amazon.fr")]
+        [Route("webservices.amazon.co.jp"), Route("webservices.amazon.ca"), Route("webservices.amazon.cn"), Route("webservices.amazon.it")]
         static void ProductAdvertising(HttpListenerContext context, string path)
         {
             XDocument request = XDocument.Load(context.Request.InputStream);

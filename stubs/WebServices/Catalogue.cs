@@ -21,9 +21,10 @@ namespace WebServices
             return words.Length > 0 && words.All(w => text.Contains(w));
         }
 
+        /// <summary>The query's words: a quoted phrase counts as its words.</summary>
         internal static string[] Words(string query)
         {
-            return (query ?? "").ToLowerInvariant().Split(new[] { ' ', '+', ',', '-', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            return (query ?? "").ToLowerInvariant().Split(new[] { ' ', '+', ',', '-', '\t', '"' }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 

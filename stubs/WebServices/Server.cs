@@ -18,7 +18,7 @@ namespace WebServices
     public delegate void Handler(HttpListenerContext context, string path);
 
     /// <summary>Marks a static <see cref="Handler"/> method as the stand-in for the host it names.</summary>
-    [AttributeUsage(AttributeTargets.Method)]
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class RouteAttribute : Attribute
     {
         public readonly string Host;

@@ -58,7 +58,8 @@ namespace DralaRo.Tests
         [Fact]
         public void GoogleImageSearchListsTheCoversOfAMatchingAlbumOnly()
         {
-            var results = AlbumArtSources.GoogleImageSearch.SearchService.SearchImages(Query, 0, 4, false, AlbumArtSources.GoogleImageSearch.SafeSearchFiltering.Moderate);
+            // The query as the main window's "Browse for art" sends it: artist and album each in double quotes.
+            var results = AlbumArtSources.GoogleImageSearch.SearchService.SearchImages("\"Daft Punk\" \"Discovery\"", 0, 4, false, AlbumArtSources.GoogleImageSearch.SafeSearchFiltering.Moderate);
 
             // Covers under 100 pixels wide are left out.
             Assert.Equal(album.Sizes.Where(s => s.Width > 99).Select(s => "https:/" + Cover(s)), results.Select(r => r.ImageUrl));
@@ -138,8 +139,9 @@ namespace DralaRo.Tests
         [Fact]
         public void FacadeFindsTheAlbumOnAmazon()
         {
-            StubWeb.Route("webservices.amazon.com");
-            var facade = new SearchResultsFacade(new AmazonProductAdvtApi.ItemSearchRequest { Artist = album.Artist, Keywords = album.Title }, "", (int)AmazonLocaleEnum.US);
+            // The store of the chosen locale: each has its own host.
+            StubWeb.Route("webservices.amazon.co.uk");
+            var facade = new SearchResultsFacade(new AmazonProductAdvtApi.ItemSearchRequest { Artist = album.Artist, Keywords = album.Title }, "", (int)AmazonLocaleEnum.UK);
 
             var item = Assert.Single(facade.DownloadSearchResults().Items[0].Item);
 
