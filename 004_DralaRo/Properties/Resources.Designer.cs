@@ -50,6 +50,8 @@ namespace DralaRo.Properties
         internal static string ITunesMediaLibraryOpenErrorDescriptionEncodingNotRuName { get { return ResourceManager.GetString("ITunesMediaLibraryOpenErrorDescriptionEncodingNotRuName", Culture); } }
         internal static string updateTitle { get { return ResourceManager.GetString("updateTitle", Culture); } }
         internal static string updateNone { get { return ResourceManager.GetString("updateNone", Culture); } }
+        internal static string updateReady { get { return ResourceManager.GetString("updateReady", Culture); } }
+        internal static string updateLater { get { return ResourceManager.GetString("updateLater", Culture); } }
         internal static string updateCheckFailed { get { return ResourceManager.GetString("updateCheckFailed", Culture); } }
         internal static string errorReportSubject { get { return ResourceManager.GetString("errorReportSubject", Culture); } }
         internal static string sALA { get { return ResourceManager.GetString("sALA", Culture); } }

@@ -49,6 +49,11 @@ namespace DralaRo
 			this.InitializeComponent();
 			// btnYes_Click starts the download while the button shows this caption.
 			this.btnYes.Content = FC.A(9435);
+			this.Title = Properties.Resources.updateTitle;
+			this.lblMessage.Text = Properties.Resources.updateReady;
+			this.btnNo.Content = Properties.Resources.updateLater;
+			this.linkURL.Content = downloadURL;
+			this.linkURL.Url = new Uri(downloadURL);
 		}
 
 		private void CancelDownload()

@@ -571,9 +571,12 @@ namespace DralaRo {
             // Clean up our iTunes app instance
             if (!e.Cancel) {
                 // The COM object is released only when the close will really happen, since a
-                // cancelled close keeps the window running.
+                // cancelled close keeps the window running; an iTunesAppClass that is no COM
+                // object has nothing to release.
                 if (null != this._itunesApp) {
-                    int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this._itunesApp);
+                    if (Marshal.IsComObject(this._itunesApp)) {
+                        int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this._itunesApp);
+                    }
                     this._itunesApp = null;
                     GC.Collect();
                 }

@@ -78,23 +78,26 @@ namespace DralaRo
             worker.DoWork += (s, e) =>
             {
                 List<string> files = paths.Where(p => File.Exists(p) && fileSearch.SearchExtensions.Contains(Path.GetExtension(p), StringComparer.InvariantCultureIgnoreCase)).ToList();
-                files.AddRange(fileSearch.SearchList(paths.Where(Directory.Exists).ToList(), worker));
+                // Folders and Windows libraries alike: FileSearch tells them apart.
+                files.AddRange(fileSearch.SearchList(paths.Where(p => !File.Exists(p)).ToList(), worker));
                 for (int i = 0; i < files.Count && !worker.CancellationPending; i++)
                 {
                     try
                     {
-                        worker.ReportProgress(100 * (i + 1) / files.Count, TagLib.File.Create(files[i], TagLib.ReadStyle.None));
+                        // AlbumList raises its changes on the window's thread itself, so the tracks are added here, in order.
+                        this.CurrentAlbums.AddTrack(TagLib.File.Create(files[i], TagLib.ReadStyle.None), Settings.Default.IfSongAlreadyContainsArtwork, alwaysAddFile);
+                        worker.ReportProgress(100 * (i + 1) / files.Count);
                     }
                     catch (Exception ex)
                     {
                         A.H.LogError("AddFullPathAlbumTracksAsync: " + files[i], ex);
                     }
                 }
+                e.Cancel = worker.CancellationPending;
             };
             worker.ProgressChanged += (s, e) =>
             {
                 this.progressBar1.Value = e.ProgressPercentage;
-                this.CurrentAlbums.AddTrack(e.UserState, Settings.Default.IfSongAlreadyContainsArtwork, alwaysAddFile);
             };
             worker.RunWorkerCompleted += (s, e) =>
             {
@@ -614,14 +617,15 @@ namespace DralaRo
             }
         }
 
+        /// <summary>
+        /// Whether the image file is larger than its resized version (with width and height on auto, the image
+        /// saved again at the compression quality), which ResizeImage then finds made already.
+        /// </summary>
         private static bool IsLargerThanResizedImage(string path)
         {
-            using (System.Drawing.Image img = System.Drawing.Image.FromFile(path))
-            {
-                int width, height;
-                return (int.TryParse(Settings.Default.ArtworkResizeWidth, out width) && img.Width > width)
-                    || (int.TryParse(Settings.Default.ArtworkResizeHeight, out height) && img.Height > height);
-            }
+            string resized = General.GeneralUtilities.ResizePicture(path, Settings.Default.ArtworkResizeWidth, Settings.Default.ArtworkResizeHeight,
+                Settings.Default.ArtworkResizeColor, Settings.Default.ArtworkResizeMaintainAspectRatio);
+            return File.Exists(resized) && new FileInfo(path).Length > new FileInfo(resized).Length;
         }
 
         private static bool IsSupportedFileExtensionForITunes(string extension)

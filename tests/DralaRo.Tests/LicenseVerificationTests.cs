@@ -55,6 +55,12 @@ namespace DralaRo.Tests
             Assert.Equal(LicenseVerification.ActivationResults.Unknown, licence.ActivationResult);
             Assert.True(licence.IsTrial);
             Assert.True(new LicenseVerification().IsTrial);
+
+            // An activation written into the licence file by hand is asked of the server again at start.
+            File.WriteAllLines(A.H.LocalUserAppDataPath() + "License.dat", new[] { "3", "buyer@example.com", WellFormedKey });
+            var restarted = new LicenseVerification();
+            Assert.True(restarted.IsTrial);
+            Assert.Equal(3, restarted.TrialAmountSaved);
         }
 
         [Fact]
@@ -82,8 +88,9 @@ namespace DralaRo.Tests
             probe.Stop();
             var licence = new LicenseVerification();
 
-            Assert.False(licence.IsValidLicenseKey("3MIAI SPBTZ", "buyer@example.com"));
-            Assert.False(licence.IsValidLicenseInformation("3MIAI SPBTZ", "buyer@example.com"));
+            // Two of the five groups, as while the key is typed.
+            Assert.False(licence.IsValidLicenseKey("3MIAI-SPBTZ", "buyer@example.com"));
+            Assert.False(licence.IsValidLicenseInformation("3MIAI-SPBTZ", "buyer@example.com"));
             Assert.Equal(LicenseVerification.ActivationResults.Unknown, licence.ActivationResult);
             Assert.True(licence.IsTrial);
         }

@@ -19,10 +19,11 @@ namespace A
         public string UpdateFilename { get; private set; }
 
         /// <summary>
-        /// False when the feed could not be read. With showWindow (a check the user asked for)
-        /// the user is also told when there is no update or the check failed.
+        /// False when the feed could not be read. A check the user asked for (Help, Check for
+        /// updates, passes false; the start-up check passes true) also tells when there is no
+        /// update or the check failed.
         /// </summary>
-        public bool GetUpdateInformation(string url, bool showWindow)
+        public bool GetUpdateInformation(string url, bool automaticCheck)
         {
             try
             {
@@ -38,14 +39,14 @@ namespace A
                 UpdateURL = (string)feed.Element("url");
                 UpdateFilename = Path.Combine(Path.GetTempPath(), Path.GetFileName(new Uri(UpdateURL).LocalPath));
                 UpdateAvailable = latest > typeof(UpdateChecker).Assembly.GetName().Version;
-                if (!UpdateAvailable && showWindow)
+                if (!UpdateAvailable && !automaticCheck)
                     Tell(DralaRo.Properties.Resources.updateNone, DralaRo.MessageBoxIconWPF.Information);
                 return true;
             }
             catch (Exception ex)
             {
                 H.LogError("While checking for updates: ", ex);
-                if (showWindow)
+                if (!automaticCheck)
                     Tell(DralaRo.Properties.Resources.updateCheckFailed, DralaRo.MessageBoxIconWPF.Warning);
                 return false;
             }

@@ -9,7 +9,8 @@ using DralaRo.Properties;
 namespace DralaRo.Licensing
 {
     /// <summary>
-    /// The licence state: trial until an activation that the activation server accepted is stored.
+    /// The licence state: trial until an activation that the activation server accepted is stored,
+    /// and accepts again at each start.
     /// The saved-album count and the activation live in a file of their own in the user's
     /// application data, so Options' "Restore Defaults" (Settings.Reset) does not clear them.
     /// </summary>
@@ -43,7 +44,9 @@ namespace DralaRo.Licensing
             {
                 string[] lines = File.ReadAllLines(_licenseFile);
                 int.TryParse(lines[0], out _trialAmountSaved);
-                if (lines.Length > 2 && IsValidLicenseKey(lines[2], lines[1]))
+                // A stored activation counts only once the activation server accepts it again;
+                // otherwise the trial goes on.
+                if (lines.Length > 2 && IsValidLicenseKey(lines[2], lines[1]) && Activate(lines[2], lines[1]) == ActivationResults.None)
                 {
                     _registeredTo = lines[1];
                     _activationCode = lines[2];
@@ -89,13 +92,13 @@ namespace DralaRo.Licensing
 
         /// <summary>
         /// The form of a key, checked before the server is asked: a user name and a code in the
-        /// Base32 form of Infralution.Licensing.TextEncoding, groups of five letters or digits
+        /// Base32 form of Infralution.Licensing.TextEncoding, five groups of five letters or digits
         /// joined by '-' (3MIAI-SPBTZ-G4AJF-EC3ZH-007AL).
         /// </summary>
         public bool IsValidLicenseKey(string activationCode, string username)
         {
             return !string.IsNullOrWhiteSpace(username) && activationCode != null &&
-                   Regex.IsMatch(activationCode.Trim(), @"^[A-Z0-9]{5}(-[A-Z0-9]{5})+$", RegexOptions.IgnoreCase);
+                   Regex.IsMatch(activationCode.Trim(), @"^[A-Z0-9]{5}(-[A-Z0-9]{5}){4}$", RegexOptions.IgnoreCase);
         }
 
         /// <summary>
