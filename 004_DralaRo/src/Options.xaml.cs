@@ -41,9 +41,17 @@ namespace DralaRo
 			// Captured once on load, before the user changes any radio button, as the baseline
 			// that OK compares against.
 			oldIfSongAlreadyContainsArtworkValue = Settings.Default.IfSongAlreadyContainsArtwork;
-			rb_IfSongAlreadyContaisArtworkExclude.IsChecked = oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Exclude;
-			rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked = oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Add;
-			rb_IfSongAlreadyContainsArtwork_ReplaceArtwork.IsChecked = oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Replace;
+			CheckIfSongAlreadyContainsArtworkSetting();
+		}
+
+		/// <summary>
+		/// The radio buttons have no binding: they show the setting as it is now.
+		/// </summary>
+		private void CheckIfSongAlreadyContainsArtworkSetting()
+		{
+			rb_IfSongAlreadyContaisArtworkExclude.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Exclude;
+			rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Add;
+			rb_IfSongAlreadyContainsArtwork_ReplaceArtwork.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Replace;
 		}
 
 		void btnOK_Click(object sender, RoutedEventArgs e)
@@ -161,6 +169,7 @@ namespace DralaRo
 				// Reset also writes the defaults to the stored settings, so cancelling the dialog
 				// afterwards does not bring back the previous values. The dialog stays open.
 				Settings.Default.Reset();
+				CheckIfSongAlreadyContainsArtworkSetting();
 			}
 		}
 

@@ -261,6 +261,7 @@ namespace DralaRo
 
                 // All existing pictures are replaced by the single front cover.
                 tfile.Tag.Pictures = new TagLib.IPicture[] { albumArt };
+                A.H.RemoveInvalidID3Tags(tfile);
                 tfile.Save();
 
                 tfile.Dispose();
@@ -313,6 +314,7 @@ namespace DralaRo
                 pics[0] = albumArt;
                 tfile.Tag.Pictures = pics;
 
+                A.H.RemoveInvalidID3Tags(tfile);
                 tfile.Save();
 
                 tfile.Dispose();

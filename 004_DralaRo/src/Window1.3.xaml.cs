@@ -218,7 +218,14 @@ namespace DralaRo {
                 e.Handled = true;
             }
         }
+        /// <summary>
+        /// The boxes hand their text to the album when left (their bindings' default) or on Return,
+        /// since the album's setters trim it.
+        /// </summary>
         private void textboxAlbum_PreviewKeyUp(object sender, KeyEventArgs e) {
+            if (e.Key == Key.Return) {
+                ((TextBox)sender).GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            }
             if (e.Key == Key.Tab) {
                 if (sender is TextBox) {
                 } else {
@@ -235,7 +242,8 @@ namespace DralaRo {
             } else {
                 return;
             }
-            // Return clears the list selection.
+            // Return hands the text to the album and clears the list selection.
+            ((TextBox)sender).GetBindingExpression(TextBox.TextProperty).UpdateSource();
             this.imageListBox.SelectedIndex = -1;
             e.Handled = true;
         }
@@ -353,11 +361,9 @@ namespace DralaRo {
         #endregion
         #region Proper Data Population
         private void Window_Loaded(object sender, RoutedEventArgs e) {
-            // Failure to get the window handle or the iTunes instance is ignored so the window
+            // Failure to get the iTunes instance is ignored so the window
             // still finishes loading.
             try {
-                // Get the handle of the main WPF window
-                this.fc = new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
                 // Create an instance of our global application iTunes handler 
                 this.StartITunesLibraryCOMObject();
             } catch {
@@ -506,17 +512,17 @@ namespace DralaRo {
         protected override void OnPreviewKeyDown(KeyEventArgs e) {
             if (e.Key == Key.Escape || e.Key == Key.F11) {
                 // Escape from fullscreen
-                if (this.fg) {
-                    WindowState = this.fh;
-                    this.fg = false;
+                if (this._fullScreen) {
+                    WindowState = this._windowStateBeforeFullScreen;
+                    this._fullScreen = false;
                     e.Handled = true;
                     return;
                 }
                 if (e.Key == Key.F11) {
                     // Go fullscreen
-                    this.fh = WindowState;
+                    this._windowStateBeforeFullScreen = WindowState;
                     WindowState = System.Windows.WindowState.Maximized;
-                    this.fg = true;
+                    this._fullScreen = true;
                     e.Handled = true;
                     return;
                 }
@@ -827,6 +833,7 @@ namespace DralaRo {
                 CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
+                RefreshAlbumTrack(albumTrack);
             } catch (Exception ex) {
                 ShowExceptionDialog("Error in ClearSearchResults_Executed: ", ex);
             }
@@ -841,6 +848,7 @@ namespace DralaRo {
                 CompleteWithoutResults(new List<AlbumTrack> { albumTrack });
                 albumTrack.SearchTermsChangedSinceLastSearch = true;
                 albumTrack.ImageIndexSelectedToSave = 0;
+                RefreshAlbumTrack(albumTrack);
             }
             this.popupMainListBoxButtons.IsOpen = false;
         }

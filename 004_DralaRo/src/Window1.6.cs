@@ -20,9 +20,8 @@ namespace DralaRo
     public partial class Window1 : WindowBase
     {
         #region Fields
-        private IntPtr fc;                  // main window handle
-        private bool fg;                    // full screen
-        private WindowState fh;             // window state before full screen
+        private bool _fullScreen;
+        private WindowState _windowStateBeforeFullScreen;
         private iTunesLib.iTunesAppClass _itunesApp;
         private BackgroundWorker _backgroundWorker;
         private bool _backgroundCancelled;
@@ -368,6 +367,7 @@ namespace DralaRo
                         using (TagLib.File file = TagLib.File.Create(track.Filename, TagLib.ReadStyle.None))
                         {
                             file.Tag.Pictures = new TagLib.IPicture[0];
+                            A.H.RemoveInvalidID3Tags(file);
                             file.Save();
                         }
                         track.Picture = null;
@@ -390,12 +390,14 @@ namespace DralaRo
         private bool AlbumMeetsCriteria(object item)
         {
             AlbumTrack at = item as AlbumTrack;
+            // Covered as AlbumList.UpdateCounts counts it: a non-empty picture of the "good artwork" size.
+            bool covered = at.Picture != null && at.Picture.Length > 0 && at.IsQualityImage();
             switch (this.comboBoxCoverStatus == null ? 0 : this.comboBoxCoverStatus.SelectedIndex)
             {
                 case 1:
-                    return at.Picture != null;
+                    return covered;
                 case 2:
-                    return at.Picture == null;
+                    return !covered;
                 default:
                     return true;
             }

@@ -13,6 +13,7 @@ namespace DralaRo.Tests
     /// <summary>The program's shell: update check, error report by e-mail, command line, file types.</summary>
     public class ShellTests
     {
+        // The checks below run as the start-up check (true), which opens no box but for an update.
         const string Feed = "https://updates.example/muvundercover/update.xml";
 
         [Fact]
@@ -22,7 +23,7 @@ namespace DralaRo.Tests
             string setup = "DralaRoSetup-" + UpdateFeed.Latest + ".exe";
             var checker = new UpdateChecker();
 
-            Assert.True(checker.GetUpdateInformation(Feed, false));
+            Assert.True(checker.GetUpdateInformation(Feed, true));
             Assert.True(checker.UpdateAvailable);
             Assert.Equal("https://updates.example/muvundercover/" + setup, checker.UpdateURL);
             Assert.Equal(Path.Combine(Path.GetTempPath(), setup), checker.UpdateFilename);
@@ -37,7 +38,7 @@ namespace DralaRo.Tests
             try
             {
                 var checker = new UpdateChecker();
-                Assert.True(checker.GetUpdateInformation(Feed, false));
+                Assert.True(checker.GetUpdateInformation(Feed, true));
                 Assert.False(checker.UpdateAvailable);
             }
             finally
@@ -52,7 +53,7 @@ namespace DralaRo.Tests
             StubWeb.Route("updates.example");
             var checker = new UpdateChecker();
 
-            Assert.False(checker.GetUpdateInformation("https://updates.example/muvundercover/missing.xml", false));
+            Assert.False(checker.GetUpdateInformation("https://updates.example/muvundercover/missing.xml", true));
             Assert.False(checker.UpdateAvailable);
         }
 
