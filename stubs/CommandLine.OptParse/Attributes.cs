@@ -46,16 +46,4 @@ namespace CommandLine.OptParse
 
         public string Name { get; private set; }
     }
-
-    /// <summary>When true, the member's own name is also a long name of the option.</summary>
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
-    public class UseNameAsLongOptionAttribute : Attribute
-    {
-        public UseNameAsLongOptionAttribute(bool useName)
-        {
-            UseName = useName;
-        }
-
-        public bool UseName { get; private set; }
-    }
 }

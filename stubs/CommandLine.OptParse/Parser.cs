@@ -46,9 +46,6 @@ namespace CommandLine.OptParse
                     _names.Add(new KeyValuePair<string, MemberInfo>(name.Name.ToString(), member));
                 foreach (LongOptionNameAttribute name in member.GetCustomAttributes(typeof(LongOptionNameAttribute), true))
                     _names.Add(new KeyValuePair<string, MemberInfo>(name.Name, member));
-                UseNameAsLongOptionAttribute useName = (UseNameAsLongOptionAttribute)Attribute.GetCustomAttribute(member, typeof(UseNameAsLongOptionAttribute));
-                if (useName != null && useName.UseName)
-                    _names.Add(new KeyValuePair<string, MemberInfo>(member.Name, member));
             }
         }
 

@@ -45,53 +45,46 @@ namespace Microsoft.Web.Services3.Design
     /// </summary>
     public class MutualCertificate10Assertion : PolicyAssertion
     {
-        readonly EndpointProtectionRequirements protection = new EndpointProtectionRequirements();
+        readonly RequestAndResponseProtection protection = new RequestAndResponseProtection();
 
         public X509TokenProvider ClientX509TokenProvider { get; set; }
 
         public X509TokenProvider ServiceX509TokenProvider { get; set; }
 
-        public EndpointProtectionRequirements Protection
+        public RequestAndResponseProtection Protection
         {
             get { return protection; }
         }
     }
 
-    public class EndpointProtectionRequirements
+    /// <summary>The protection asked for the request and for the response.</summary>
+    public class RequestAndResponseProtection
     {
-        readonly MessageProtectionRequirements request = new MessageProtectionRequirements();
-        readonly MessageProtectionRequirements response = new MessageProtectionRequirements();
+        readonly MessageProtection request = new MessageProtection();
+        readonly MessageProtection response = new MessageProtection();
 
-        public MessageProtectionRequirements Request
+        public MessageProtection Request
         {
             get { return request; }
         }
 
-        public MessageProtectionRequirements Response
+        public MessageProtection Response
         {
             get { return response; }
         }
     }
 
-    public class MessageProtectionRequirements
+    /// <summary>Whether one message's SOAP body is to be encrypted.</summary>
+    public class MessageProtection
     {
         public bool EncryptBody { get; set; }
     }
 
-    /// <summary>Names the certificate (by subject) in a certificate store.</summary>
+    /// <summary>Names the certificate (by subject) in a certificate store; nothing here reads it.</summary>
     public class X509TokenProvider
     {
         public X509TokenProvider(StoreLocation location, StoreName storeName, string subject)
         {
-            Location = location;
-            StoreName = storeName;
-            Subject = subject;
         }
-
-        public StoreLocation Location { get; private set; }
-
-        public StoreName StoreName { get; private set; }
-
-        public string Subject { get; private set; }
     }
 }

@@ -9,13 +9,8 @@ using System.IO;
 
 namespace Microsoft.WindowsAPICodePack.Shell
 {
-    public interface IKnownFolder
-    {
-        string Path { get; }
-    }
-
     /// <summary>A folder of the file system, as a library lists it.</summary>
-    public class ShellFileSystemFolder : IKnownFolder
+    public class ShellFileSystemFolder
     {
         internal ShellFileSystemFolder(string path)
         {
@@ -30,7 +25,7 @@ namespace Microsoft.WindowsAPICodePack.Shell
         private const string MusicFolder = "::{1cf1260c-4dd0-4ebb-811f-33c572699fde}";
 
         /// <summary>The known folder that a shell parsing name (or a folder path) names.</summary>
-        public static IKnownFolder FromParsingName(string parsingName)
+        public static ShellFileSystemFolder FromParsingName(string parsingName)
         {
             string path = parsingName;
             if (parsingName.StartsWith(MusicFolder, StringComparison.OrdinalIgnoreCase))
@@ -46,7 +41,7 @@ namespace Microsoft.WindowsAPICodePack.Shell
     {
         private readonly List<ShellFileSystemFolder> _folders = new List<ShellFileSystemFolder>();
 
-        public static ShellLibrary Load(IKnownFolder sourceKnownFolder, bool isReadOnly)
+        public static ShellLibrary Load(ShellFileSystemFolder sourceKnownFolder, bool isReadOnly)
         {
             ShellLibrary library = new ShellLibrary();
             library._folders.Add(new ShellFileSystemFolder(sourceKnownFolder.Path));

@@ -48,11 +48,11 @@ namespace WebServices
             string signature = header == null ? null : (string)header.Element(XName.Get("Signature", Aws));
             if (accessKeyId != AccessKeyId)
             {
-                Fault(context, "aws:Client.InvalidClientTokenId", "The AWS Access Key Id you provided does not exist in our records.");
+                Fault(context, "aws:Client.InvalidClientTokenId", "No such access key id: this stand-in knows only the pair of its environment.");
             }
             else if (signature != Sign(operation.Name.LocalName + timestamp))
             {
-                Fault(context, "aws:Client.SignatureDoesNotMatch", "The request signature we calculated does not match the signature you provided.");
+                Fault(context, "aws:Client.SignatureDoesNotMatch", "The request's signature is not the HMAC-SHA256 of its operation and timestamp under this key pair's secret.");
             }
             else if (operation.Name != XName.Get("ItemSearch", Service))
             {

@@ -53,7 +53,8 @@ namespace WebServices
             new Thread(Listen) { IsBackground = true }.Start();
         }
 
-        static int FreePort()
+        /// <summary>A port of 127.0.0.1 that no one listens on now.</summary>
+        public static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using DralaRo.AlbumArtSources;
 using Newtonsoft.Json;
 using WebServices;
@@ -32,21 +31,11 @@ namespace DralaRo.Tests
         {
             public static readonly Refusable Instance = new Refusable();
             public static bool Refused;
-            static readonly int closedPort = ClosedPort();
-
-            static int ClosedPort()
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                return port;
-            }
+            static readonly int closedPort = Server.FreePort();
 
             public WebRequest Create(Uri uri)
             {
-                string target = Refused ? "http://127.0.0.1:" + closedPort + "/" : StubWeb.Server.BaseUrl;
-                return WebRequest.CreateDefault(new Uri(target + uri.Host + uri.PathAndQuery));
+                return StubWeb.Redirect(Refused ? "http://127.0.0.1:" + closedPort + "/" : StubWeb.Server.BaseUrl, uri);
             }
         }
 

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using DralaRo.Licensing;
 using DralaRo.Properties;
 using Xunit;
@@ -82,10 +80,7 @@ namespace DralaRo.Tests
         public void MalformedKeyIsRejectedBeforeAnyRequest()
         {
             // A port nobody listens on: a request would end in NoInternet.
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Settings.Default.ActivationServerUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            Settings.Default.ActivationServerUrl = "http://127.0.0.1:" + WebServices.Server.FreePort() + "/";
             var licence = new LicenseVerification();
 
             // Two of the five groups, as while the key is typed.

@@ -21,13 +21,19 @@ namespace DralaRo.Tests
             }
         }
 
+        /// <summary>The request for https://host/path sent to baseUrl + host/path.</summary>
+        public static WebRequest Redirect(string baseUrl, Uri uri)
+        {
+            return WebRequest.CreateDefault(new Uri(baseUrl + uri.Host + uri.PathAndQuery));
+        }
+
         sealed class Creator : IWebRequestCreate
         {
             public static readonly Creator Instance = new Creator();
 
             public WebRequest Create(Uri uri)
             {
-                return WebRequest.CreateDefault(new Uri(Server.BaseUrl + uri.Host + uri.PathAndQuery));
+                return Redirect(Server.BaseUrl, uri);
             }
         }
     }
