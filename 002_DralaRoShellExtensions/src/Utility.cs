@@ -174,14 +174,17 @@ namespace DralaRo.ShellExtensions
                 (new RegistryPermission(PermissionState.Unrestricted)).Assert();
                 try
                 {
-                    RegistryKey rk = Registry.LocalMachine.OpenSubKey((OSInfo.Is64BitOS()) ? "SOFTWARE\\Wow6432Node\\TalvaBex\\SytavikUnder Cover" : "SOFTWARE\\TalvaBex\\SytavikUnder Cover");
-                    if (rk != null)
+                    using (RegistryKey rk = Registry.LocalMachine.OpenSubKey((OSInfo.Is64BitOS()) ? "SOFTWARE\\Wow6432Node\\TalvaBex\\SytavikUnder Cover" : "SOFTWARE\\TalvaBex\\SytavikUnder Cover"))
                     {
-                        result = rk.GetValue(null).ToString();
-                    }
-                    else
-                    {
-                        return (OSInfo.Is64BitOS()) ? "c:\\program files (x86)\\muvunder cover" : "c:\\program files\\muvunder cover";
+                        // A key without its default value is taken as no key.
+                        if (rk != null && rk.GetValue(null) != null)
+                        {
+                            result = rk.GetValue(null).ToString();
+                        }
+                        else
+                        {
+                            return (OSInfo.Is64BitOS()) ? "c:\\program files (x86)\\muvunder cover" : "c:\\program files\\muvunder cover";
+                        }
                     }
                 }
                 catch { }
