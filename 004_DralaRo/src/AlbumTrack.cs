@@ -322,9 +322,8 @@ namespace DralaRo
 
                 this.NotifyPropertyChanged("Album");
 
-                // Each of the four search-term setters recomputes the flag from its own pair only,
-                // so the flag follows whichever pair was set last.
-                if (this.mLastSearchedAlbum != this.mAlbum)
+                // Each of the four search-term setters recomputes the flag from both pairs.
+                if (this.mLastSearchedAlbum != this.mAlbum || this.mLastSearchedAlbumArtist != this.mAlbumArtist)
                 {
                     this.SearchTermsChangedSinceLastSearch = true;
                 }
@@ -373,7 +372,7 @@ namespace DralaRo
                 this.mLastSearchedAlbum = value;
                 this.NotifyPropertyChanged("LastSearchedAlbum");
 
-                if (this.mLastSearchedAlbum == this.mAlbum)
+                if (this.mLastSearchedAlbum == this.mAlbum && this.mLastSearchedAlbumArtist == this.mAlbumArtist)
                 {
                     this.SearchTermsChangedSinceLastSearch = false;
                 }
@@ -395,7 +394,7 @@ namespace DralaRo
                 this.mLastSearchedAlbumArtist = value;
                 this.NotifyPropertyChanged("LastSearchedAlbumArtist");
 
-                if (this.mLastSearchedAlbumArtist == this.mAlbumArtist)
+                if (this.mLastSearchedAlbumArtist == this.mAlbumArtist && this.mLastSearchedAlbum == this.mAlbum)
                 {
                     this.SearchTermsChangedSinceLastSearch = false;
                 }
@@ -444,7 +443,7 @@ namespace DralaRo
                 
                 this.NotifyPropertyChanged("AlbumArtist");
                 
-                if (this.mLastSearchedAlbumArtist != this.mAlbumArtist)
+                if (this.mLastSearchedAlbumArtist != this.mAlbumArtist || this.mLastSearchedAlbum != this.mAlbum)
                 {
                     this.SearchTermsChangedSinceLastSearch = true;
                 }

@@ -35,11 +35,15 @@ namespace DralaRo
 		private static void OnCueBannerChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			var control = (Control)d;
+			// Removed first, so a value changed again does not subscribe the handlers twice.
+			control.Loaded -= Control_Loaded;
 			control.Loaded += Control_Loaded;
 
 			if (d is ComboBox || d is TextBox)
 			{
+				control.GotFocus -= Control_GotFocus;
 				control.GotFocus += Control_GotFocus;
+				control.LostFocus -= Control_Loaded;
 				control.LostFocus += Control_Loaded;
 			}
 
@@ -48,11 +52,13 @@ namespace DralaRo
 				var itemsControl = (ItemsControl)d;
 
 				// for Items property  
+				itemsControl.ItemContainerGenerator.ItemsChanged -= ItemsChanged;
 				itemsControl.ItemContainerGenerator.ItemsChanged += ItemsChanged;
-				itemsControls.Add(itemsControl.ItemContainerGenerator, itemsControl);
+				itemsControls[itemsControl.ItemContainerGenerator] = itemsControl;
 
 				// for ItemsSource property  
                 DependencyPropertyDescriptor prop = DependencyPropertyDescriptor.FromProperty(ItemsControl.ItemsSourceProperty, itemsControl.GetType());
+                prop.RemoveValueChanged(itemsControl, ItemsSourceChanged);
                 prop.AddValueChanged(itemsControl, ItemsSourceChanged);
 			}
 		}
@@ -104,6 +110,8 @@ namespace DralaRo
 		private static void RemoveCueBanner(UIElement layer)
 		{
 			AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(layer);
+			if (adornerLayer == null)
+				return;
 			var adorners = adornerLayer.GetAdorners(layer);
 			if (adorners == null)
 				return;
@@ -129,8 +137,9 @@ namespace DralaRo
 		{
 			DependencyProperty property = GetControlTextProperty(control);
 
+			// A list control has no text: its cue shows while it holds no items.
 			if (property == null)
-				return true;
+				return !(control is ItemsControl) || ((ItemsControl)control).Items.Count == 0;
 
 			return ((string)control.GetValue(property)).Equals("");
 		}

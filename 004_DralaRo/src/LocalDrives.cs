@@ -28,7 +28,7 @@ namespace DralaRo
             {
                 // Only IsSelected changes are forwarded, and they go out as the shared
                 // AnyPropertyChangedEventArgs rather than under the child's property name.
-                if (e.PropertyName == "IsSelected")
+                if (e.PropertyName == "IsSelected" && mPropertyChanged != null)
                     mPropertyChanged(this, SelectableDirectory.AnyPropertyChangedEventArgs);
             };
 
@@ -39,7 +39,7 @@ namespace DralaRo
                     mDrives.Add(drive);
                     drive.PropertyChanged += delegate (object sender, PropertyChangedEventArgs e)
                     {
-                        if (e.PropertyName == "IsSelected")
+                        if (e.PropertyName == "IsSelected" && mPropertyChanged != null)
                             mPropertyChanged(this, SelectableDirectory.AnyPropertyChangedEventArgs);
                     };
                 }

@@ -207,13 +207,13 @@ namespace DralaRo
         }
 
         /// <summary>
-        /// Accepts NaN, zero and finite positive values. It rejects negatives and positive
+        /// Accepts finite positive values only. It rejects NaN, zero, negatives and positive
         /// infinity.
         /// </summary>
         private static bool IsDoubleNotNaNAndPositve(object value)
         {
             double numberToCheck = (double)value;
-            if (double.IsNaN(numberToCheck) || (numberToCheck >= 0 && !double.IsPositiveInfinity(numberToCheck)))
+            if (!double.IsNaN(numberToCheck) && numberToCheck > 0 && !double.IsPositiveInfinity(numberToCheck))
                 return true;
             else
                 return false;

@@ -93,13 +93,14 @@ namespace DralaRo
                     FileInfo fi = new FileInfo(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL);
                     if (fi.Length > 0)
                     {
-                        System.Drawing.Image tempImage1 = System.Drawing.Image.FromFile(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL);
-                        // Always written as JPEG, whatever the source format or the extension in
-                        // the chosen name.
-                        tempImage1.Save(newFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
-
-                        // FromFile keeps the source file locked until the image is disposed.
-                        if (tempImage1 != null) tempImage1.Dispose();
+                        // FromFile keeps the source file locked until the image is disposed, also
+                        // when the save fails.
+                        using (System.Drawing.Image tempImage1 = System.Drawing.Image.FromFile(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL))
+                        {
+                            // Always written as JPEG, whatever the source format or the extension in
+                            // the chosen name.
+                            tempImage1.Save(newFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        }
                     }
                     else
                     {

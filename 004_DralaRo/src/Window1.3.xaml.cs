@@ -65,6 +65,10 @@ namespace DralaRo {
                             }
                         }
                     }
+                    // Only an image is taken as art; any other file goes on to Window_Drop.
+                    if (destinationFileName.Length == 0) {
+                        return;
+                    }
                     System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName);
                     // Size text is width, "x", height, e.g. 600 by 400 gives "600x400".
                     string size = img.Width.ToString() + "x" + img.Height.ToString();

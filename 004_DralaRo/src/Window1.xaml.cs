@@ -402,12 +402,11 @@ namespace DralaRo
 
         private string NewFilenameWithTrailingBackslash(string directory, string sourceFilename)
         {
-            // The separator test looks at sourceFilename, not directory. The directory gets a
-            // backslash only when sourceFilename ends in neither '/' nor '\\'; otherwise it is
-            // returned unchanged.
-            if (!sourceFilename.EndsWith("/"))
+            // The directory gets a backslash only when it ends in neither '/' nor '\\'; otherwise
+            // it is returned unchanged.
+            if (!directory.EndsWith("/"))
             {
-                if (!sourceFilename.EndsWith("\\"))
+                if (!directory.EndsWith("\\"))
                 {
                     directory += "\\";
                 }
@@ -1014,7 +1013,7 @@ namespace DralaRo
                         // than an .mp4 one as updated; .mp4 tracks never block it.
                         foreach (AlbumTrack track in newTracks.Tracks)
                         {
-                            if (Path.GetExtension(track.Filename) == ".mp4")
+                            if (string.Equals(Path.GetExtension(track.Filename), ".mp4", StringComparison.OrdinalIgnoreCase))
                             {
                                 continue;
                             }

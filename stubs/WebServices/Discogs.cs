@@ -1,5 +1,5 @@
-// Stand-in for the Discogs API as its search service reads it (XML): database/search?release_title=... lists the
-// masters of the catalogue albums matching the title; masters/{id} gives the album's artist and its largest cover.
+// Stand-in for the Discogs API as its search service reads it (XML): database/search?release_title=...&artist=... lists
+// the masters of the catalogue albums matching the title and the artist; masters/{id} gives the album's artist and its largest cover.
 using System.Linq;
 using System.Net;
 using System.Security;
@@ -29,7 +29,7 @@ namespace WebServices
             else
             {
                 xml.Append("<results>");
-                foreach (Album album in Catalogue.Search(context.Request.QueryString["release_title"]))
+                foreach (Album album in Catalogue.Search(context.Request.QueryString["release_title"] + " " + context.Request.QueryString["artist"]))
                 {
                     xml.Append("<result><type>master</type><title>" + SecurityElement.Escape(album.Artist + " - " + album.Title) + "</title><master_url>https://api.discogs.com/masters/" + album.Id + "</master_url></result>");
                 }

@@ -54,6 +54,8 @@ namespace DralaRo.Tests
             Assert.Equal(album.Sizes.Where(s => s.Width > 99).Select(s => "https:/" + Cover(s)), results.Select(r => r.ImageUrl));
             Assert.Equal(album.Sizes.Where(s => s.Width > 99).Select(s => s.Height), results.Select(r => r.ImageHeight));
             Assert.Empty(AlbumArtSources.GoogleImageSearch.SearchService.SearchImages(Unknown, 0, 4, false));
+            // A later start position asks for the results after it.
+            Assert.Equal(results.Skip(1).Select(r => r.ImageUrl), AlbumArtSources.GoogleImageSearch.SearchService.SearchImages(Query, 1, 4, false).Select(r => r.ImageUrl));
         }
 
         [Fact]
@@ -75,6 +77,40 @@ namespace DralaRo.Tests
             Assert.Equal(album.Sizes[0].Width, result.ImageWidth);
             Assert.True(result.ArtistExactMatch);
             Assert.Empty(AlbumArtSources.Discogs.SearchService.SearchImages(Unknown, album.Artist, 4));
+        }
+
+        [Fact]
+        public void DiscogsStopsForADayOnceItsResultsPassTheDailyCap()
+        {
+            var count = typeof(AlbumArtSources.Discogs.SearchService).GetField("intDisSearches", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var maxedOut = typeof(AlbumArtSources.Discogs.SearchService).GetField("dtTimeMaxOut", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            count.SetValue(null, 1000);
+            try
+            {
+                // This search's result passes the cap; the next one waits for a day.
+                Assert.NotEmpty(AlbumArtSources.Discogs.SearchService.SearchImages("Discovery", album.Artist, 4));
+                Assert.Empty(AlbumArtSources.Discogs.SearchService.SearchImages("Discovery", album.Artist, 4));
+            }
+            finally
+            {
+                count.SetValue(null, 0);
+                maxedOut.SetValue(null, DateTime.MinValue);
+            }
+        }
+
+        [Fact]
+        public void SearchResultsSortTheArtistMatchesFirstThenTheWiderThenTheTaller()
+        {
+            var wide = new SearchResult { ImageWidth = 500, ImageHeight = 500 };
+            var narrow = new SearchResult { ImageWidth = 300, ImageHeight = 300 };
+            var shorter = new SearchResult { ImageWidth = 500, ImageHeight = 400 };
+            var matching = new SearchResult { ImageWidth = 100, ImageHeight = 100, ArtistExactMatch = true };
+
+            foreach (var pair in new[] { new[] { wide, narrow }, new[] { wide, shorter }, new[] { matching, wide } })
+            {
+                Assert.True(pair[0].CompareTo(pair[1]) < 0);
+                Assert.True(pair[1].CompareTo(pair[0]) > 0);
+            }
         }
 
         [Fact]

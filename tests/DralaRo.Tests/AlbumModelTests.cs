@@ -57,6 +57,21 @@ namespace DralaRo.Tests
         }
 
         [Fact]
+        public void SearchTermsChangeWhenTheArtistOrTheAlbumDiffersFromTheLastSearch()
+        {
+            var track = new AlbumTrack(Mp3("a.mp3", "Discovery", "Daft Punk"));
+            track.LastSearchedAlbum = track.Album;
+            track.LastSearchedAlbumArtist = track.AlbumArtist;
+            Assert.False(track.SearchTermsChangedSinceLastSearch);
+
+            // The artist edited, then the album set to what was searched: the artist still differs.
+            track.AlbumArtist = "Daft Punk Live";
+            track.Album = "Discovery";
+
+            Assert.True(track.SearchTermsChangedSinceLastSearch);
+        }
+
+        [Fact]
         public void FileSearchFindsTheAudioFilesOfAFolderTreeOnly()
         {
             string deeper = Directory.CreateDirectory(Path.Combine(folder, "Disc 1", "Bonus")).FullName;

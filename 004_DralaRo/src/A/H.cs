@@ -405,12 +405,13 @@ namespace A
         internal static void SwitchManual()
         {
             string s = CultureInfo.CurrentCulture.Name;
-            Uri src = new Uri(string.Format(@"Language\StringResource.{0}.xaml", s), UriKind.Absolute);
+            Uri src = new Uri(string.Format(@"Language\StringResource.{0}.xaml", s), UriKind.Relative);
             try
             {
                 StreamResourceInfo streamInfo = Application.GetRemoteStream(src);
                 System.Windows.Markup.XamlReader xamlReader = new XamlReader();
                 ResourceDictionary resourceDictionary = (ResourceDictionary)xamlReader.LoadAsync(streamInfo.Stream);
+                Application.Current.Resources.MergedDictionaries.Add(resourceDictionary);
             }
             catch
             {
@@ -438,7 +439,7 @@ namespace A
             }
             try
             {
-                Uri src = new Uri(string.Format(@"MUCResources\{0}{1}.xaml", uri, ((cultureInfo == null) ? string.Empty : lang)), UriKind.Absolute);
+                Uri src = new Uri(string.Format(@"MUCResources\{0}{1}.xaml", uri, ((cultureInfo == null) ? string.Empty : lang)), UriKind.Relative);
                 System.Windows.Markup.XamlReader xamlReader = new XamlReader();
                 StreamResourceInfo streamInfo = Application.GetRemoteStream(src);
                 return xamlReader.LoadAsync(streamInfo.Stream) as ResourceDictionary;
@@ -966,6 +967,17 @@ namespace A
             DigitAlbumArt = UHash(AlbumArtistTrimmed);
             DigitAlbum = UHash(AlbumTrimmed);
 
+            // Cut as GetAlbumPath cuts them, so the file lies in the album's cache folder.
+            if (DigitAlbumArt.Length > 40)
+            {
+                DigitAlbumArt = DigitAlbumArt.Remove(40);
+            }
+
+            if (DigitAlbum.Length > 40)
+            {
+                DigitAlbum = DigitAlbum.Remove(40);
+            }
+
             string s0 = Path.Combine(DigitAlbumArt, DigitAlbum);
             string s2 = Path.Combine(TempFolderPath(), s0);            //create the album folder structure
 
@@ -1138,7 +1150,7 @@ namespace A
         #region ISO DateTime format
         internal static string ISODateTimeFormat()
         {
-            return "yyyy-MM-ddTHH:mm:ss.fffZ" + Environment.NewLine;
+            return DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture) + Environment.NewLine;
         }
 
         //Log Error to Log

@@ -320,7 +320,7 @@ namespace DralaRo.AlbumArtSources
                 {
                     // A non-null ThumbnailCode rebuilds the thumbnail URL and replaces any value
                     // set through ThumbnailUrl.
-                    thumbnailUrl = "http://t" + thumbnailCode + value;
+                    thumbnailUrl = "http://t" + thumbnailCode + imageUrl;
                 }
             }
         }
@@ -438,8 +438,9 @@ namespace DralaRo.AlbumArtSources
             {
                 int hs = other.ImageHeight.CompareTo(ImageHeight);
 
-                // At equal width, the taller image goes first. Otherwise the artist match decides.
-                if (hs > -1)
+                // At equal width the artist match decides, and between equal matches the taller
+                // image goes first.
+                if (hs == 0 || ex != 0)
                 {
                     return ex;
                 }
@@ -448,7 +449,12 @@ namespace DralaRo.AlbumArtSources
             }
 
             // A narrower image goes first only if it alone is an exact artist match.
-            return ex;
+            if (ex == -1)
+            {
+                return -1;
+            }
+
+            return 1;
         }
         #endregion Public Methods and Properties
     }

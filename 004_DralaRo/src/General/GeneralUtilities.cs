@@ -40,14 +40,14 @@ namespace General
                 string fileExtension = System.IO.Path.GetExtension(f);
                 if (A.H.IsCompressibleExt(f))
                 {
-                    filename = f.Replace(fileExtension, "") + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
+                    filename = f.Remove(f.Length - fileExtension.Length) + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
                         lockRatio.ToString().Substring(0, 1) + Resources.sQueal +
                         Settings.Default.CompressionQuality.ToString() +
                         Resources.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
                 }
                 else
                 {
-                    filename = f.Replace(fileExtension, "") + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
+                    filename = f.Remove(f.Length - fileExtension.Length) + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
                         lockRatio.ToString().Substring(0, 1) +
                         Resources.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
                 }
@@ -91,7 +91,10 @@ namespace General
 
                         if (h.ToLower() != Resources.sNullHieght && w.ToLower() != Resources.sNullHieght)
                         {
-                            Newimg = MoveImgToCenter(filter.ExecuteFilter(img), System.Convert.ToInt32(w), System.Convert.ToInt32(h), BackgroundClr);
+                            using (System.Drawing.Image filtered = filter.ExecuteFilter(img))
+                            {
+                                Newimg = MoveImgToCenter(filtered, System.Convert.ToInt32(w), System.Convert.ToInt32(h), BackgroundClr);
+                            }
                         }
                         else
                         {

@@ -33,12 +33,15 @@ namespace DralaRo.AlbumArtSources.AlbumArtExchange
                 request.Credentials = CredentialCache.DefaultCredentials;    //Supply ntlm credentials
                 request.Accept = "text/xml";
 
-                var response = (HttpWebResponse)request.GetResponse();
-                var responseStream = response.GetResponseStream();
-                var streamReader = new StreamReader(responseStream);
-                var xmlResponse = XElement.Load(streamReader);
-                // Closing the response frees its connection for the next request to the host.
-                response.Close();
+                XElement xmlResponse;
+                // Closing the response, also when its body fails to load, frees its connection for
+                // the next request to the host.
+                using (var response = (HttpWebResponse)request.GetResponse())
+                {
+                    var responseStream = response.GetResponseStream();
+                    var streamReader = new StreamReader(responseStream);
+                    xmlResponse = XElement.Load(streamReader);
+                }
 
                 // Each <image> element becomes one result. A missing artist, imagedesc or
                 // imagetype element throws, which empties the whole search.

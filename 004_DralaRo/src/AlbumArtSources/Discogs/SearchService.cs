@@ -135,28 +135,23 @@ namespace DralaRo.AlbumArtSources.Discogs
                 //*********************************************************************
                 // Construct the URL from the query.
                 //*********************************************************************
-                searchUrl = "https://api.discogs.com/database/search?type=master&release_title=" + query + "&format=album&format=cd&format=cassette&format=VS&format=album|cd|vinyl|cassette|lp|ep|vinyl|gatefold|etched|10\"/&token=YOUR_DISCOGS_TOKEN";
+                searchUrl = "https://api.discogs.com/database/search?type=master&release_title=" + query + "&artist=" + Uri.EscapeDataString(artist) + "&format=album&format=cd&format=cassette&format=VS&format=album|cd|vinyl|cassette|lp|ep|vinyl|gatefold|etched|10\"/&token=YOUR_DISCOGS_TOKEN";
 
                 //*********************************************************************
                 // Get the results from the Discogs's web site.
                 //*********************************************************************
-                StreamReader streamReader = GetResults(searchUrl);
-
-                // Waits one second after every search request, which spaces out successive calls
-                // to the API.
-                Thread.Sleep(1000);
-
-                // A body that is not XML throws here, and the search ends with an empty list.
-                XElement root = XElement.Parse(streamReader.ReadToEnd());
-                // Closing the reader closes the response and frees its connection.
-                streamReader.Close();
-
-                // Checked before this search adds anything, so only counts reached in earlier
-                // searches start the wait.
-                if (intDisSearches > 1000)
+                XElement root;
+                using (StreamReader streamReader = GetResults(searchUrl))
                 {
-                    dtTimeMaxOut = DateTime.Now;
+                    // Waits one second after every search request, which spaces out successive calls
+                    // to the API.
+                    Thread.Sleep(1000);
+
+                    // A body that is not XML throws here, and the search ends with an empty list.
+                    // Closing the reader closes the response and frees its connection.
+                    root = XElement.Parse(streamReader.ReadToEnd());
                 }
+
                 //*********************************************************************
                 // Examine each results record and grab the productUrl and productCode.
                 // Build the Discogs image specification from the extracted data.
@@ -274,6 +269,13 @@ namespace DralaRo.AlbumArtSources.Discogs
                     //*************************************************************
                     cntResult++;
                 }
+
+                // Checked after this search has added its results, so the search that passes the
+                // count starts the wait.
+                if (intDisSearches > 1000)
+                {
+                    dtTimeMaxOut = DateTime.Now;
+                }
             }
             catch (Exception e)
             {
@@ -327,9 +329,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                     objStream = new DeflateStream(objStream, CompressionMode.Decompress);
                 }
 
-                // Encoding.Default is the system ANSI code page on the .NET Framework, so the text
-                // is decoded with that code page.
-                return new StreamReader(objStream, Encoding.Default);
+                return new StreamReader(objStream, Encoding.UTF8);
             }
             catch (WebException webEx)
             {
@@ -337,6 +337,12 @@ namespace DralaRo.AlbumArtSources.Discogs
                 // Log any web connection error.
                 //*********************************************************************
                 A.H.LogError("Problem with URL: " + Environment.NewLine + url.Split('?')[0], webEx);
+
+                // An HTTP error status comes with a response that holds the connection.
+                if (webEx.Response != null)
+                {
+                    webEx.Response.Close();
+                }
 
                 if (A.H.IsConnectionProblem(webEx))
                 {

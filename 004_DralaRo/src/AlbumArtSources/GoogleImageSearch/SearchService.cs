@@ -71,8 +71,8 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
         static SearchService()
         {
             // {0} receives the query exactly as given, so any URL encoding must already be done by
-            // the caller.
-            searchUrl = "https://www.google.com/search?q={0}&safe=active&tbs=iar:s,ift:jpg,isz:lt,islt:qsvga,&tbm=isch";
+            // the caller. {1} is the safe-search level and {2} the position of the page's first result.
+            searchUrl = "https://www.google.com/search?q={0}&safe={1}&start={2}&tbs=iar:s,ift:jpg,isz:lt,islt:qsvga,&tbm=isch";
             thumbnailPattern = @"(?<thumbnail>(?<urlCode>\d\d?):(?<imageUrl>[^""]+))";
             // Both groups allow thousands separators, for example "1,234". The separators are
             // stripped before parsing below.
@@ -179,7 +179,7 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
                 // One pass per block of RESULTS_PER_REQUEST. For example, 50 requested runs at
                 // most three passes, with start values 0, 20 and 40.
                 HttpWebRequest req = (HttpWebRequest)
-                  WebRequest.Create(string.Format(searchUrl, query));
+                  WebRequest.Create(string.Format(searchUrl, query, safeSearchString, startPosition + start));
 
                 // The markers parsed below come from the page served to this browser string, so
                 // changing it can change what is found.

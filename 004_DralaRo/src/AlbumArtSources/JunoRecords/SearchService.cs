@@ -195,7 +195,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                                 SearchResult result = new SearchResult()
                                 {
                                     ImageUrl = string.Format("https://aud.jrecbb.com/img/xl/{0}", imageUrl),
-                                    ThumbnailUrl = string.Format("https://aud.jrecbb.com/img/xl/{0}", imageUrl),
+                                    ThumbnailUrl = string.Format("https://aud.jrecbb.com/img/sm/{0}", imageUrl),
                                     ArtistExactMatch = false,
                                     ImageHeight = -1,
                                     ImageWidth = -1
