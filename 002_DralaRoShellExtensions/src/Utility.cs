@@ -177,9 +177,10 @@ namespace DralaRo.ShellExtensions
                     using (RegistryKey rk = Registry.LocalMachine.OpenSubKey((OSInfo.Is64BitOS()) ? "SOFTWARE\\Wow6432Node\\TalvaBex\\SytavikUnder Cover" : "SOFTWARE\\TalvaBex\\SytavikUnder Cover"))
                     {
                         // A key without its default value is taken as no key.
-                        if (rk != null && rk.GetValue(null) != null)
+                        object installPath = (rk != null) ? rk.GetValue(null) : null;
+                        if (installPath != null)
                         {
-                            result = rk.GetValue(null).ToString();
+                            result = installPath.ToString();
                         }
                         else
                         {
