@@ -71,21 +71,20 @@ namespace DralaRo.ShellExtensions
                 if (File.Exists(path))
                 {
                     var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-                    XElement song;
+                    XElement root;
                     using (var reader = XmlReader.Create(path, settings))
                     {
-                        song = XElement.Load(reader);
+                        root = XElement.Load(reader);
                     }
 
-                    var q = from d in song.Elements("File") select d.Attribute("Path").Value;
+                    var q = from d in root.Elements("File") select d.Attribute("Path").Value;
                     var returnList = q.ToList<string>();
 
-                    if (returnList.Count == 0 && song.Element("SongList") != null)
+                    if (returnList.Count == 0 && root.Element("SongList") != null)
                     {
-                        var q1 = from d in song.Element("SongList").Elements("songURL") select d.Attribute("Filename").Value;
-                        var returnList1 = q1.ToList<string>();
+                        var q1 = from d in root.Element("SongList").Elements("songURL") select d.Attribute("Filename").Value;
 
-                        return returnList1;
+                        return q1.ToList<string>();
                     }
 
                     return returnList;
