@@ -175,7 +175,7 @@ namespace DralaRo
 
 		private void btnClearTemporaryFiles_Click(object sender, RoutedEventArgs e)
 		{
-            A.H.EMptyIndividualCacheFolders();
+            A.H.EmptyIndividualCacheFolders();
 		}
 
 		private void btnOpenLogFolder_Click(object sender, RoutedEventArgs e)

@@ -32,7 +32,7 @@ namespace A
         public const string VersionString = ("MuvUnder Cover v" + "1.9.1.0");
         public const string VersionNumber = ("1.9.1.0");
 
-        private static bool LoggerISetup = false;
+        private static bool loggerSetup = false;
 
         private const int FO_DELETE = 3;
         private const int FOF_ALLOWUNDO = 64;
@@ -57,11 +57,11 @@ namespace A
         {
             get
             {
-                return LoggerISetup;
+                return loggerSetup;
             }
             set
             {
-                LoggerISetup = value;
+                loggerSetup = value;
             }
         }
 
@@ -609,7 +609,7 @@ namespace A
         #endregion
 
         #region Delete TempFolder
-        internal static void EMptyIndividualCacheFolders()
+        internal static void EmptyIndividualCacheFolders()
         {
             // Only subfolders are cleaned; files directly in the cache root are left. Enumeration
             // errors are not caught.
@@ -862,7 +862,7 @@ namespace A
         #endregion
 
         #region Strip off SpecialChars
-        public static string StripSpeacialChars(string x)
+        public static string StripSpecialChars(string x)
         {
             // Keeps word characters (Unicode letters, digits, underscore), '.', '@' and '-'.
             // Spaces also go: "AC/DC Live!" becomes "ACDCLive".
@@ -895,7 +895,7 @@ namespace A
             string AlbumArtistTrimmed = string.Empty;
             if (!(string.IsNullOrEmpty(sAlbumTrack.AlbumArtist)))
             {
-                AlbumArtistTrimmed = StripSpeacialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
+                AlbumArtistTrimmed = StripSpecialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
             }
             else
             {
@@ -908,7 +908,7 @@ namespace A
             string DigitAlbumArt, DigitAlbum;
             // Order matters: diacritics go first so "é" survives as "e". Bracketed parts are
             // removed next, and special characters last.
-            string AlbumTrimmed = StripSpeacialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
+            string AlbumTrimmed = StripSpecialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
 
             DigitAlbumArt = UHash(AlbumArtistTrimmed);
             DigitAlbum = UHash(AlbumTrimmed);
@@ -954,7 +954,7 @@ namespace A
             string AlbumArtistTrimmed = string.Empty;
             if (!(string.IsNullOrEmpty(sAlbumTrack.AlbumArtist)))
             {
-                AlbumArtistTrimmed = StripSpeacialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
+                AlbumArtistTrimmed = StripSpecialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
             }
             else
             {
@@ -963,7 +963,7 @@ namespace A
 
             //Create hash for Album and Artist, as folder path may be too long otherwise
             string DigitAlbumArt, DigitAlbum;
-            string AlbumTrimmed = StripSpeacialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
+            string AlbumTrimmed = StripSpecialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
             DigitAlbumArt = UHash(AlbumArtistTrimmed);
             DigitAlbum = UHash(AlbumTrimmed);
 
@@ -1067,7 +1067,7 @@ namespace A
         #endregion
 
         #region Check if File Exists, Length=0
-        internal static bool CheckExistsAndDeleteTemp(string sPathToCheck, string SPathToDeleteIfInvalid)
+        internal static bool CheckExistsAndDeleteTemp(string sPathToCheck, string sPathToDeleteIfInvalid)
         {
             if (File.Exists(sPathToCheck))
             {
@@ -1101,7 +1101,7 @@ namespace A
         #endregion
 
         #region Check its gif or video
-        internal static bool IsGIfirVideoFormat(string sPathWhereToSave)
+        internal static bool IsGifOrVideoFormat(string sPathWhereToSave)
         {
             // True only for .gif or .m4v, and only while compression is enabled in settings.
             if (Path.GetExtension(sPathWhereToSave).ToLower() == ".gif" || Path.GetExtension(sPathWhereToSave).ToLower() == ".m4v")
