@@ -6,7 +6,7 @@ namespace DralaRo
     public class KillApplication
     {
         [DllImport("Kernel32.dll", SetLastError = true)]
-        public static extern int TerminateProcess(IntPtr processIdOrHandle, IntPtr exitCode);
+        public static extern int TerminateProcess(IntPtr processHandle, IntPtr exitCode);
 
         public static void Commit()
         {

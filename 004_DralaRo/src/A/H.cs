@@ -41,10 +41,10 @@ namespace A
         private const int FOF_NOERRORUI = 1024;
 
         [System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        static extern int SHFileOperation(ref SHFILEOPSTRUCT p0);
+        static extern int SHFileOperation(ref SHFILEOPSTRUCT lpFileOp);
 
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetVolumeInformation")]
-        public static extern long GetVolumeInformation(string p0, System.Text.StringBuilder p1, uint p2, ref uint p3, ref uint p4, ref uint p5, System.Text.StringBuilder p6, uint p7);
+        public static extern long GetVolumeInformation(string rootPathName, System.Text.StringBuilder volumeNameBuffer, uint volumeNameSize, ref uint volumeSerialNumber, ref uint maximumComponentLength, ref uint fileSystemFlags, System.Text.StringBuilder fileSystemNameBuffer, uint fileSystemNameSize);
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetActiveWindow", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern System.IntPtr GetActiveWindowHandle();
