@@ -99,8 +99,8 @@ namespace DralaRo.Tests
         [Fact]
         public void ImageExtensionsAreKnownByTheirHash()
         {
-            Assert.True(H.IsInAudioImageVideoLibFiles(".JPG"));
-            Assert.False(H.IsInAudioImageVideoLibFiles(".mp3"));
+            Assert.True(H.IsImageExtension(".JPG"));
+            Assert.False(H.IsImageExtension(".mp3"));
             Assert.Equal(ImageFormat.Gif, H.GetFormatFromExtn(".gif"));
             Assert.Equal(ImageFormat.Tiff, H.GetFormatFromExtn(".tiff"));
         }

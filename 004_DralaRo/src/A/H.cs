@@ -635,9 +635,9 @@ namespace A
             for (int i = 0; i < allfiles.Length; i++)
             {
                 string sPath = allfiles[i];
-                // Only files whose extension passes IsInAudioImageVideoLibFiles are deleted; other
+                // Only files whose extension passes IsImageExtension are deleted; other
                 // files and the folders themselves remain.
-                if (IsInAudioImageVideoLibFiles(System.IO.Path.GetExtension(sPath)))
+                if (IsImageExtension(System.IO.Path.GetExtension(sPath)))
                     File.Delete(sPath);
             }
         }
@@ -661,7 +661,7 @@ namespace A
             return cachedir;
         }
 
-        internal static bool IsInAudioImageVideoLibFiles(string str)
+        internal static bool IsImageExtension(string str)
         {
             // str must not be null. The leading dot is part of the match, so "bmp" without it
             // returns false.
@@ -1116,8 +1116,8 @@ namespace A
         }
         #endregion
 
-        #region Strip off paranthesis, and brackets
-        internal static string StripFileForInvalidStrings(string sFilename)
+        #region Strip off the file name
+        internal static string StripFileName(string sFilename)
         {
             if (sFilename.LastIndexOf(@"\") > -1)
             {
@@ -1193,12 +1193,12 @@ namespace A
             LogMessage(MethodInfo, false);
         }
 
-        public static void LogMessage(string MethodInfo, bool evenOne)
+        public static void LogMessage(string MethodInfo, bool evenIfDisabled)
         {
             try
             {
-                // evenOne forces the message out even when logging is disabled in settings.
-                if (DralaRo.Properties.Settings.Default.LoggingEnabled == true || evenOne == true)
+                // evenIfDisabled forces the message out even when logging is disabled in settings.
+                if (DralaRo.Properties.Settings.Default.LoggingEnabled == true || evenIfDisabled == true)
                 {
                     SetupLogger();
                     string sMessage = ISODateTimeFormat() + MethodInfo;
@@ -1370,12 +1370,12 @@ namespace A
         #endregion
 
         #region Validate File as TagLib
-        internal static bool FileIsGood(Exception ex)
+        internal static bool IsTagLibParseFailure(Exception ex)
         {
-            string sFile = ex.ToString();
+            string text = ex.ToString();
             // Decided by matching the exception text against three TagLib parse failures, so a
             // change in those messages changes the result.
-            if (sFile.Contains("Could not parse file using MPEG block") || sFile.Contains("TagLib.CorruptFileException") || sFile.Contains("There were not enough bytes in the file to satisfy the request."))
+            if (text.Contains("Could not parse file using MPEG block") || text.Contains("TagLib.CorruptFileException") || text.Contains("There were not enough bytes in the file to satisfy the request."))
             {
                 return true;
             }
