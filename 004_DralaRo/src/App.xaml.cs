@@ -210,8 +210,8 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
         /// Converts a managed string to an unmanaged data structure and sends it to the previous instance of the program.
         /// </summary>
         /// <param name="str"></param>
-        /// <param name="ptr"></param>
-        private void SendStringToPreviousInstance(string str, IntPtr ptr)
+        /// <param name="hwnd"></param>
+        private void SendStringToPreviousInstance(string str, IntPtr hwnd)
         {
             A.NativeMethods.COPYDATASTRUCT structData = new A.NativeMethods.COPYDATASTRUCT();
 
@@ -220,9 +220,8 @@ System.Windows.Threading.DispatcherPriority.SystemIdle, new ThreadStart(delegate
             structData.cbData = str.Length * 2;
             structData.lpData = Marshal.StringToHGlobalUni(str);
             Marshal.StructureToPtr(structData, copyDataStructPtr, false);
-            const uint WM_COPYDATA = 0x4A;
 
-            A.NativeMethods.SendMessage((IntPtr)ptr, (int)WM_COPYDATA, 0, ref structData);
+            A.NativeMethods.SendMessage(hwnd, A.NativeMethods.WM_COPYDATA, 0, ref structData);
             Marshal.FreeHGlobal(structData.lpData);
             Marshal.FreeHGlobal(copyDataStructPtr);
         }

@@ -107,12 +107,12 @@ namespace A
             try
             {
                 SHFILEOPSTRUCT FileOp = new SHFILEOPSTRUCT();
-                // 3 is FO_DELETE; with FOF_ALLOWUNDO this moves the file to the recycle bin.
-                FileOp.wFunc = 3;
+                // FO_DELETE with FOF_ALLOWUNDO moves the file to the recycle bin.
+                FileOp.wFunc = FO_DELETE;
                 // pFrom is a list of paths ended by an empty entry, so it needs two null
                 // characters after the last path.
                 FileOp.pFrom = path + '\0' + '\0';                                          //(Both '\0' are required
-                FileOp.FOF = 1108;                                                          // 64 | 1024 | 16 | 4                   64 - Preserve undo information, 
+                FileOp.FOF = FOF_ALLOWUNDO | FOF_NOERRORUI | FOF_NOCONFIRMATION | FOF_SILENT; // 64 | 1024 | 16 | 4                   64 - Preserve undo information, 
                 //                                                                                      1024 - Do not display a user interface 
                 //                                                                                              if an error occurs, 
                 //                                                                                      16 - Yes to All on any dialog boxes that appear
