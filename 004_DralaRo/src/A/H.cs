@@ -163,7 +163,7 @@ namespace A
             p = p.Replace("¡", "%");
             p = p.Replace("Ê", "");
             p = p.Replace("Ý", "");
-            return p; ;
+            return p;
         }
         #endregion
 
@@ -871,10 +871,9 @@ namespace A
         #endregion
 
         #region Unicode Hash
-        public static string UHash(string t)
+        public static string UHash(string sInputString)
         {
             string UniStr = "";
-            string sInputString = t;
 
             for (int i = 0; i < sInputString.Length; i++)
             {
@@ -1001,9 +1000,7 @@ namespace A
             }
 
             // The returned path is the album folder plus the name "FOL2".
-            string sPath = Path.Combine(s2, "FOL2");
-
-            return (sPath);
+            return Path.Combine(s2, "FOL2");
         }
         #endregion
 
@@ -1168,8 +1165,7 @@ namespace A
                     messageInner = ex.ToString() + Environment.NewLine + ex.InnerException.ToString();
                 }
 
-                string innerException = messageInner;
-                string message2 = ISODateTimeFormat() + MethodInfo + Environment.NewLine + innerException;
+                string message2 = ISODateTimeFormat() + MethodInfo + Environment.NewLine + messageInner;
 
                 // Errors are written only when logging is enabled. Any failure here is swallowed,
                 // so logging never throws to the caller.
@@ -1501,8 +1497,7 @@ namespace A
                 //Ignore error, while creating picture array
             }
 
-            TagLib.IPicture[] sAllIPictures = sDownloadedIcons.ToArray();
-            return (sAllIPictures);
+            return sDownloadedIcons.ToArray();
         }
         #endregion
 
@@ -1630,7 +1625,7 @@ namespace A
                 {
                 }
             }
-            return false; ;
+            return false;
         }
         #endregion
 

@@ -201,7 +201,7 @@ namespace A {
         /// </summary>
         public static int LowWord(global::System.IntPtr value)
         {
-            return (int)((int)value.ToInt64() & 65535);
+            return (int)value.ToInt64() & 65535;
         }
 
         public static int HighWord(global::System.IntPtr value)
