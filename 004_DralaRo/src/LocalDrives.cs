@@ -65,11 +65,11 @@ namespace DralaRo
             {
                 // A selected root yields only itself, not its descendants; an unselected root
                 // yields whichever of its subdirectories are selected.
-                foreach (var drives in mDrives)
-                    if (drives.IsSelected)
-                        yield return drives;
+                foreach (var drive in mDrives)
+                    if (drive.IsSelected)
+                        yield return drive;
                     else
-                        foreach (var dir in drives.SelectedDirectories)
+                        foreach (var dir in drive.SelectedDirectories)
                             yield return dir;
             }
         }

@@ -67,11 +67,11 @@ namespace A
 		/// Reads until a line whose fourth character matches the end marker. The code comes from
 		/// the first three characters, e.g. "250 OK" → 250. It is -1 if the stream ends first.
 		/// </summary>
-		internal void ReadResponse(out string message, out int responcecode)
+		internal void ReadResponse(out string message, out int responseCode)
 		{
 			string line = this.reader.ReadLine();
 			message = line;
-			int num = -1;
+			int code = -1;
 			while (line != null && !line.Substring(3, 1).Equals(FC.A(124)))
 			{
 				line = this.reader.ReadLine();
@@ -82,9 +82,9 @@ namespace A
 			}
 			if (message != null)
 			{
-				num = int.Parse(message.Substring(0, 3));
+				code = int.Parse(message.Substring(0, 3));
 			}
-			responcecode = num;
+			responseCode = code;
 		}
 
 		private TcpClient client;

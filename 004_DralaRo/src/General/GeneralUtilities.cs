@@ -28,9 +28,9 @@ namespace General
 
         //######################  IMAGE RESIZING ######################
         //##### Parameters: image_pathname, desired_width, desired_height, lock_ratio = yes/no
-        public static string ResizePicture(string f, string w, string h, string ibc, bool lockRatio)
+        public static string ResizePicture(string f, string w, string h, string backgroundColor, bool lockRatio)
         {
-            System.Drawing.Color BackgroundClr = (System.Drawing.Color)new ColorConverter().ConvertFromString(ibc);
+            System.Drawing.Color BackgroundClr = (System.Drawing.Color)new ColorConverter().ConvertFromString(backgroundColor);
             string filename = string.Empty;
             try
             {
