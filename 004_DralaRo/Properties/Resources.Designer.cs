@@ -54,17 +54,17 @@ namespace DralaRo.Properties
         internal static string updateLater { get { return ResourceManager.GetString("updateLater", Culture); } }
         internal static string updateCheckFailed { get { return ResourceManager.GetString("updateCheckFailed", Culture); } }
         internal static string errorReportSubject { get { return ResourceManager.GetString("errorReportSubject", Culture); } }
-        internal static string sALA { get { return ResourceManager.GetString("sALA", Culture); } }
-        internal static string sATR { get { return ResourceManager.GetString("sATR", Culture); } }
-        internal static string sCCAE { get { return ResourceManager.GetString("sCCAE", Culture); } }
-        internal static string sFFRAS { get { return ResourceManager.GetString("sFFRAS", Culture); } }
-        internal static string sAtWidth { get { return ResourceManager.GetString("sAtWidth", Culture); } }
+        internal static string sRelaunchingAsStandardUser { get { return ResourceManager.GetString("sRelaunchingAsStandardUser", Culture); } }
+        internal static string sElevatedRelaunching { get { return ResourceManager.GetString("sElevatedRelaunching", Culture); } }
+        internal static string sNotElevated { get { return ResourceManager.GetString("sNotElevated", Culture); } }
+        internal static string sRelaunchFailed { get { return ResourceManager.GetString("sRelaunchFailed", Culture); } }
+        internal static string sWidth { get { return ResourceManager.GetString("sWidth", Culture); } }
         internal static string sErrorResizing { get { return ResourceManager.GetString("sErrorResizing", Culture); } }
         internal static string sHeight { get { return ResourceManager.GetString("sHeight", Culture); } }
-        internal static string sJepgMimeType { get { return ResourceManager.GetString("sJepgMimeType", Culture); } }
+        internal static string sJpegMimeType { get { return ResourceManager.GetString("sJpegMimeType", Culture); } }
         internal static string sNoStar { get { return ResourceManager.GetString("sNoStar", Culture); } }
-        internal static string sNullHieght { get { return ResourceManager.GetString("sNullHieght", Culture); } }
-        internal static string sQueal { get { return ResourceManager.GetString("sQueal", Culture); } }
+        internal static string sAutoSize { get { return ResourceManager.GetString("sAutoSize", Culture); } }
+        internal static string sQuality { get { return ResourceManager.GetString("sQuality", Culture); } }
         internal static string sTRes { get { return ResourceManager.GetString("sTRes", Culture); } }
         internal static string sUnderScore { get { return ResourceManager.GetString("sUnderScore", Culture); } }
     }

@@ -16,19 +16,19 @@ namespace DralaRo
             {
                 if (UacHelpers.UserAccountControl.IsCurrentProcessElevated)
                 {
-                    A.H.LogMessage( Properties.Resources.sATR, true);
-                    A.H.LogMessage(Properties.Resources.sALA + pathToExecutable, true);
+                    A.H.LogMessage( Properties.Resources.sElevatedRelaunching, true);
+                    A.H.LogMessage(Properties.Resources.sRelaunchingAsStandardUser + pathToExecutable, true);
                     System.Diagnostics.Process processHandler = UacHelpers.UserAccountControl.CreateProcessAsStandardUser(pathToExecutable, string.Empty);
                     KillApplication.Commit();
                 }
                 else
                 {
-                    A.H.LogMessage(Properties.Resources.sCCAE, true);
+                    A.H.LogMessage(Properties.Resources.sNotElevated, true);
                 }
             }
             catch (Exception ex)
             {
-                A.H.LogError(Properties.Resources.sFFRAS, ex);
+                A.H.LogError(Properties.Resources.sRelaunchFailed, ex);
             }
             
         }

@@ -34,20 +34,20 @@ namespace General
             string filename = string.Empty;
             try
             {
-                if (h.ToLower() == "null") { h = Resources.sNullHieght; }
-                if (w.ToLower() == "null") { w = Resources.sNullHieght; }
+                if (h.ToLower() == "null") { h = Resources.sAutoSize; }
+                if (w.ToLower() == "null") { w = Resources.sAutoSize; }
 
                 string fileExtension = System.IO.Path.GetExtension(f);
                 if (A.H.IsCompressibleExt(f))
                 {
-                    filename = f.Remove(f.Length - fileExtension.Length) + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
-                        lockRatio.ToString().Substring(0, 1) + Resources.sQueal +
+                    filename = f.Remove(f.Length - fileExtension.Length) + Resources.sTRes + w + Resources.sWidth + h + Resources.sHeight +
+                        lockRatio.ToString().Substring(0, 1) + Resources.sQuality +
                         Settings.Default.CompressionQuality.ToString() +
                         Resources.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
                 }
                 else
                 {
-                    filename = f.Remove(f.Length - fileExtension.Length) + Resources.sTRes + w + Resources.sAtWidth + h + Resources.sHeight +
+                    filename = f.Remove(f.Length - fileExtension.Length) + Resources.sTRes + w + Resources.sWidth + h + Resources.sHeight +
                         lockRatio.ToString().Substring(0, 1) +
                         Resources.sUnderScore + BackgroundClr.Name.ToLower() + fileExtension;
                 }
@@ -71,13 +71,13 @@ namespace General
                         filter.BackGroundColor = BackgroundClr;
 
 
-                        if ((h.ToLower() != Resources.sNullHieght))
+                        if ((h.ToLower() != Resources.sAutoSize))
                         {
                             filter.Height = System.Convert.ToInt32(h);
                             if (lockRatio) { filter.LockRatioByHeight = true; }
                         }
 
-                        if (w.ToLower() != Resources.sNullHieght)
+                        if (w.ToLower() != Resources.sAutoSize)
                         {
                             filter.Width = System.Convert.ToInt32(w);
 
@@ -89,7 +89,7 @@ namespace General
 
 
 
-                        if (h.ToLower() != Resources.sNullHieght && w.ToLower() != Resources.sNullHieght)
+                        if (h.ToLower() != Resources.sAutoSize && w.ToLower() != Resources.sAutoSize)
                         {
                             using (System.Drawing.Image filtered = filter.ExecuteFilter(img))
                             {
@@ -192,7 +192,7 @@ namespace General
             // Encoder parameter for image quality 
             EncoderParameter qualityParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
             // Jpeg image codec 
-            ImageCodecInfo jpegCodec = getEncoderInfo(Resources.sJepgMimeType);
+            ImageCodecInfo jpegCodec = getEncoderInfo(Resources.sJpegMimeType);
             EncoderParameters encoderParams = new EncoderParameters(1);
             encoderParams.Param[0] = qualityParam;
             img.Save(path, jpegCodec, encoderParams);
