@@ -8,7 +8,7 @@ namespace DralaRo
     public interface IOuterScrollingPanel
     {
         /// <summary>
-        /// Receives a INestedScrollingPanel (such as BrowserView) and stores it internally
+        /// Receives a INestedScrollingPanel (such as VirtualWrapPanel) and stores it internally
         /// The outer scrolling panel uses this nested panel to coordinate touch input
         /// </summary>
         void AddNestedPanel(INestedScrollingPanel nestedPanel);
