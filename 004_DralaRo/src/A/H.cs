@@ -666,13 +666,13 @@ namespace A
             // str must not be null. The leading dot is part of the match, so "bmp" without it
             // returns false.
             string sLower = str.ToLower();
-            uint i = HashHelper.AHash(sLower);
+            uint i = HashHelper.Fnv1a(sLower);
 
             switch (i)
             {
                 // The hash only selects the case; the string comparison decides, so two extensions
                 // with the same hash cannot match each other. A new case needs its constant
-                // computed with HashHelper.AHash on the lower-cased, dotted extension.
+                // computed with HashHelper.Fnv1a on the lower-cased, dotted extension.
                 case 175576948u:
                     //bmp
                     return (sLower == ".bmp");
@@ -715,7 +715,7 @@ namespace A
         {
             string sLower = str.ToLower();
 
-            uint i = HashHelper.AHash(sLower);
+            uint i = HashHelper.Fnv1a(sLower);
 
             switch (i)
             {

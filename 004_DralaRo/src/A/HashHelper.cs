@@ -6,7 +6,7 @@ namespace A
         /// 32-bit FNV-1a over the UTF-16 code units, the hash the constants of the string
         /// switches in H were computed with.
         /// </summary>
-        internal static uint AHash(string s)
+        internal static uint Fnv1a(string s)
         {
             uint hash = 2166136261u;
             foreach (char c in s)

@@ -25,8 +25,6 @@ namespace General
 
 
         //######################  IMAGE RESIZING ######################
-
-        //######################  IMAGE RESIZING ######################
         //##### Parameters: image_pathname, desired_width, desired_height, lock_ratio = yes/no
         public static string ResizePicture(string f, string w, string h, string backgroundColor, bool lockRatio)
         {
