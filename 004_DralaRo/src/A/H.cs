@@ -1151,7 +1151,7 @@ namespace A
         }
 
         //Log Error to Log
-        public static void LogError(string MethodInfo, Exception ex)
+        public static void LogError(string context, Exception ex)
         {
             try
             {
@@ -1165,7 +1165,7 @@ namespace A
                     messageInner = ex.ToString() + Environment.NewLine + ex.InnerException.ToString();
                 }
 
-                string message2 = ISODateTimeFormat() + MethodInfo + Environment.NewLine + messageInner;
+                string message2 = ISODateTimeFormat() + context + Environment.NewLine + messageInner;
 
                 // Errors are written only when logging is enabled. Any failure here is swallowed,
                 // so logging never throws to the caller.
@@ -1184,12 +1184,12 @@ namespace A
 
         #region Log Message to Log
         //Log Message to Log
-        public static void LogMessage(string MethodInfo)
+        public static void LogMessage(string context)
         {
-            LogMessage(MethodInfo, false);
+            LogMessage(context, false);
         }
 
-        public static void LogMessage(string MethodInfo, bool evenIfDisabled)
+        public static void LogMessage(string context, bool evenIfDisabled)
         {
             try
             {
@@ -1197,7 +1197,7 @@ namespace A
                 if (DralaRo.Properties.Settings.Default.LoggingEnabled == true || evenIfDisabled == true)
                 {
                     SetupLogger();
-                    string sMessage = ISODateTimeFormat() + MethodInfo;
+                    string sMessage = ISODateTimeFormat() + context;
                     NLog.Logger logger = NLog.LogManager.GetLogger("InformationLog");
                     logger.Info(sMessage);
                 }
