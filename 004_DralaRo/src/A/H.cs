@@ -32,7 +32,7 @@ namespace A
         public const string VersionString = ("MuvUnder Cover v" + "1.9.1.0");
         public const string VersionNumber = ("1.9.1.0");
 
-        private static bool LoggerISetup = false;
+        private static bool loggerSetup = false;
 
         private const int FO_DELETE = 3;
         private const int FOF_ALLOWUNDO = 64;
@@ -41,10 +41,10 @@ namespace A
         private const int FOF_NOERRORUI = 1024;
 
         [System.Runtime.InteropServices.DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        static extern int SHFileOperation(ref SHFILEOPSTRUCT p0);
+        static extern int SHFileOperation(ref SHFILEOPSTRUCT lpFileOp);
 
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetVolumeInformation")]
-        public static extern long GetVolumeInformation(string p0, System.Text.StringBuilder p1, uint p2, ref uint p3, ref uint p4, ref uint p5, System.Text.StringBuilder p6, uint p7);
+        public static extern long GetVolumeInformation(string rootPathName, System.Text.StringBuilder volumeNameBuffer, uint volumeNameSize, ref uint volumeSerialNumber, ref uint maximumComponentLength, ref uint fileSystemFlags, System.Text.StringBuilder fileSystemNameBuffer, uint fileSystemNameSize);
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetActiveWindow", ExactSpelling = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern System.IntPtr GetActiveWindowHandle();
@@ -57,11 +57,11 @@ namespace A
         {
             get
             {
-                return LoggerISetup;
+                return loggerSetup;
             }
             set
             {
-                LoggerISetup = value;
+                loggerSetup = value;
             }
         }
 
@@ -107,12 +107,12 @@ namespace A
             try
             {
                 SHFILEOPSTRUCT FileOp = new SHFILEOPSTRUCT();
-                // 3 is FO_DELETE; with FOF_ALLOWUNDO this moves the file to the recycle bin.
-                FileOp.wFunc = 3;
+                // FO_DELETE with FOF_ALLOWUNDO moves the file to the recycle bin.
+                FileOp.wFunc = FO_DELETE;
                 // pFrom is a list of paths ended by an empty entry, so it needs two null
                 // characters after the last path.
                 FileOp.pFrom = path + '\0' + '\0';                                          //(Both '\0' are required
-                FileOp.FOF = 1108;                                                          // 64 | 1024 | 16 | 4                   64 - Preserve undo information, 
+                FileOp.FOF = FOF_ALLOWUNDO | FOF_NOERRORUI | FOF_NOCONFIRMATION | FOF_SILENT; // 64 | 1024 | 16 | 4                   64 - Preserve undo information, 
                 //                                                                                      1024 - Do not display a user interface 
                 //                                                                                              if an error occurs, 
                 //                                                                                      16 - Yes to All on any dialog boxes that appear
@@ -163,7 +163,7 @@ namespace A
             p = p.Replace("¡", "%");
             p = p.Replace("Ê", "");
             p = p.Replace("Ý", "");
-            return p; ;
+            return p;
         }
         #endregion
 
@@ -609,7 +609,7 @@ namespace A
         #endregion
 
         #region Delete TempFolder
-        internal static void EMptyIndividualCacheFolders()
+        internal static void EmptyIndividualCacheFolders()
         {
             // Only subfolders are cleaned; files directly in the cache root are left. Enumeration
             // errors are not caught.
@@ -635,9 +635,9 @@ namespace A
             for (int i = 0; i < allfiles.Length; i++)
             {
                 string sPath = allfiles[i];
-                // Only files whose extension passes IsInAudioImageVideoLibFiles are deleted; other
+                // Only files whose extension passes IsImageExtension are deleted; other
                 // files and the folders themselves remain.
-                if (IsInAudioImageVideoLibFiles(System.IO.Path.GetExtension(sPath)))
+                if (IsImageExtension(System.IO.Path.GetExtension(sPath)))
                     File.Delete(sPath);
             }
         }
@@ -661,18 +661,18 @@ namespace A
             return cachedir;
         }
 
-        internal static bool IsInAudioImageVideoLibFiles(string str)
+        internal static bool IsImageExtension(string str)
         {
             // str must not be null. The leading dot is part of the match, so "bmp" without it
             // returns false.
             string sLower = str.ToLower();
-            uint i = HashHelper.AHash(sLower);
+            uint i = HashHelper.Fnv1a(sLower);
 
             switch (i)
             {
                 // The hash only selects the case; the string comparison decides, so two extensions
                 // with the same hash cannot match each other. A new case needs its constant
-                // computed with HashHelper.AHash on the lower-cased, dotted extension.
+                // computed with HashHelper.Fnv1a on the lower-cased, dotted extension.
                 case 175576948u:
                     //bmp
                     return (sLower == ".bmp");
@@ -715,7 +715,7 @@ namespace A
         {
             string sLower = str.ToLower();
 
-            uint i = HashHelper.AHash(sLower);
+            uint i = HashHelper.Fnv1a(sLower);
 
             switch (i)
             {
@@ -862,7 +862,7 @@ namespace A
         #endregion
 
         #region Strip off SpecialChars
-        public static string StripSpeacialChars(string x)
+        public static string StripSpecialChars(string x)
         {
             // Keeps word characters (Unicode letters, digits, underscore), '.', '@' and '-'.
             // Spaces also go: "AC/DC Live!" becomes "ACDCLive".
@@ -871,10 +871,9 @@ namespace A
         #endregion
 
         #region Unicode Hash
-        public static string UHash(string t)
+        public static string UHash(string sInputString)
         {
             string UniStr = "";
-            string sInputString = t;
 
             for (int i = 0; i < sInputString.Length; i++)
             {
@@ -895,7 +894,7 @@ namespace A
             string AlbumArtistTrimmed = string.Empty;
             if (!(string.IsNullOrEmpty(sAlbumTrack.AlbumArtist)))
             {
-                AlbumArtistTrimmed = StripSpeacialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
+                AlbumArtistTrimmed = StripSpecialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
             }
             else
             {
@@ -908,7 +907,7 @@ namespace A
             string DigitAlbumArt, DigitAlbum;
             // Order matters: diacritics go first so "é" survives as "e". Bracketed parts are
             // removed next, and special characters last.
-            string AlbumTrimmed = StripSpeacialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
+            string AlbumTrimmed = StripSpecialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
 
             DigitAlbumArt = UHash(AlbumArtistTrimmed);
             DigitAlbum = UHash(AlbumTrimmed);
@@ -954,7 +953,7 @@ namespace A
             string AlbumArtistTrimmed = string.Empty;
             if (!(string.IsNullOrEmpty(sAlbumTrack.AlbumArtist)))
             {
-                AlbumArtistTrimmed = StripSpeacialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
+                AlbumArtistTrimmed = StripSpecialChars(StripDiacriticMarks(sAlbumTrack.AlbumArtist)).Trim();
             }
             else
             {
@@ -963,7 +962,7 @@ namespace A
 
             //Create hash for Album and Artist, as folder path may be too long otherwise
             string DigitAlbumArt, DigitAlbum;
-            string AlbumTrimmed = StripSpeacialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
+            string AlbumTrimmed = StripSpecialChars(EncodeForURL(StripDiacriticMarks(sAlbumTrack.Album))).Trim();
             DigitAlbumArt = UHash(AlbumArtistTrimmed);
             DigitAlbum = UHash(AlbumTrimmed);
 
@@ -1001,9 +1000,7 @@ namespace A
             }
 
             // The returned path is the album folder plus the name "FOL2".
-            string sPath = Path.Combine(s2, "FOL2");
-
-            return (sPath);
+            return Path.Combine(s2, "FOL2");
         }
         #endregion
 
@@ -1067,7 +1064,7 @@ namespace A
         #endregion
 
         #region Check if File Exists, Length=0
-        internal static bool CheckExistsAndDeleteTemp(string sPathToCheck, string SPathToDeleteIfInvalid)
+        internal static bool CheckExistsAndDeleteTemp(string sPathToCheck, string sPathToDeleteIfInvalid)
         {
             if (File.Exists(sPathToCheck))
             {
@@ -1101,7 +1098,7 @@ namespace A
         #endregion
 
         #region Check its gif or video
-        internal static bool IsGIfirVideoFormat(string sPathWhereToSave)
+        internal static bool IsGifOrVideoFormat(string sPathWhereToSave)
         {
             // True only for .gif or .m4v, and only while compression is enabled in settings.
             if (Path.GetExtension(sPathWhereToSave).ToLower() == ".gif" || Path.GetExtension(sPathWhereToSave).ToLower() == ".m4v")
@@ -1116,8 +1113,8 @@ namespace A
         }
         #endregion
 
-        #region Strip off paranthesis, and brackets
-        internal static string StripFileForInvalidStrings(string sFilename)
+        #region Strip off the file name
+        internal static string StripFileName(string sFilename)
         {
             if (sFilename.LastIndexOf(@"\") > -1)
             {
@@ -1154,7 +1151,7 @@ namespace A
         }
 
         //Log Error to Log
-        public static void LogError(string MethodInfo, Exception ex)
+        public static void LogError(string context, Exception ex)
         {
             try
             {
@@ -1168,8 +1165,7 @@ namespace A
                     messageInner = ex.ToString() + Environment.NewLine + ex.InnerException.ToString();
                 }
 
-                string innerException = messageInner;
-                string message2 = ISODateTimeFormat() + MethodInfo + Environment.NewLine + innerException;
+                string message2 = ISODateTimeFormat() + context + Environment.NewLine + messageInner;
 
                 // Errors are written only when logging is enabled. Any failure here is swallowed,
                 // so logging never throws to the caller.
@@ -1188,20 +1184,20 @@ namespace A
 
         #region Log Message to Log
         //Log Message to Log
-        public static void LogMessage(string MethodInfo)
+        public static void LogMessage(string context)
         {
-            LogMessage(MethodInfo, false);
+            LogMessage(context, false);
         }
 
-        public static void LogMessage(string MethodInfo, bool evenOne)
+        public static void LogMessage(string context, bool evenIfDisabled)
         {
             try
             {
-                // evenOne forces the message out even when logging is disabled in settings.
-                if (DralaRo.Properties.Settings.Default.LoggingEnabled == true || evenOne == true)
+                // evenIfDisabled forces the message out even when logging is disabled in settings.
+                if (DralaRo.Properties.Settings.Default.LoggingEnabled == true || evenIfDisabled == true)
                 {
                     SetupLogger();
-                    string sMessage = ISODateTimeFormat() + MethodInfo;
+                    string sMessage = ISODateTimeFormat() + context;
                     NLog.Logger logger = NLog.LogManager.GetLogger("InformationLog");
                     logger.Info(sMessage);
                 }
@@ -1370,12 +1366,12 @@ namespace A
         #endregion
 
         #region Validate File as TagLib
-        internal static bool FileIsGood(Exception ex)
+        internal static bool IsTagLibParseFailure(Exception ex)
         {
-            string sFile = ex.ToString();
+            string text = ex.ToString();
             // Decided by matching the exception text against three TagLib parse failures, so a
             // change in those messages changes the result.
-            if (sFile.Contains("Could not parse file using MPEG block") || sFile.Contains("TagLib.CorruptFileException") || sFile.Contains("There were not enough bytes in the file to satisfy the request."))
+            if (text.Contains("Could not parse file using MPEG block") || text.Contains("TagLib.CorruptFileException") || text.Contains("There were not enough bytes in the file to satisfy the request."))
             {
                 return true;
             }
@@ -1501,8 +1497,7 @@ namespace A
                 //Ignore error, while creating picture array
             }
 
-            TagLib.IPicture[] sAllIPictures = sDownloadedIcons.ToArray();
-            return (sAllIPictures);
+            return sDownloadedIcons.ToArray();
         }
         #endregion
 
@@ -1630,7 +1625,7 @@ namespace A
                 {
                 }
             }
-            return false; ;
+            return false;
         }
         #endregion
 
