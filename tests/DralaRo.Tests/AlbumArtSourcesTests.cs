@@ -82,8 +82,8 @@ namespace DralaRo.Tests
         [Fact]
         public void DiscogsStopsForADayOnceItsResultsPassTheDailyCap()
         {
-            var count = typeof(AlbumArtSources.Discogs.SearchService).GetField("intDisSearches", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            var maxedOut = typeof(AlbumArtSources.Discogs.SearchService).GetField("dtTimeMaxOut", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var count = typeof(AlbumArtSources.Discogs.SearchService).GetField("dailyResultCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var maxedOut = typeof(AlbumArtSources.Discogs.SearchService).GetField("dailyCapReachedTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             count.SetValue(null, 1000);
             try
             {

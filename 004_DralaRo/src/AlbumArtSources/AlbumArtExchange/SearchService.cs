@@ -45,22 +45,22 @@ namespace DralaRo.AlbumArtSources.AlbumArtExchange
 
                 // Each <image> element becomes one result. A missing artist, imagedesc or
                 // imagetype element throws, which empties the whole search.
-                var resultsQuery = from feedEntries in xmlResponse.Descendants("image")
+                var resultsQuery = from image in xmlResponse.Descendants("image")
                                    select new
                                    {
-                                       imageDescription = feedEntries,
-                                       imageDirectValue = feedEntries.Element("imagedesc").Value.ToLower()
+                                       imageElement = image,
+                                       description = image.Element("imagedesc").Value.ToLower()
                                    } into data
                                    select new SearchResult
                                    {
                                        // NOTE: Explicitly setting ArtistExactMatch to get around SearchResult's default value in its "parameterless" constructor
-                                       ArtistExactMatch = (data.imageDescription.Element("artist").Value.Trim().ToLower() == artist.Trim().ToLower()) ? true : false,
-                                       ImageUrl = (string)data.imageDescription.Element("imagedirectlink"),
-                                       ImageWidth = (int?)data.imageDescription.Element("filedetails").Element("imagewidth") ?? 0,
-                                       ImageHeight = (int?)data.imageDescription.Element("filedetails").Element("imageheight") ?? 0,
-                                       ImageSize = (int?)data.imageDescription.Element("imagesize") ?? 0,
-                                       FileExtension = (data.imageDescription.Element("imagetype").Value.ToLower() == "jpg") ? "jpg" : (string)data.imageDescription.Element("imagetype"),
-                                       FileName = data.imageDirectValue.Substring(data.imageDirectValue.LastIndexOf("/") + 1, data.imageDirectValue.LastIndexOf(".") - 1 - data.imageDirectValue.LastIndexOf("/"))
+                                       ArtistExactMatch = (data.imageElement.Element("artist").Value.Trim().ToLower() == artist.Trim().ToLower()) ? true : false,
+                                       ImageUrl = (string)data.imageElement.Element("imagedirectlink"),
+                                       ImageWidth = (int?)data.imageElement.Element("filedetails").Element("imagewidth") ?? 0,
+                                       ImageHeight = (int?)data.imageElement.Element("filedetails").Element("imageheight") ?? 0,
+                                       ImageSize = (int?)data.imageElement.Element("imagesize") ?? 0,
+                                       FileExtension = (data.imageElement.Element("imagetype").Value.ToLower() == "jpg") ? "jpg" : (string)data.imageElement.Element("imagetype"),
+                                       FileName = data.description.Substring(data.description.LastIndexOf("/") + 1, data.description.LastIndexOf(".") - 1 - data.description.LastIndexOf("/"))
                                    };
 
 

@@ -52,11 +52,11 @@ namespace DralaRo.AlbumArtSources.Discogs
         private static bool webRequestFailed;
 
         /// <summary>
-        /// intDisSearches counts results added (see the increment below), not requests.
-        /// dtTimeMaxOut is the moment the count was seen above 1000.
+        /// dailyResultCount counts results added (see the increment below), not requests.
+        /// dailyCapReachedTime is the moment the count was seen above 1000.
         /// </summary>
-        private static int intDisSearches;
-        private static System.DateTime dtTimeMaxOut;
+        private static int dailyResultCount;
+        private static System.DateTime dailyCapReachedTime;
 
         /// <summary>
         /// <para>Purpose:  Static constructor that sets the search URL and the search counter.</para>
@@ -67,7 +67,7 @@ namespace DralaRo.AlbumArtSources.Discogs
         {
             SEARCH_URL = "https://api.discogs.com/database/search?type=master&release_title={0}&artist={1}";
 
-            intDisSearches = 0;
+            dailyResultCount = 0;
         }
 
         /// <summary>
@@ -97,11 +97,11 @@ namespace DralaRo.AlbumArtSources.Discogs
         /// <returns>A list of SearchResult.</returns>
         public static List<SearchResult> SearchImages(string query, string artist, int resultsRequested)
         {
-            List<SearchResult> strResult = new List<SearchResult>();
+            List<SearchResult> results = new List<SearchResult>();
 
             if (webRequestFailed)
             {
-                return strResult;
+                return results;
             }
 
             string searchUrl = string.Empty;
@@ -111,20 +111,20 @@ namespace DralaRo.AlbumArtSources.Discogs
                 try
                 {
                     // Once the count is above 1000, searches return empty until a full day has
-                    // passed since dtTimeMaxOut. After that the count restarts at 0. If
-                    // dtTimeMaxOut was never set, it is DateTime.MinValue, so the day has always
+                    // passed since dailyCapReachedTime. After that the count restarts at 0. If
+                    // dailyCapReachedTime was never set, it is DateTime.MinValue, so the day has always
                     // passed.
-                    if (intDisSearches > 1000)
+                    if (dailyResultCount > 1000)
                     {
-                        System.TimeSpan tsSinceMax = System.DateTime.Now.Subtract(dtTimeMaxOut);
+                        System.TimeSpan sinceCapReached = System.DateTime.Now.Subtract(dailyCapReachedTime);
 
-                        if (tsSinceMax.TotalDays < 1d)
+                        if (sinceCapReached.TotalDays < 1d)
                         {
-                            return strResult;
+                            return results;
                         }
                         else
                         {
-                            intDisSearches = 0;
+                            dailyResultCount = 0;
                         }
                     }
                 }
@@ -156,7 +156,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                 // Examine each results record and grab the productUrl and productCode.
                 // Build the Discogs image specification from the extracted data.
                 //*********************************************************************
-                int cntResult = 0;
+                int rowsExamined = 0;
                 //*************************************************************
                 // Limit search to top results.
                 //*************************************************************
@@ -164,7 +164,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                 {
                     // Two limits apply: results added, and rows examined. A row whose image is
                     // filtered out still uses up one of the examined rows.
-                    if (strResult.Count >= resultsRequested)
+                    if (results.Count >= resultsRequested)
                     {
                         break;
                     }
@@ -172,7 +172,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                     //****************************************************************
                     // Not many searches will find more than 4 valid rows.
                     //****************************************************************
-                    if (cntResult > 3)
+                    if (rowsExamined > 3)
                     {
                         break;
                     }
@@ -181,13 +181,13 @@ namespace DralaRo.AlbumArtSources.Discogs
                     {
                         // The last "/" segment of master_url is appended to the masters endpoint
                         // below. A missing element throws into the per-row catch.
-                        string releaseUrl = master.Element("master_url").Value.ToList("/").Last();
+                        string masterId = master.Element("master_url").Value.ToList("/").Last();
 
                         //*************************************************************
                         // Extract productUrl and productCode from gallery page results
                         // and fetch the thumbnailUrl and caption referenced therein.
                         //*************************************************************
-                        using (StreamReader release = GetResults("https://api.discogs.com/masters/" + releaseUrl + "?key=YOUR_DISCOGS_KEY&secret=YOUR_DISCOGS_SECRET"))
+                        using (StreamReader release = GetResults("https://api.discogs.com/masters/" + masterId + "?key=YOUR_DISCOGS_KEY&secret=YOUR_DISCOGS_SECRET"))
                         {
                             // A failed request leaves release null. The using statement accepts
                             // null, but ReadToEnd then throws into the per-row catch.
@@ -226,11 +226,11 @@ namespace DralaRo.AlbumArtSources.Discogs
 
                             // Only the first image is used, because of the break below. A missing
                             // uri element or attribute throws into the per-row catch.
-                            foreach (XElement thumbnail in rootRelease.Descendants("image"))
+                            foreach (XElement image in rootRelease.Descendants("image"))
                             {
-                                result.ImageUrl = thumbnail.Element("uri").Attribute("href").Value;
-                                result.ImageWidth = Convert.ToInt32(thumbnail.Element("uri").Attribute("width").Value);
-                                result.ImageHeight = Convert.ToInt32(thumbnail.Element("uri").Attribute("height").Value);
+                                result.ImageUrl = image.Element("uri").Attribute("href").Value;
+                                result.ImageWidth = Convert.ToInt32(image.Element("uri").Attribute("width").Value);
+                                result.ImageHeight = Convert.ToInt32(image.Element("uri").Attribute("height").Value);
 
                                 // Overrides the extension that ImageUrl derived. For example,
                                 // ".../R-1.JPEG" gives "jpeg".
@@ -246,10 +246,10 @@ namespace DralaRo.AlbumArtSources.Discogs
                                 //*********************************************************
                                 if (result.ImageWidth > 99 || result.ImageWidth == 0)
                                 {
-                                    strResult.Add(result);
+                                    results.Add(result);
 
                                     // Only results actually added count toward the daily cap.
-                                    intDisSearches += 1;
+                                    dailyResultCount += 1;
                                 }
 
                                 break;
@@ -267,14 +267,14 @@ namespace DralaRo.AlbumArtSources.Discogs
                     //*************************************************************
                     // Count every examined row.
                     //*************************************************************
-                    cntResult++;
+                    rowsExamined++;
                 }
 
                 // Checked after this search has added its results, so the search that passes the
                 // count starts the wait.
-                if (intDisSearches > 1000)
+                if (dailyResultCount > 1000)
                 {
-                    dtTimeMaxOut = DateTime.Now;
+                    dailyCapReachedTime = DateTime.Now;
                 }
             }
             catch (Exception e)
@@ -282,7 +282,7 @@ namespace DralaRo.AlbumArtSources.Discogs
                 A.H.LogError("query: " + Environment.NewLine + query, e);
             }
 
-            return strResult;
+            return results;
         }
         #region Private Methods
         /// <summary>
@@ -316,20 +316,20 @@ namespace DralaRo.AlbumArtSources.Discogs
                 //*****************************************************************
                 // Determine the encoding.
                 //*****************************************************************
-                Stream objStream = response.GetResponseStream();
+                Stream stream = response.GetResponseStream();
 
                 // The Content-Encoding header, not the request, decides which decompressor is
                 // used. Any other encoding is read as is.
                 if (response.ContentEncoding.ToLower().Contains("gzip"))
                 {
-                    objStream = new GZipStream(objStream, CompressionMode.Decompress);
+                    stream = new GZipStream(stream, CompressionMode.Decompress);
                 }
                 else if (response.ContentEncoding.ToLower().Contains("deflate"))
                 {
-                    objStream = new DeflateStream(objStream, CompressionMode.Decompress);
+                    stream = new DeflateStream(stream, CompressionMode.Decompress);
                 }
 
-                return new StreamReader(objStream, Encoding.UTF8);
+                return new StreamReader(stream, Encoding.UTF8);
             }
             catch (WebException webEx)
             {

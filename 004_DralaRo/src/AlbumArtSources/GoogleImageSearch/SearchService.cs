@@ -26,13 +26,13 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
     public class SearchService
     {
         /// <summary>
-        /// <para>Purpose: Constant that local's the MAX_RESULTS.</para>
+        /// <para>Purpose: Constant that holds MAX_RESULTS.</para>
         /// <para>Remarks: N/A</para>
         /// </summary>
         public const int MAX_RESULTS = 1000;
 
         /// <summary>
-        /// <para>Purpose: Constant that local's the RESULTS_PER_REQUEST (20).</para>
+        /// <para>Purpose: Constant that holds RESULTS_PER_REQUEST (20).</para>
         /// <para>Remarks: N/A</para>
         /// </summary>
         private const int RESULTS_PER_REQUEST = 20;
@@ -168,7 +168,7 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
             }
 
             String safeSearchString = safeSearch.ToString().ToLower();
-            List<SearchResult> strResults = new List<SearchResult>();
+            List<SearchResult> results = new List<SearchResult>();
 
             //***************************************************************************
             // Do the search request
@@ -215,14 +215,14 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
                 // Google's new user interface uses JSON to present content.  We'll extract that
                 // JSON information and parse it for our relevant content.
                 //***************************************************************************
-                int posPi = html.IndexOf("AF_initDataCallback({key");
+                int markerIndex = html.IndexOf("AF_initDataCallback({key");
                 // If the marker is missing, IndexOf returns -1 and Substring throws, which ends
                 // the whole search with an exception.
-                string posMatch = html.Substring(posPi);
+                string initData = html.Substring(markerIndex);
 
                 Regex JSONreg = new Regex(@"(\[""https:[^\]]*)", RegexOptions.IgnoreCase);
 
-                MatchCollection matches = JSONreg.Matches(posMatch);
+                MatchCollection matches = JSONreg.Matches(initData);
                 List<SearchResult> lstFilteredResults = new List<SearchResult>();
 
                 int countLst = 0;
@@ -241,11 +241,11 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
                             try
                             {
                                 SearchResult tmpResult = new SearchResult();
-                                tmpResult.ImageUrl = strContents[0].ToString().Replace("[", "").Replace("\"", "");
+                                tmpResult.ImageUrl = strContents[0].Replace("[", "").Replace("\"", "");
                                 // A non-numeric width or height throws into the empty catch. The
                                 // entry is dropped and countLst is not incremented.
-                                tmpResult.ThumbnailWidth = tmpResult.ImageWidth = Int32.Parse(strContents[1].ToString());
-                                tmpResult.ThumbnailHeight = tmpResult.ImageHeight = Int32.Parse(strContents[2].ToString());
+                                tmpResult.ThumbnailWidth = tmpResult.ImageWidth = Int32.Parse(strContents[1]);
+                                tmpResult.ThumbnailHeight = tmpResult.ImageHeight = Int32.Parse(strContents[2]);
 
                                 lstFilteredResults.Add(tmpResult);
 
@@ -281,7 +281,7 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
                     //***************************************************************************
                     if (x.ImageWidth > 99 || x.ImageWidth == 0)
                     {
-                        strResults.Add(x);
+                        results.Add(x);
                     }
                 }
 
@@ -293,34 +293,34 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
                     Match resultCountMatch = resultCountRegex.Match(html);
 
                     string tmpResultsAvailable = resultCountMatch.Groups["totalResultsAvailable"].Value;
-                    int testResultsAvailable = 0;
+                    int resultsAvailable = 0;
 
                     if (!String.IsNullOrEmpty(tmpResultsAvailable))
                     {
                         try
                         {
                             // "1,234" becomes 1234. A value that still fails to parse leaves 0.
-                            testResultsAvailable = Int32.Parse(tmpResultsAvailable.Replace("\"", "").Replace(",", ""));
+                            resultsAvailable = Int32.Parse(tmpResultsAvailable.Replace("\"", "").Replace(",", ""));
                         }
                         catch
                         {
                         }
                     }
 
-                    int testLastResult = 0;
+                    int lastResult = 0;
 
                     if (!String.IsNullOrEmpty(resultCountMatch.Groups["lastResult"].Value))
                     {
                         try
                         {
-                            testLastResult = Int32.Parse(resultCountMatch.Groups["lastResult"].Value.Replace("\"", "").Replace(",", ""));
+                            lastResult = Int32.Parse(resultCountMatch.Groups["lastResult"].Value.Replace("\"", "").Replace(",", ""));
                         }
                         catch
                         {
                         }
                     }
 
-                    if (testLastResult >= testResultsAvailable)
+                    if (lastResult >= resultsAvailable)
                     {
                         break;
                     }
@@ -333,7 +333,7 @@ namespace DralaRo.AlbumArtSources.GoogleImageSearch
                 }
             }
 
-            return strResults;
+            return results;
         }
     }
 }

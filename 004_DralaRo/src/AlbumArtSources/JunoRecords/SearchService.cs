@@ -111,12 +111,12 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                 throw new ArgumentOutOfRangeException("resultsRequested", "Value must be positive");
             }
 
-            List<SearchResult> strResult = new List<SearchResult>();
+            List<SearchResult> results = new List<SearchResult>();
 
             // A connection failure seen earlier skips the network entirely.
             if (webRequestFailed)
             {
-                return strResult;
+                return results;
             }
 
             try
@@ -140,7 +140,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                 // ArgumentNullException, the outer catch logs it, and an empty list is returned.
                 MatchCollection articleMatches = articleRegex.Matches(resultsHTML);
 
-                int cntResult = 0;
+                int resultCount = 0;
 
                 //*********************************************************************
                 // Limit search to top results.
@@ -149,9 +149,9 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                 {
                     try
                     {
-                        // cntResult counts images, not articles, so it is checked in both loops.
+                        // resultCount counts images, not articles, so it is checked in both loops.
                         // One article with several images can fill the quota.
-                        if (cntResult >= resultsRequested)
+                        if (resultCount >= resultsRequested)
                         {
                             break;
                         }
@@ -170,7 +170,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
 
                         foreach (Match thumbnail in thumbnailMatches)
                         {
-                            if (cntResult >= resultsRequested)
+                            if (resultCount >= resultsRequested)
                             {
                                 break;
                             }
@@ -201,12 +201,12 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                                     ImageWidth = -1
                                 };
 
-                                strResult.Add(result);
+                                results.Add(result);
 
                                 //*****************************************************
                                 // Increment only when we load the SearchResult.
                                 //*****************************************************
-                                cntResult++;
+                                resultCount++;
                             }
                             catch (Exception exInterior)
                             {
@@ -230,7 +230,7 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                 A.H.LogError("query: " + Environment.NewLine + query, e);
             }
 
-            return strResult;
+            return results;
         }
         #region Private Methods
         /// <summary>
@@ -255,13 +255,13 @@ namespace DralaRo.AlbumArtSources.JunoRecords
                 //*****************************************************************
                 // Read the web response.
                 //*****************************************************************
-                using (HttpWebResponse TheResponse = (HttpWebResponse)request.GetResponse())
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
-                    using (Stream TheStream = TheResponse.GetResponseStream())
+                    using (Stream stream = response.GetResponseStream())
                     {
-                        using (StreamReader Isr = new StreamReader(TheStream))
+                        using (StreamReader reader = new StreamReader(stream))
                         {
-                            return Isr.ReadToEnd();
+                            return reader.ReadToEnd();
                         }
                     }
                 }
