@@ -55,11 +55,11 @@ namespace DralaRo
             {
                 // The list is empty when decoding fails, so width and height stay 0 for unreadable
                 // artwork.
-                List<int> mivTmpInts = this.GetHeightAndWidthFromByteArray(this.mPicture);
-                if (mivTmpInts.Count == 2)
+                List<int> widthAndHeight = this.GetWidthAndHeightFromByteArray(this.mPicture);
+                if (widthAndHeight.Count == 2)
                 {
-                    this.mImageWidth = mivTmpInts[0];
-                    this.mImageHeight = mivTmpInts[1];
+                    this.mImageWidth = widthAndHeight[0];
+                    this.mImageHeight = widthAndHeight[1];
                 }
             }
             
@@ -507,22 +507,22 @@ namespace DralaRo
         /// of 807 bytes or fewer, or when the data cannot be decoded, because every exception is
         /// swallowed.
         /// </summary>
-        private List<int> GetHeightAndWidthFromByteArray(byte[] mivPictureByte)
+        private List<int> GetWidthAndHeightFromByteArray(byte[] pictureData)
         {
-            List<int> mivHeightAndWidth = new List<int>(2);
+            List<int> widthAndHeight = new List<int>(2);
 
             try
             {
-                if ((mivPictureByte != null) && (mivPictureByte.Length > 807))
+                if ((pictureData != null) && (pictureData.Length > 807))
                 {
-                    using (MemoryStream ms = new MemoryStream(mivPictureByte))
+                    using (MemoryStream ms = new MemoryStream(pictureData))
                     {
                         // The image is disposed before its stream, which stays open for as long as
                         // the image is read.
-                        using (Image mivImage = Image.FromStream(ms, true, false))
+                        using (Image image = Image.FromStream(ms, true, false))
                         {
-                            mivHeightAndWidth.Add(mivImage.Width);
-                            mivHeightAndWidth.Add(mivImage.Height);
+                            widthAndHeight.Add(image.Width);
+                            widthAndHeight.Add(image.Height);
                         }
                     }                    
                 }
@@ -530,7 +530,7 @@ namespace DralaRo
             catch
             { }
 
-            return mivHeightAndWidth;
+            return widthAndHeight;
         }
 
         /// <summary>
@@ -538,9 +538,9 @@ namespace DralaRo
         /// </summary>
         public void ResetITunesUpdatedStatus()
         {
-            foreach (var mivTrack in Tracks)
+            foreach (var track in Tracks)
             {
-                mivTrack.IsITunesInfoUpdated = false;
+                track.IsITunesInfoUpdated = false;
             }
         }
     }

@@ -202,13 +202,13 @@ namespace DralaRo
         private bool Add(bool itemAdded, AlbumTrack albumTrack)
         {
             bool added = false;
-            bool addTrackInstead = false;
+            bool duplicateFound = false;
 
             foreach (AlbumTrack at in Items)
             {
                 // Set when the matched album already lists this file, so the scan stops and no new
                 // album is created.
-                if (addTrackInstead) //---make sure track is added in it's correct album (not by tag, but by directory path) and with only ONE instance (no duplicates!)
+                if (duplicateFound) //---make sure track is added in it's correct album (not by tag, but by directory path) and with only ONE instance (no duplicates!)
                     break;
 
                 //---loop only through tracks in relation to album artist, album and directory path
@@ -222,18 +222,18 @@ namespace DralaRo
                 added = true;
 
                 //---check to see if the track has already been added to the same album (by checking the directory it belongs to)
-                bool canAddTrack = false;
+                bool alreadyInAlbum = false;
                 // Set when the same filename is already listed under this album; the track is then
                 // not added again.
                 foreach (AlbumTrack track in at.Tracks)
                     if (track.Filename == albumTrack.Filename)
                     {
-                        canAddTrack = true;
+                        alreadyInAlbum = true;
                         break;
                     }
 
                 //---if the track has not been added previously then add it to the album
-                if (!canAddTrack)
+                if (!alreadyInAlbum)
                 {
                     // The album takes the first track picture over 807 bytes, and only while it
                     // has none; smaller pictures are skipped.
@@ -259,7 +259,7 @@ namespace DralaRo
                     continue;
                 }//end if
 
-                addTrackInstead = true;
+                duplicateFound = true;
             }//end foreach
 
             if (!added)
@@ -441,8 +441,8 @@ namespace DralaRo
                         {
                             // Acts on Items.CurrentItem, not the selection; a null container (not
                             // generated) or a null IsChecked throws and is swallowed.
-                            AlbumListBoxItem doc = (AlbumListBoxItem)this.ItemContainerGenerator.ContainerFromItem(this.Items.CurrentItem);
-                            ContentPresenter cp = FindVisualChild<ContentPresenter>(doc);
+                            AlbumListBoxItem container = (AlbumListBoxItem)this.ItemContainerGenerator.ContainerFromItem(this.Items.CurrentItem);
+                            ContentPresenter cp = FindVisualChild<ContentPresenter>(container);
 
                             CheckBox cb = (CheckBox)cp.ContentTemplate.FindName("chkSelected", cp);
 
@@ -514,9 +514,9 @@ namespace DralaRo
         {
 
             //Convert enum index to string: 
-            AmazonLocaleEnum sortEnum = (AmazonLocaleEnum)Enum.Parse(typeof(AmazonLocaleEnum), localeIndex.ToString());
+            AmazonLocaleEnum locale = (AmazonLocaleEnum)Enum.Parse(typeof(AmazonLocaleEnum), localeIndex.ToString());
 
-            switch (sortEnum)
+            switch (locale)
             {
                 case AmazonLocaleEnum.UK:
                     return UK;
@@ -542,9 +542,7 @@ namespace DralaRo
         {
 
             //Convert enum index to string: 
-            string retval = ((AmazonLocaleEnum)Enum.Parse(typeof(AmazonLocaleEnum), localeIndex.ToString())).ToString();
-
-            return retval;
+            return ((AmazonLocaleEnum)Enum.Parse(typeof(AmazonLocaleEnum), localeIndex.ToString())).ToString();
         }
     }
     #endregion

@@ -54,9 +54,9 @@ namespace DralaRo
         /// </summary>
         public List<String> SearchList(List<string> paths, BackgroundWorker worker)
         {
-            List<String> mezFilesToAdd = new List<String>();
+            List<String> filesToAdd = new List<String>();
 
-            foreach (string papath in paths)
+            foreach (string path in paths)
             {
                 try
                 {
@@ -65,12 +65,12 @@ namespace DralaRo
                         break;
                     }
                     
-                    if (Directory.Exists(papath))
+                    if (Directory.Exists(path))
                     {
                         try
                         {
-                            DirectoryInfo lcDir = new DirectoryInfo(papath);
-                            FileInfo[] fiArr = lcDir.GetFiles();
+                            DirectoryInfo directory = new DirectoryInfo(path);
+                            FileInfo[] fiArr = directory.GetFiles();
 
                             for (int i = 0; i < fiArr.Length; ++i)
                             {
@@ -83,9 +83,9 @@ namespace DralaRo
                                 // Duplicates are checked only against this call's list. Results
                                 // from recursive calls are appended without that check.
                                 if (this.mSearchExtensions.Contains(fiFile.Extension, StringComparer.InvariantCultureIgnoreCase)
-                                    && !mezFilesToAdd.Exists(t => t == fiFile.FullName))
+                                    && !filesToAdd.Exists(t => t == fiFile.FullName))
                                 {
-                                    mezFilesToAdd.Add(fiFile.FullName);
+                                    filesToAdd.Add(fiFile.FullName);
                                 }
                             }
 
@@ -95,7 +95,7 @@ namespace DralaRo
                             {
                                 try
                                 {
-                                    DirectoryInfo[] diArr = lcDir.GetDirectories();
+                                    DirectoryInfo[] diArr = directory.GetDirectories();
 
                                     for (int i = 0; i < diArr.Length; ++i)
                                     {
@@ -108,9 +108,9 @@ namespace DralaRo
                                         // Each subfolder is searched through a fresh call with the
                                         // same rules and the same worker, so cancellation stops
                                         // every depth.
-                                        List<string> paContents = new List<string>();
-                                        paContents.Add(diDir.FullName);
-                                        mezFilesToAdd.AddRange(this.SearchList(paContents, worker));
+                                        List<string> subfolderPaths = new List<string>();
+                                        subfolderPaths.Add(diDir.FullName);
+                                        filesToAdd.AddRange(this.SearchList(subfolderPaths, worker));
                                     }
                                 }
                                 catch (Exception ex)
@@ -124,26 +124,26 @@ namespace DralaRo
                             A.H.LogError("Error trying to search for files.", ex);
                         }
                     }
-                    else if (File.Exists(papath))
+                    else if (File.Exists(path))
                     {
-                        FileInfo fiFile = new FileInfo(papath);
+                        FileInfo fiFile = new FileInfo(path);
                         if (this.mSearchExtensions.Contains(fiFile.Extension, StringComparer.InvariantCultureIgnoreCase)
-                            && !mezFilesToAdd.Exists(t => t == fiFile.FullName))
+                            && !filesToAdd.Exists(t => t == fiFile.FullName))
                         {
-                            mezFilesToAdd.Add(fiFile.FullName);
+                            filesToAdd.Add(fiFile.FullName);
                         }
                     }
-                    else if (DralaRo.ShellExtensions.OSInfo.Is7 && papath.StartsWith(@"::{1cf1260c-4dd0-4ebb-811f-33c572699fde}"))
+                    else if (DralaRo.ShellExtensions.OSInfo.Is7 && path.StartsWith(@"::{1cf1260c-4dd0-4ebb-811f-33c572699fde}"))
                     {
-                        List<string> mezTmpPaths = new List<string>();
-                        ShellLibrary mezShellLibrary = ShellLibrary.Load(KnownFolderHelper.FromParsingName(papath), true);
+                        List<string> libraryFolders = new List<string>();
+                        ShellLibrary library = ShellLibrary.Load(KnownFolderHelper.FromParsingName(path), true);
                     
-                        foreach (ShellFileSystemFolder item in mezShellLibrary)
+                        foreach (ShellFileSystemFolder item in library)
                         {
-                            mezTmpPaths.Add(item.Path);
+                            libraryFolders.Add(item.Path);
                         }
 
-                        mezFilesToAdd.AddRange(this.SearchList(mezTmpPaths, worker));
+                        filesToAdd.AddRange(this.SearchList(libraryFolders, worker));
                     }
                 }
                 catch (Exception ex)
@@ -154,7 +154,7 @@ namespace DralaRo
                 }
             }
 
-            return mezFilesToAdd;
+            return filesToAdd;
         }
     }
 }
