@@ -121,7 +121,7 @@ namespace DralaRo
             {
                 try
                 {
-                    Process p = System.Diagnostics.Process.Start(this.LocalFilename);
+                    Process.Start(this.LocalFilename);
                     Application.Current.Shutdown();
                 }
                 catch

@@ -115,7 +115,7 @@ namespace DralaRo
 			dismissButton.IsDefault = true;
 			setButtonAttributes(dismissButton);
 			dismissButton.Click += DialogResultTrue;
-			int stackIndex = stackPanel.Children.Add(dismissButton);
+			stackPanel.Children.Add(dismissButton);
 		}
 
 		private void addCloseButton()
@@ -125,7 +125,7 @@ namespace DralaRo
 			closeButton.Content = "Close";
 			closeButton.IsDefault = true;
 			closeButton.Click += DialogResultTrue;
-			int stackIndex = stackPanel.Children.Add(closeButton);
+			stackPanel.Children.Add(closeButton);
 		}
 
 		private void addNoButton()
@@ -134,7 +134,7 @@ namespace DralaRo
 			setButtonAttributes(noButton);
 			noButton.Content = "No";
 			noButton.Click += DialogResultFalse;
-			int stackIndex = stackPanel.Children.Add(noButton);
+			stackPanel.Children.Add(noButton);
 		}
 
 		private void addYesButton()
@@ -144,7 +144,7 @@ namespace DralaRo
 			yesButton.Content = "Yes";
 			yesButton.IsDefault = true;
 			yesButton.Click += DialogResultTrue;
-			int stackIndex = stackPanel.Children.Add(yesButton);
+			stackPanel.Children.Add(yesButton);
 		}
 
 		private void addRetryButton()
@@ -154,7 +154,7 @@ namespace DralaRo
 			retryButton.Content = "Retry";
 			retryButton.IsDefault = true;
 			retryButton.Click += DialogResultTrue;
-			int stackIndex = stackPanel.Children.Add(retryButton);
+			stackPanel.Children.Add(retryButton);
 		}
 
 		private void addOKButton()
@@ -164,7 +164,7 @@ namespace DralaRo
 			okButton.Content = "OK";
 			okButton.IsDefault = true;
 			okButton.Click += DialogResultTrue;
-			int stackIndex = stackPanel.Children.Add(okButton);
+			stackPanel.Children.Add(okButton);
 		}
 
 		private void addCancelButton()
@@ -244,7 +244,7 @@ namespace DralaRo
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.AppendLine("Message Title:  " + this.Title);
 			stringBuilder.AppendLine("Message:  " + runMessage.Text);
-			var sb = stringBuilder.AppendLine("Icon:  " + imgIcon.ToolTip.ToString());
+			stringBuilder.AppendLine("Icon:  " + imgIcon.ToolTip.ToString());
 
 			Clipboard.SetText(stringBuilder.ToString());
 		}
