@@ -21,7 +21,7 @@ namespace DralaRo.Exception_Handler
         /// Starts as null. C# string concatenation treats null as empty, so the first += works. The
         /// constructor builds the report and Submit appends the user's comment to it.
         /// </summary>
-        private string strRptData;
+        private string reportText;
 
         #region Window Actions
 
@@ -69,10 +69,9 @@ namespace DralaRo.Exception_Handler
                 //***************************************************************
                 // Get the current DateTime.
                 //***************************************************************
-                DateTime tdtCurrent = DateTime.Now;
                 // Formatted with the current culture, so the layout of the date varies from
                 // machine to machine.
-                dateString = tdtCurrent.ToString();
+                dateString = DateTime.Now.ToString();
             }
             catch
             {
@@ -88,10 +87,9 @@ namespace DralaRo.Exception_Handler
                 //***************************************************************
                 // Get the elapased time.
                 //***************************************************************
-                TimeSpan ts = DateTime.Now - startupTime;
                 // Measured when the window is built, not when the report is sent. TimeSpan text
                 // looks like "00:05:12.3456789" for five minutes and twelve seconds.
-                elapsedTimeString = ts.ToString();
+                elapsedTimeString = (DateTime.Now - startupTime).ToString();
             }
             catch
             {
@@ -149,9 +147,9 @@ namespace DralaRo.Exception_Handler
             //*************************************************************************************
             // Construct the error report.
             //*************************************************************************************
-            strRptData += "Source of Exception: " + ex.Source + Environment.NewLine;
+            reportText += "Source of Exception: " + ex.Source + Environment.NewLine;
             // ex.Source is read above outside any try, so ex must not be null.
-            strRptData += "MuvUnderCover Version: " + appVersion + Environment.NewLine;
+            reportText += "MuvUnderCover Version: " + appVersion + Environment.NewLine;
 
             //*************************************************************************************
             // If this exception is a ReflectionTypeLoaderException, something bad
@@ -159,30 +157,30 @@ namespace DralaRo.Exception_Handler
             // the LoaderExceptions (exceptions that tell us why it couldn't load
             // additional assemblies).
             //*************************************************************************************
-            System.Exception[] lex = null;
+            System.Exception[] loaderExceptions = null;
 
             // Only a ReflectionTypeLoadException carries LoaderExceptions. For every other
-            // exception lex stays null and this section is skipped.
-            if (ex is ReflectionTypeLoadException ee)
+            // exception loaderExceptions stays null and this section is skipped.
+            if (ex is ReflectionTypeLoadException typeLoadException)
             {
-                lex = ee.LoaderExceptions;
+                loaderExceptions = typeLoadException.LoaderExceptions;
             }
 
-            if (lex != null)
+            if (loaderExceptions != null)
             {
-                string strLex = "";
+                string loaderExceptionText = "";
 
-                for (int i = 0; i < lex.Length; i++)
+                for (int i = 0; i < loaderExceptions.Length; i++)
                 {
                     // The LoaderExceptions array can hold null entries, and those are skipped.
-                    if (lex[i] != null)
+                    if (loaderExceptions[i] != null)
                     {
-                        strLex += lex[i].ToString() + Environment.NewLine;
+                        loaderExceptionText += loaderExceptions[i].ToString() + Environment.NewLine;
                     }
                 }
 
                 // All loader exceptions go on one labelled line group, each ending in a newline.
-                strRptData += "ReflectionTypeLoaderException: " + strLex + Environment.NewLine;
+                reportText += "ReflectionTypeLoaderException: " + loaderExceptionText + Environment.NewLine;
             }
 
             // One try covers all the remaining lines. If one throws, the lines after it are
@@ -192,48 +190,48 @@ namespace DralaRo.Exception_Handler
                 //***************************************************************
                 // Add the full exception.
                 //***************************************************************
-                strRptData += "Exception Details: " + ex.ToString() + Environment.NewLine;
+                reportText += "Exception Details: " + ex.ToString() + Environment.NewLine;
 
                 //***************************************************************
                 // Add the date.
                 //***************************************************************
-                strRptData += "DateTime: " + dateString + Environment.NewLine;
+                reportText += "DateTime: " + dateString + Environment.NewLine;
 
                 //***************************************************************
                 // Add the elapsed time.
                 //***************************************************************
-                strRptData += "MuvUnderCover Elapsed Time: " + elapsedTimeString + Environment.NewLine;
+                reportText += "MuvUnderCover Elapsed Time: " + elapsedTimeString + Environment.NewLine;
 
                 //***************************************************************
                 // Add the operating system version.
                 //***************************************************************
-                strRptData += "Operating System Version: " + osVersionString + Environment.NewLine;
+                reportText += "Operating System Version: " + osVersionString + Environment.NewLine;
 
                 //***************************************************************
                 // Add the .NET Framework version.
                 //***************************************************************
-                strRptData += ".NET Framework Version: " + frameworkVersionString + Environment.NewLine;
+                reportText += ".NET Framework Version: " + frameworkVersionString + Environment.NewLine;
 
                 //***************************************************************
                 // Add the culture.
                 //***************************************************************
-                strRptData += "Culture Settings: " + cultureString + Environment.NewLine;
+                reportText += "Culture Settings: " + cultureString + Environment.NewLine;
 
 
                 //***************************************************************
                 // Add the message.
                 //***************************************************************
-                strRptData += "Message: " + ex.Message + Environment.NewLine;
+                reportText += "Message: " + ex.Message + Environment.NewLine;
 
                 //***************************************************************
                 // Add the stack trace.
                 //***************************************************************
-                strRptData += "Stack Trace: " + ex.StackTrace + Environment.NewLine;
+                reportText += "Stack Trace: " + ex.StackTrace + Environment.NewLine;
 
                 //***************************************************************
                 // Add the name of the associated function or method.
                 //***************************************************************
-                strRptData += "Method/Function: " + methodNameIn + Environment.NewLine;
+                reportText += "Method/Function: " + methodNameIn + Environment.NewLine;
 
                 //***************************************************************
                 // Add the target site of the associated function or method.
@@ -242,7 +240,7 @@ namespace DralaRo.Exception_Handler
                 {
                     // TargetSite can be null, for example for an exception that was created but
                     // never thrown.
-                    strRptData += "TargetSite: " + ex.TargetSite.ToString() + Environment.NewLine;
+                    reportText += "TargetSite: " + ex.TargetSite.ToString() + Environment.NewLine;
                 }
 
                 //***************************************************************
@@ -250,7 +248,7 @@ namespace DralaRo.Exception_Handler
                 //***************************************************************
                 if (ex.InnerException != null)
                 {
-                    strRptData += "InnerException: " + ex.InnerException.ToString() +
+                    reportText += "InnerException: " + ex.InnerException.ToString() +
                                   Environment.NewLine;
                 }
             }
@@ -286,7 +284,7 @@ namespace DralaRo.Exception_Handler
                 // the shell open it as text. The file is left behind in the temp folder.
                 using (StreamWriter sw = new StreamWriter(fileName))
                 {
-                    sw.WriteLine(strRptData);
+                    sw.WriteLine(reportText);
                     sw.Close();
                 }
 
@@ -330,7 +328,7 @@ namespace DralaRo.Exception_Handler
             //*****************************************************************
             // Add the comment from the user to the rest of the error report.
             //*****************************************************************
-            strRptData = strRptData + "Users Comment:" + txtComment.Text;
+            reportText = reportText + "Users Comment:" + txtComment.Text;
 
 
             // Without a recognisable address an empty string is passed as the sender argument.
@@ -339,11 +337,11 @@ namespace DralaRo.Exception_Handler
                 //*************************************************************
                 // Submit the email.
                 //*************************************************************
-                email.SendMailMessage(txtEmail.Text, strRptData);
+                email.SendMailMessage(txtEmail.Text, reportText);
             }
             else
             {
-                email.SendMailMessage("", strRptData);
+                email.SendMailMessage("", reportText);
             }
 
             //***************************************************************
