@@ -49,7 +49,7 @@ namespace DralaRo
 		/// </summary>
 		private void CheckIfSongAlreadyContainsArtworkSetting()
 		{
-			rb_IfSongAlreadyContaisArtworkExclude.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Exclude;
+			rb_IfSongAlreadyContainsArtwork_Exclude.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Exclude;
 			rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Add;
 			rb_IfSongAlreadyContainsArtwork_ReplaceArtwork.IsChecked = Settings.Default.IfSongAlreadyContainsArtwork == IfSongAlreadyContainsArtwork.Replace;
 		}
@@ -62,7 +62,7 @@ namespace DralaRo
 			{
 				if ((oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Replace
 					|| oldIfSongAlreadyContainsArtworkValue == IfSongAlreadyContainsArtwork.Add)
-					&& rb_IfSongAlreadyContaisArtworkExclude.IsChecked.Value)
+					&& rb_IfSongAlreadyContainsArtwork_Exclude.IsChecked.Value)
 				{
 					var result = MessageBoxWPF.Show("You have albums in your list that you have processed. Click OK to remove them and keep your "
 						+ "new settings, or Cancel to switch back to your previous settings.", "Question",
@@ -81,7 +81,7 @@ namespace DralaRo
 						switch (oldIfSongAlreadyContainsArtworkValue)
 						{
 							case IfSongAlreadyContainsArtwork.Exclude:
-								rb_IfSongAlreadyContaisArtworkExclude.IsChecked = true;
+								rb_IfSongAlreadyContainsArtwork_Exclude.IsChecked = true;
 								break;
 							case IfSongAlreadyContainsArtwork.Add:
 								rb_IfSongAlreadyContainsArtwork_AddArtwork.IsChecked = true;

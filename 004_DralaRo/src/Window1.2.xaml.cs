@@ -367,7 +367,7 @@ namespace DralaRo {
                     }
                 }
                 // store what to do with songs that already contain artwork
-                if ((bool)options.rb_IfSongAlreadyContaisArtworkExclude.IsChecked)
+                if ((bool)options.rb_IfSongAlreadyContainsArtwork_Exclude.IsChecked)
                 {
                     Properties.Settings.Default.IfSongAlreadyContainsArtwork = IfSongAlreadyContainsArtwork.Exclude;
                 }
