@@ -68,7 +68,7 @@ namespace DralaRo
                     e.Handled = true;
                     concealFirstButtonAsFakeWork = false;
 
-                    IInputElement el = Keyboard.Focus(parent.btnOK);
+                    Keyboard.Focus(parent.btnOK);
                 }
                 else if (Keyboard.FocusedElement is Button)
                     if ((Keyboard.FocusedElement as Button).Name == transparentInputWindow.viewStyleButton.Name)
@@ -105,8 +105,8 @@ namespace DralaRo
                     e.Handled = true;
                     concealFirstCheckBoxAsFakeWork = false;
 
-                    IInputElement el = Keyboard.Focus(parent.folderOverlay);
-                    bool gotFocus = transparentInputWindow.FolderPickerShComboBox.Focus();
+                    Keyboard.Focus(parent.folderOverlay);
+                    transparentInputWindow.FolderPickerShComboBox.Focus();
                 }
                 else if (Keyboard.FocusedElement is CheckBox)
                     if ((Keyboard.FocusedElement as CheckBox).Name == parent.checkBoxOption.Name)
@@ -119,7 +119,7 @@ namespace DralaRo
         
         void transparentInputWindow_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            bool gotFocus = parent.Focus();
+            parent.Focus();
         }
         
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
@@ -225,12 +225,10 @@ namespace DralaRo
 
             Drawing.Point windowsFormWindowPoint = transparentInputWindow.FolderPickerShComboBox.PointToScreen(new Drawing.Point(screenPoint.x, screenPoint.y));
 
-            // point2 is the same object as screenPoint, so ClientToScreen overwrites both with the
-            // screen position of that client point.
-            POINT point2 = screenPoint;
-            ClientToScreen(ps.Handle, point2);
+            // ClientToScreen overwrites screenPoint with the screen position of that client point.
+            ClientToScreen(ps.Handle, screenPoint);
 
-            return new Point(point2.x, point2.y);
+            return new Point(screenPoint.x, screenPoint.y);
         }
     }
 }

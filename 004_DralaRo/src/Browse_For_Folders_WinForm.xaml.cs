@@ -44,7 +44,7 @@ namespace DralaRo
 			}
 
             this.FolderPickerShComboBox.FileView = this.FolderPickerFileView;
-			bool result = this.FolderPickerShComboBox.SetPath(this.FolderPickerFileView.CurrentFolder);
+			this.FolderPickerShComboBox.SetPath(this.FolderPickerFileView.CurrentFolder);
         }
 
         private void folderGoUp_Click(object sender, RoutedEventArgs e)

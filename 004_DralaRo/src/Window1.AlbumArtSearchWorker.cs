@@ -95,7 +95,7 @@ namespace DralaRo
                 else
                 {
                     // Shown once for each dequeued album; the queue is still drained.
-                    bool? result = MessageBoxWPF.Show("This search type is not available.", "Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
+                    MessageBoxWPF.Show("This search type is not available.", "Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 }
             }
         }

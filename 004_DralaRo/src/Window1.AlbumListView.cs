@@ -62,7 +62,7 @@ namespace DralaRo
                 item.IsSelected = true;
                 ContentPresenter contentPresenter = FindVisualChild<ContentPresenter>(item);
                 Image imageAlbumArt = (Image)contentPresenter.ContentTemplate.FindName("imageAlbumArt", contentPresenter);
-                var blah = imageAlbumArt.CaptureMouse();
+                imageAlbumArt.CaptureMouse();
 
                 DispatcherTimer sampleTimer = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(250) };
                 sampleTimer.Tick += new EventHandler(timerImagePopup_Tick);
@@ -87,7 +87,7 @@ namespace DralaRo
             // The press captured the mouse (PreviewMouseLeftButtonDown); the release gives it back
             ((UIElement)sender).ReleaseMouseCapture();
 
-            bool returnValue = ThreadPool.QueueUserWorkItem(new WaitCallback(DelayedLeftMouseUp));
+            ThreadPool.QueueUserWorkItem(new WaitCallback(DelayedLeftMouseUp));
         }
 
         private void DelayedLeftMouseUp(object data)
@@ -211,9 +211,7 @@ namespace DralaRo
         {
             try
             {
-                var selectedButton = e.OriginalSource; //as Button
-
-                AlbumTrack selectedAlbum = GetSelectedAlbumTrack(selectedButton);
+                AlbumTrack selectedAlbum = GetSelectedAlbumTrack(e.OriginalSource);
                 AddLocalAlbumArtwork(selectedAlbum);
 
             }
@@ -239,8 +237,7 @@ namespace DralaRo
                     Settings.Default.Save();
                 }
 
-                var selectedButton = e.OriginalSource; //as Button
-                AlbumTrack albumTrack = GetSelectedAlbumTrack(selectedButton);
+                AlbumTrack albumTrack = GetSelectedAlbumTrack(e.OriginalSource);
                 string url = albumTrack.DownloadedAlbumArt[albumTrack.ImageIndexSelectedToSave].ProductDetailPageURL;
 
                 //DO NOT ADD "http" to url string (can't open that option)
@@ -252,7 +249,7 @@ namespace DralaRo
             }
             catch (Exception exc)
             {
-                var blah = MessageBoxWPF.Show("No Info", "Amazon Product Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
+                MessageBoxWPF.Show("No Info", "Amazon Product Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 A.H.LogError("btnInfoAlbumWebsite_Click", exc);
             }
         }
@@ -270,7 +267,7 @@ namespace DralaRo
         {
             if (pathList.Count > 0)
             {
-                List<string> fileList = new List<string>(); ;
+                List<string> fileList = new List<string>();
                 foreach (string path in pathList)
                 {
                     string item = path.Trim('"');

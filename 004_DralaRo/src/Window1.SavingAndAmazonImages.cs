@@ -164,8 +164,7 @@ namespace DralaRo
             }
             // Tag text is inserted verbatim above, so the result goes through SanitizeFilename
             // before it is joined to the folder path.
-            type = SanitizeFilename(type);
-            return type;
+            return SanitizeFilename(type);
         }
         private static void FindAlbumArtInFile(AlbumTrack at)
         {
@@ -271,7 +270,7 @@ namespace DralaRo
                 // latter only after conversion; other AMV files stay unsaved.
                 if ((wma) && (f4v))
                 {
-                    bool tret = ConvertMP4toMP4forITunesInternal(track.Filename);
+                    ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
                 else if (!wma)
@@ -322,7 +321,7 @@ namespace DralaRo
 
                 if ((wma) && (f4v))
                 {
-                    bool tret = ConvertMP4toMP4forITunesInternal(track.Filename);
+                    ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
                 else if (!wma)
@@ -669,8 +668,7 @@ namespace DralaRo
                 using (Stream stream = System.IO.File.Open(this.GetAWSImageSetCacheFile(albumTrack, index), FileMode.Open))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(AmazonProductAdvtApi.ImageSet));
-                    AmazonProductAdvtApi.ImageSet ImageSet = (AmazonProductAdvtApi.ImageSet)serializer.Deserialize(stream);
-                    return ImageSet;
+                    return (AmazonProductAdvtApi.ImageSet)serializer.Deserialize(stream);
                 }
             }
             catch { return null; }

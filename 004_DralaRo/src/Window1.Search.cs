@@ -791,7 +791,7 @@ namespace DralaRo {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
                     // ProgressPercentage carries a count of albums here, so it is shown as "n of
                     // total" and passed to the taskbar as a value against the album total.
-                    int percentComplete = ((int)e.ProgressPercentage);
+                    int percentComplete = e.ProgressPercentage;
                     progressBar1.Value = e.ProgressPercentage;
                     // While selected albums are queued for a new search, the reloading text takes
                     // precedence over the search type.

@@ -217,7 +217,7 @@ namespace DralaRo {
                 AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
                 TextBox txtboxTemp = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
-                bool isfocussed = txtboxTemp.Focus();
+                txtboxTemp.Focus();
                 txtboxTemp.SelectAll();
                 e.Handled = true;
             }
@@ -236,7 +236,7 @@ namespace DralaRo {
                     return;
                 }
                 TextBox txtboxSender = sender as TextBox;
-                bool isfocussed = (sender as TextBox).Focus();
+                txtboxSender.Focus();
                 txtboxSender.SelectAll();
                 e.Handled = true;
             }
@@ -380,7 +380,7 @@ namespace DralaRo {
             this.AddTracksToCollection();
             // TagLib# writes ID3v2.3 tags instead of its default v2.4, and ForceDefaultVersion
             // makes tags read in another version also be written back as v2.3.
-            TagLib.Id3v2.Tag.DefaultVersion = (byte)3;
+            TagLib.Id3v2.Tag.DefaultVersion = 3;
             TagLib.Id3v2.Tag.ForceDefaultVersion = true;
             if (!this.m_licenseVerificationObj.IsTrial) {
                 this.btnBuyNow.Visibility = Visibility.Collapsed;
@@ -585,7 +585,7 @@ namespace DralaRo {
                 // object has nothing to release.
                 if (null != this._itunesApp) {
                     if (Marshal.IsComObject(this._itunesApp)) {
-                        int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this._itunesApp);
+                        Marshal.ReleaseComObject(this._itunesApp);
                     }
                     this._itunesApp = null;
                     GC.Collect();
@@ -600,7 +600,7 @@ namespace DralaRo {
             this.popupHelp.IsOpen = false;
         }
         private void popupMainListBoxButtons_Closed(object sender, EventArgs e) {
-            System.Windows.IInputElement isKeyBoardFocussed = System.Windows.Input.Keyboard.Focus(this.btnAlbumOptions2);
+            System.Windows.Input.Keyboard.Focus(this.btnAlbumOptions2);
         }
         #region MANUAL SINGLE ALBUM SEARCH METHODS
         private void BrowseForAlbumArt(List<AlbumTrack> albumTracks, bool updateUI, AdditionalSearchType additionalSearchType) {

@@ -21,11 +21,11 @@ namespace DralaRo {
                 // rebuild after clearing.
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                     // At DataBind priority the rebuild runs before the next render pass.
-                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                    this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                        this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, new System.Threading.ThreadStart(delegate { }));
@@ -480,7 +480,7 @@ namespace DralaRo {
         /// </summary>
         private void AddSelectedTrack(AlbumTrack at, string imageLocation, string searchSource, int downloadSize, int actualSize) {
             at.SearchingStatus = SearchStatus.Default;
-            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, actualSize));
+            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, null, downloadSize, actualSize));
             this.RefreshAlbumTrack(at);
             at.Saved = false;
             at.ImageIndexSelectedToSaveUndo = at.ImageIndexSelectedToSave;
@@ -499,32 +499,32 @@ namespace DralaRo {
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
                     if ((this.CurrentAlbums != null)) {
                         if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                        this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                         if ((this.CurrentAlbums != null)) {
                             if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                             else {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._albumListView_DisplayDetailsViewWithTrackOrder));
+                        this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._albumListView_DisplayDetailsViewWithTrackOrder));
                     }
                 }
             }

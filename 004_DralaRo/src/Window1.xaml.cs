@@ -298,7 +298,7 @@ namespace DralaRo
                         MenuItem fpItem = new MenuItem();
                         string fpName = String.Empty;
                         // The key comes from Keys, so this lookup always finds a value.
-                        bool gotValue = sourceFileDirectories.TryGetValue(key, out fpName);
+                        sourceFileDirectories.TryGetValue(key, out fpName);
                         fpItem.Tag = fpName;
                         fpItem.Header = key;
                         fpItem.Background = System.Windows.Media.Brushes.White;
@@ -333,8 +333,7 @@ namespace DralaRo
             menu.Items.Add(copyItem);
             menu.Items.Add(pasteItem);
 
-            Separator lastSeparator = new Separator();
-            menu.Items.Add(lastSeparator);
+            menu.Items.Add(new Separator());
 
             menu.Items.Add(undoItem);
             menu.Items.Add(redoItem);
@@ -369,7 +368,7 @@ namespace DralaRo
             }
             catch
             {
-                bool? result = MessageBoxWPF.Show(DralaRo.Properties.Resources.errWhileOpeningFilename, DralaRo.Properties.Resources.errOpeningFile, MessageBoxButtonsWPF.OK);
+                MessageBoxWPF.Show(DralaRo.Properties.Resources.errWhileOpeningFilename, DralaRo.Properties.Resources.errOpeningFile, MessageBoxButtonsWPF.OK);
             }
         }
 
@@ -530,12 +529,12 @@ namespace DralaRo
                 // ProgressPercentage carries the running track count from
                 // SaveAllSelectedAlbumArtToTrackFiles, not a percent, which matches the
                 // track-count maximum set above.
-                progressBar1.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = args.ProgressPercentage;
 
                 //Taskbar Icon progress text
                 if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
                 {
-                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, (int)progressBar1.Maximum);
+                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue(args.ProgressPercentage, (int)progressBar1.Maximum);
                 }
             };
 
@@ -632,7 +631,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object sender, ProgressChangedEventArgs e)
             {
-                progressBar1.Value = (int)e.ProgressPercentage;
+                progressBar1.Value = e.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e)
             {
@@ -729,7 +728,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs args)
             {
-                progressBar1.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = args.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
@@ -812,8 +811,7 @@ namespace DralaRo
                     if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].SearchSource == SearchSource.Amazon)
                     {
                         //Just for Amazon results which are either medium or small images, get their large images instead for every image of this album
-                        string largeFilename = string.Empty;
-                        largeFilename = GetVideoLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
+                        string largeFilename = GetVideoLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
                         
                         // The stored link is replaced only when a large-image URL was found;
                         // otherwise the selected result is kept as it is.

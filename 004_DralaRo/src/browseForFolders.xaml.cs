@@ -133,7 +133,7 @@ namespace DralaRo
             }
             else
             {
-                bool result = RemoveDirectory(checkedDirectories, newDir);
+                RemoveDirectory(checkedDirectories, newDir);
             }
             // Requery makes the Check All, Uncheck All and Remove buttons re-run their CanExecute
             // handlers after the collection changed.
@@ -254,7 +254,7 @@ namespace DralaRo
                     if (child is T)
                     {
                         // return the object we found
-                        return (T)(object)child;
+                        return (T)child;
                     }
                 }
 
@@ -417,7 +417,7 @@ namespace DralaRo
 
                 CheckedDirectory newDir = new CheckedDirectory(item.Path);
 
-                bool result = RemoveDirectory(checkedDirectories, newDir);
+                RemoveDirectory(checkedDirectories, newDir);
 
                 CommandManager.InvalidateRequerySuggested();
             }
@@ -520,8 +520,7 @@ namespace DralaRo
                     CheckedDirectory dir = listBoxSelectedDirectories.SelectedItems[listBoxSelectedDirectories.SelectedItems.Count - 1] as CheckedDirectory;
                     if (dir != null)
                     {
-                        bool result;
-                        result = ds.Remove(dir);
+                        ds.Remove(dir);
 
                         // Only folders visible in the current fileView folder get their check
                         // changed. Paths elsewhere just leave the list.
@@ -555,8 +554,8 @@ namespace DralaRo
 
                     folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder = newPath;
                     // Keeps the overlay's control pointed at the same folder as the fileView.
-                    bool returnVal = folderOverlay.transparentInputWindow.FolderPickerShComboBox.SetPath(folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder);
-                    bool testVar = folderOverlay.transparentInputWindow.FolderPickerFileView.Focus();
+                    folderOverlay.transparentInputWindow.FolderPickerShComboBox.SetPath(folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder);
+                    folderOverlay.transparentInputWindow.FolderPickerFileView.Focus();
 
                     // The folder is found by its last path segment within the parent folder now
                     // shown.
