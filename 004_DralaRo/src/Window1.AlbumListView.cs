@@ -64,9 +64,9 @@ namespace DralaRo
                 Image imageAlbumArt = (Image)contentPresenter.ContentTemplate.FindName("imageAlbumArt", contentPresenter);
                 imageAlbumArt.CaptureMouse();
 
-                DispatcherTimer sampleTimer = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(250) };
-                sampleTimer.Tick += new EventHandler(timerImagePopup_Tick);
-                sampleTimer.Start();
+                DispatcherTimer popupTimer = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(250) };
+                popupTimer.Tick += new EventHandler(timerImagePopup_Tick);
+                popupTimer.Start();
             }
         }
 
@@ -109,16 +109,16 @@ namespace DralaRo
         private void OpenImagePopup()
         {
             //Open Popup
-            if (imagePopup() != null)
+            if (GetImagePopup() != null)
             {
-                if (imagePopup().IsOpen == false)
+                if (GetImagePopup().IsOpen == false)
                 {
-                    imagePopup().IsOpen = true;
+                    GetImagePopup().IsOpen = true;
                 }
             }
         }
 
-        private Popup imagePopup()
+        private Popup GetImagePopup()
         {
             ListBoxItem item = (ListBoxItem)imageListBox.ItemContainerGenerator.ContainerFromItem(imageListBox.Items.CurrentItem);
             if (item != null)
@@ -133,11 +133,11 @@ namespace DralaRo
         private void ClosePopup()
         {
             //Close Popup
-            if (imagePopup() != null)
+            if (GetImagePopup() != null)
             {
-                if (imagePopup().IsOpen == true)
+                if (GetImagePopup().IsOpen == true)
                 {
-                    imagePopup().IsOpen = false;
+                    GetImagePopup().IsOpen = false;
                 }
             }
         }
@@ -166,10 +166,10 @@ namespace DralaRo
 
         private void WindowBase_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            AdjustFreezing();
+            BringSelectionIntoView();
         }
 
-        private void AdjustFreezing()
+        private void BringSelectionIntoView()
         {
             if (imageListBox != null)
             {
@@ -202,7 +202,7 @@ namespace DralaRo
                 {
                     uiZoomFactor.Text = (roundDouble).ToString();
                     SetAlbumListSortOrderAndFilters();
-                    AdjustFreezing();
+                    BringSelectionIntoView();
                 }
             }
         }
@@ -258,12 +258,12 @@ namespace DralaRo
         {
             if (this.DisableThingsForModal != null && !this.DisableThingsForModal.IsEnabled)
             {
-                var dStrings = e.CommandLine.Split('|').ToList<string>();
-                OpenandProcessFiles(dStrings);
+                var paths = e.CommandLine.Split('|').ToList<string>();
+                OpenAndProcessFiles(paths);
             }
             
         }
-        private void OpenandProcessFiles(List<string> pathList)
+        private void OpenAndProcessFiles(List<string> pathList)
         {
             if (pathList.Count > 0)
             {

@@ -54,7 +54,7 @@ namespace DralaRo
         {
             if (this._arguments != null && this._arguments.Files != null)
             {
-                this.OpenandProcessFiles(this._arguments.Files.Cast<string>().ToList());
+                this.OpenAndProcessFiles(this._arguments.Files.Cast<string>().ToList());
             }
         }
 
@@ -250,7 +250,7 @@ namespace DralaRo
         }
 
         /// <summary>
-        /// Takes back the image added last (AddSelectedTrack) and restores the earlier choice.
+        /// Takes back the image added last (AddChosenImage) and restores the earlier choice.
         /// </summary>
         private void UndoCmdExecuted(object sender, ExecutedRoutedEventArgs e)
         {
@@ -485,7 +485,7 @@ namespace DralaRo
             File.Copy(path, destinationFileName, true);
             using (System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName))
             {
-                this.AddSelectedTrack(albumTrack, destinationFileName, img.Width + "x" + img.Height, img.Width, img.Height);
+                this.AddChosenImage(albumTrack, destinationFileName, img.Width + "x" + img.Height, img.Width, img.Height);
             }
         }
         #endregion
@@ -638,7 +638,7 @@ namespace DralaRo
         /// <summary>
         /// Video files: their art is written, but they count as saved only as MP4 video.
         /// </summary>
-        private static bool IsAmvFileFormat(string filename)
+        private static bool IsVideoFileFormat(string filename)
         {
             return new string[] { ".mp4", ".m4v", ".mov", ".amv" }.Contains(Path.GetExtension(filename).ToLowerInvariant());
         }

@@ -78,8 +78,8 @@ namespace DralaRo
         private void SaveAlbumArtInFolder(AlbumTrack at, AlbumTrack track)
         {
             if (!Properties.Settings.Default.SaveArtworkInFolderCheckbox) return;
-            string type = GetAlbumArtworkFilename(track);
-            string newFilename = System.IO.Path.Combine(track.Directory, type);
+            string artworkFilename = GetAlbumArtworkFilename(track);
+            string newFilename = System.IO.Path.Combine(track.Directory, artworkFilename);
             // The backup name is appended to the full name, e.g. cover.jpg becomes cover.jpg_old~.
             // It is moved back if writing throws, and deleted after the attempt.
             string oldFilename = newFilename + "_old~";
@@ -95,11 +95,11 @@ namespace DralaRo
                     {
                         // FromFile keeps the source file locked until the image is disposed, also
                         // when the save fails.
-                        using (System.Drawing.Image tempImage1 = System.Drawing.Image.FromFile(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL))
+                        using (System.Drawing.Image image = System.Drawing.Image.FromFile(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL))
                         {
                             // Always written as JPEG, whatever the source format or the extension in
                             // the chosen name.
-                            tempImage1.Save(newFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            image.Save(newFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
                         }
                     }
                     else
@@ -121,50 +121,50 @@ namespace DralaRo
         }
         private static string GetAlbumArtworkFilename(AlbumTrack at)
         {
-            string type = Properties.Settings.Default.SaveArtworkInFolderType;
+            string artworkFilename = Properties.Settings.Default.SaveArtworkInFolderType;
             // Tokens are replaced by raw tag values, e.g. "[artist] - [album].jpg" with album
             // artist "A" and album "B" becomes "A - B.jpg". If Album or AlbumArtist is empty the
             // whole name becomes cover.jpg, whichever tokens the template holds.
-            if (type.Contains("[album]") || type.Contains("[artist]") || type.Contains("[filename]"))
+            if (artworkFilename.Contains("[album]") || artworkFilename.Contains("[artist]") || artworkFilename.Contains("[filename]"))
             {
-                if (string.Compare(type, Properties.Settings.Default.SaveArtworkInFolderType, true) == 0)
+                if (string.Compare(artworkFilename, Properties.Settings.Default.SaveArtworkInFolderType, true) == 0)
                 {
                     if (!string.IsNullOrEmpty(at.Album))
-                        type = type.Replace("[album]", at.Album);
+                        artworkFilename = artworkFilename.Replace("[album]", at.Album);
                     else
-                        type = "cover.jpg";
+                        artworkFilename = "cover.jpg";
                     if (!string.IsNullOrEmpty(at.AlbumArtist))
-                        type = type.Replace("[artist]", at.AlbumArtist);
+                        artworkFilename = artworkFilename.Replace("[artist]", at.AlbumArtist);
                     else
-                        type = "cover.jpg";
+                        artworkFilename = "cover.jpg";
                 }
-                if (string.Compare(type, "[album].jpg", true) == 0)
+                if (string.Compare(artworkFilename, "[album].jpg", true) == 0)
                 {
                     if (!string.IsNullOrEmpty(at.Album))
-                        type = type.Replace("[album]", at.Album);
+                        artworkFilename = artworkFilename.Replace("[album]", at.Album);
                     else
-                        type = "cover.jpg";
+                        artworkFilename = "cover.jpg";
                 }
-                if (string.Compare(type, "[artist].jpg", true) == 0)
+                if (string.Compare(artworkFilename, "[artist].jpg", true) == 0)
                 {
                     if (!string.IsNullOrEmpty(at.AlbumArtist))
-                        type = type.Replace("[artist]", at.AlbumArtist);
+                        artworkFilename = artworkFilename.Replace("[artist]", at.AlbumArtist);
                     else
-                        type = "cover.jpg";
+                        artworkFilename = "cover.jpg";
                 }
                 // [filename] uses the track's file name without extension, e.g. "01 Intro.mp3"
                 // gives "01 Intro.jpg".
-                if (string.Compare(type, "[filename].jpg", true) == 0)
+                if (string.Compare(artworkFilename, "[filename].jpg", true) == 0)
                 {
                     if (!string.IsNullOrEmpty(at.Filename))
-                        type = type.Replace("[filename]", System.IO.Path.GetFileNameWithoutExtension(at.Filename));
+                        artworkFilename = artworkFilename.Replace("[filename]", System.IO.Path.GetFileNameWithoutExtension(at.Filename));
                     else
-                        type = "cover.jpg";
+                        artworkFilename = "cover.jpg";
                 }
             }
             // Tag text is inserted verbatim above, so the result goes through SanitizeFilename
             // before it is joined to the folder path.
-            return SanitizeFilename(type);
+            return SanitizeFilename(artworkFilename);
         }
         private static void FindAlbumArtInFile(AlbumTrack at)
         {
@@ -196,7 +196,7 @@ namespace DralaRo
                 }
             }
         }
-        private string GetVideoLargestImageURL(AlbumTrack at, ImageSize imageSize)
+        private string GetLargestImageURL(AlbumTrack at, ImageSize imageSize)
         {
             // Falls through to the next smaller size until one exists, e.g. LargeImage requested
             // with only SmallImage present returns the small URL; null if none exists.
@@ -251,9 +251,9 @@ namespace DralaRo
         {
             try
             {
-                bool wma = false;
-                bool f4v = false;
-                if (IsAmvFileFormat(track.Filename)) { wma = true; if (IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
+                bool isVideo = false;
+                bool isMp4Video = false;
+                if (IsVideoFileFormat(track.Filename)) { isVideo = true; if (IsMp4VideoFileFormat(track.Filename)) { isMp4Video = true; } }
 
                 TagLib.IPicture albumArt = BuildAlbumArtPicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, track.Filename);
 
@@ -268,12 +268,12 @@ namespace DralaRo
 
                 // Saved is set for non-AMV files and for AMV files that are also MP4 video, the
                 // latter only after conversion; other AMV files stay unsaved.
-                if ((wma) && (f4v))
+                if ((isVideo) && (isMp4Video))
                 {
                     ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
-                else if (!wma)
+                else if (!isVideo)
                 {
                     track.Saved = true;
                 }
@@ -283,13 +283,13 @@ namespace DralaRo
                 A.H.LogError("Error saving in file: ", e);
             }
         }
-        private static void SaveAlbumArtInFile2(AlbumTrack at, AlbumTrack track)
+        private static void AddAlbumArtInFile(AlbumTrack at, AlbumTrack track)
         {
             try
             {
-                bool wma = false;
-                bool f4v = false;
-                if (IsAmvFileFormat(track.Filename)) { wma = true; if (IsMp4VideoFileFormat(track.Filename)) { f4v = true; } }
+                bool isVideo = false;
+                bool isMp4Video = false;
+                if (IsVideoFileFormat(track.Filename)) { isVideo = true; if (IsMp4VideoFileFormat(track.Filename)) { isMp4Video = true; } }
 
                 TagLib.File tfile = TagLib.File.Create(track.Filename, TagLib.ReadStyle.None);
                 TagLib.IPicture albumArt = BuildAlbumArtPicture(at.DownloadedAlbumArt[at.ImageIndexSelectedToSave].LocalImageURL, track.Filename);
@@ -319,12 +319,12 @@ namespace DralaRo
 
                 tfile.Dispose();
 
-                if ((wma) && (f4v))
+                if ((isVideo) && (isMp4Video))
                 {
                     ConvertMP4toMP4forITunesInternal(track.Filename);
                     track.Saved = true;
                 }
-                else if (!wma)
+                else if (!isVideo)
                 {
                     track.Saved = true;
                 }
@@ -334,18 +334,18 @@ namespace DralaRo
                 A.H.LogError("Error saving in file: ", e);
             }
         }
-        private static IPicture BuildAlbumArtPicture(string form, string to)
+        private static IPicture BuildAlbumArtPicture(string imagePath, string trackFilename)
         {
             // TagLib's Picture(string) reads the image from the path, so a missing file throws
             // into the caller's catch.
-            TagLib.IPicture albumArt = new TagLib.Picture(form);
+            TagLib.IPicture albumArt = new TagLib.Picture(imagePath);
             albumArt.Type = TagLib.PictureType.FrontCover;
             albumArt.Description = "Cover";
 
             return albumArt;
         }
 
-        private int startSearchingForAlbumArt(List<AlbumTrack> albums)
+        private int StartSearchingForAlbumArt(List<AlbumTrack> albums)
         {
             System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
             try
@@ -467,7 +467,7 @@ namespace DralaRo
             {
                 // Any failure, including a null response, sends every album in the batch through
                 // SaveMyAlbumArt, so each falls back to the other sources or the image search.
-                A.H.LogError("startSearchingForAlbumArt Exception", ex);
+                A.H.LogError("StartSearchingForAlbumArt Exception", ex);
                 foreach (AlbumTrack at in albums)
                 {
                     this.SaveMyAlbumArt(at);

@@ -61,13 +61,13 @@ namespace DralaRo {
         /// Saves the current list of search results to disk as JSON.
         /// </summary>
         /// <param name="albumTrack"></param>
-        private void SaveSearchResultsToDisk(List<SearchResult> SearchResults, AlbumTrack albumTrack, AdditionalSearchSources additionalsource) {
+        private void SaveSearchResultsToDisk(List<SearchResult> searchResults, AlbumTrack albumTrack, AdditionalSearchSources additionalsource) {
             try {
                 // FileMode.Create truncates an existing cache, so each save fully replaces that
                 // source's file. Failures are only logged and the search carries on.
                 using (Stream stream = File.Open(GetAlbumTrackTempSearchResultPath(albumTrack, additionalsource), FileMode.Create))
                 using (StreamWriter writer = new StreamWriter(stream)) {
-                    writer.Write(JsonConvert.SerializeObject(SearchResults));
+                    writer.Write(JsonConvert.SerializeObject(searchResults));
                 }
             }
             catch (Exception ex) {
@@ -213,11 +213,11 @@ namespace DralaRo {
 
         private int DownloadSampleArtworkSearchResults(AlbumTrack albumTrack)
         {
-            // The single album is wrapped in a one-element list for PrepareSearch, and its result
+            // The single album is wrapped in a one-element list for StartSearchingForAlbumArt, and its result
             // is passed back unchanged.
             List<AlbumTrack> albumTracks = new List<AlbumTrack>();
             albumTracks.Add(albumTrack);
-            return startSearchingForAlbumArt(albumTracks);
+            return StartSearchingForAlbumArt(albumTracks);
         }
         #endregion // FindButtonClick
 
@@ -345,7 +345,7 @@ namespace DralaRo {
                 {
                     // Runs for every album on OK, so every album's art list is trimmed to ten and
                     // re-sorted even if nothing relevant changed.
-                    SortSortableTracksByFileSizeSaveType(albumTrack);
+                    TrimAndSortDownloadedAlbumArt(albumTrack);
                     // if the SaveArtworkInFolderCheckbox was newly checked or the SaveImagesInFolderType changed, reset all images that have been saved.
                     if ((!oldSaveArtworkInFolderCheckbox && Properties.Settings.Default.SaveArtworkInFolderCheckbox) || oldSaveArtworkInFolderType != Properties.Settings.Default.SaveArtworkInFolderType)
                     {
@@ -437,7 +437,7 @@ namespace DralaRo {
         #endregion // OptionsMenuItem
 
         #region SaveArtworkInFileSecondarySourcePreference
-        private void SortSortableTracksByFileSizeSaveType(AlbumTrack album)
+        private void TrimAndSortDownloadedAlbumArt(AlbumTrack album)
         {
             // DownloadedAlbumArt must not be null here; Count would throw.
             if (album.DownloadedAlbumArt.Count > 10)
@@ -668,7 +668,7 @@ namespace DralaRo {
                             case FindAlbumArtStatus.RemovedDiacritics:
                             case FindAlbumArtStatus.RemoveNonAlphanumeric:
                                 // Throttling comes before each store search. The MP3Downloads step
-                                // goes through PrepareSearch instead and is not throttled here.
+                                // goes through StartSearchingForAlbumArt instead and is not throttled here.
                                 ThrottleWebRequests(1000);
 
                                 AlbumArtSources.SearchResultsFacade searchResultsFacade = new AlbumArtSources.SearchResultsFacade(request, GetAlbumTrackTempSearchResultPath(albumTrack, AdditionalSearchSources.AKAMAI), Properties.Settings.Default.AmazonLocaleIndex);
@@ -791,26 +791,26 @@ namespace DralaRo {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
                     // ProgressPercentage carries a count of albums here, so it is shown as "n of
                     // total" and passed to the taskbar as a value against the album total.
-                    int percentComplete = e.ProgressPercentage;
+                    int albumsSearched = e.ProgressPercentage;
                     progressBar1.Value = e.ProgressPercentage;
                     // While selected albums are queued for a new search, the reloading text takes
                     // precedence over the search type.
                     if(searchSelectedAlbumTracksQueue.Count > 0)
                     {
-                        textBlockTrialMode.Text = Globals.Constants.ReloadingImages + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.ReloadingImages + albumsSearched + " of " + totalAlbumTracks;
                     }
                     else if (searchType == SearchType.AdditionalSources)
                     {
-                        textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt + albumsSearched + " of " + totalAlbumTracks;
                     }
                     else
                     {
-                        textBlockTrialMode.Text = Globals.Constants.FindingAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockTrialMode.Text = Globals.Constants.FindingAlbumArt + albumsSearched + " of " + totalAlbumTracks;
                     }
                     if (TaskbarManager.IsPlatformSupported)
                     {
-                        TaskbarManager.Instance.SetProgressValue(percentComplete, totalAlbumTracks);
-                        _taskbarItem.ProgressValue = (double)percentComplete / totalAlbumTracks;
+                        TaskbarManager.Instance.SetProgressValue(albumsSearched, totalAlbumTracks);
+                        _taskbarItem.ProgressValue = (double)albumsSearched / totalAlbumTracks;
                     }
                         // The window flashes on every progress report unless the setting disables
                         // it.
@@ -820,7 +820,7 @@ namespace DralaRo {
                             FlashWindow(interopHelper.Handle, true);
                         }
                         RefreshListBox(true);
-                        DisplayTotalSearchProgress(percentComplete, totalAlbumTracks);
+                        DisplayTotalSearchProgress(albumsSearched, totalAlbumTracks);
                         RefreshTheListView();
                 }));
             };
@@ -1080,7 +1080,7 @@ namespace DralaRo {
             // Art is cleared before the selected index is reset to 0, so index 0 never points at
             // old art.
             albumTrack.DownloadedAlbumArt.Clear();
-            SortSortableTracksByFileSizeSaveType(albumTrack);
+            TrimAndSortDownloadedAlbumArt(albumTrack);
             albumTrack.ImageIndexSelectedToSave = 0;
         }
 

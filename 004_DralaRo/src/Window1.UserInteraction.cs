@@ -72,7 +72,7 @@ namespace DralaRo {
                     System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName);
                     // Size text is width, "x", height, e.g. 600 by 400 gives "600x400".
                     string size = img.Width.ToString() + "x" + img.Height.ToString();
-                    this.AddSelectedTrack(albumTrack, destinationFileName, size, img.Width, img.Height);
+                    this.AddChosenImage(albumTrack, destinationFileName, size, img.Width, img.Height);
                     if (null != img) {
                         img.Dispose();
                     }
@@ -332,13 +332,13 @@ namespace DralaRo {
         /// Every one of rdo1 to rdo10 is unchecked, so afterwards no image is picked. All ten names
         /// must exist in the template, because a missing one would be null on the next line.
         /// </summary>
-        private void page_CheckRadioButtonOne(AlbumTrack albumTrack) {
+        private void UncheckImageRadioButtons(AlbumTrack albumTrack) {
             AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(albumTrack);
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
             for (int i = 1; i < 11; i++) {
-                RadioButton firstRdoButton = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
-                firstRdoButton.IsChecked = false;
+                RadioButton rdoButton = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
+                rdoButton.IsChecked = false;
             }
         }
         #region Album Art Display
@@ -646,10 +646,10 @@ namespace DralaRo {
                     }
                     if (useGoogle) {
                         try {
-                            List<SearchResult> googleSearchresults = SearchService.SearchImages(searchTerms,
+                            List<SearchResult> googleSearchResults = SearchService.SearchImages(searchTerms,
                                 0, 4, false, SafeSearchFiltering.Moderate);
-                            if (googleSearchresults.Count > 0) {
-                                searchResults.AddRange(googleSearchresults);
+                            if (googleSearchResults.Count > 0) {
+                                searchResults.AddRange(googleSearchResults);
                             }
                         } catch (Exception) {
                         }

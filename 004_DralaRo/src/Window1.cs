@@ -94,9 +94,9 @@ namespace DralaRo {
                         && (this.DisableThingsForModal != null)) 
                         && (this.DisableThingsForModal.IsEnabled == false)) {
                 if ((this.imageListBox.Items.Count > 0)) {
-                    foreach(AlbumTrack ati in this.imageListBox.Items) {
-                        if (((ati.Picture != null) 
-                                    && (ati.Picture.Length != 0))) {
+                    foreach(AlbumTrack albumTrack in this.imageListBox.Items) {
+                        if (((albumTrack.Picture != null) 
+                                    && (albumTrack.Picture.Length != 0))) {
                             e.CanExecute = true;
                             return;
                         }
@@ -111,8 +111,8 @@ namespace DralaRo {
             // picture.
             if (MessageBoxWPF.Show("Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", "Are you sure?", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
                 System.Collections.Generic.Queue<AlbumTrack> tracksWithPicturesToDelete = new System.Collections.Generic.Queue<AlbumTrack>();
-                foreach(AlbumTrack ati in this.imageListBox.Items) {
-                    tracksWithPicturesToDelete.Enqueue(ati);
+                foreach(AlbumTrack albumTrack in this.imageListBox.Items) {
+                    tracksWithPicturesToDelete.Enqueue(albumTrack);
                 }
                 this.DeleteArtwork(tracksWithPicturesToDelete);
             }
@@ -478,9 +478,9 @@ namespace DralaRo {
         /// previous index is copied for undo before that overwrite. Setting Saved to false lets
         /// SaveImages_CanExecute enable Save when the item is selected to save.
         /// </summary>
-        private void AddSelectedTrack(AlbumTrack at, string imageLocation, string searchSource, int downloadSize, int actualSize) {
+        private void AddChosenImage(AlbumTrack at, string imageLocation, string imageDimensions, int width, int height) {
             at.SearchingStatus = SearchStatus.Default;
-            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, null, downloadSize, actualSize));
+            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, imageDimensions, null, width, height));
             this.RefreshAlbumTrack(at);
             at.Saved = false;
             at.ImageIndexSelectedToSaveUndo = at.ImageIndexSelectedToSave;

@@ -357,12 +357,12 @@ namespace DralaRo
         {
             try
             {
-                MenuItem mI = lastSelectedContextMenuItem as MenuItem;
+                MenuItem menuItem = lastSelectedContextMenuItem as MenuItem;
 
                 // Explorer's /select switch opens the containing folder with the named file
                 // highlighted. A MenuItem without a Tag, or a failed start, shows the error box
                 // instead.
-                string folderPath = @"/Select," + mI.Tag.ToString() + "";
+                string folderPath = @"/Select," + menuItem.Tag.ToString() + "";
                 Process.Start("Explorer.exe", folderPath);
 
             }
@@ -399,7 +399,7 @@ namespace DralaRo
             }
         }
 
-        private string NewFilenameWithTrailingBackslash(string directory, string sourceFilename)
+        private string DirectoryWithTrailingBackslash(string directory, string sourceFilename)
         {
             // The directory gets a backslash only when it ends in neither '/' nor '\\'; otherwise
             // it is returned unchanged.
@@ -811,13 +811,13 @@ namespace DralaRo
                     if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].SearchSource == SearchSource.Amazon)
                     {
                         //Just for Amazon results which are either medium or small images, get their large images instead for every image of this album
-                        string largeFilename = GetVideoLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
+                        string largeImageUrl = GetLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
                         
                         // The stored link is replaced only when a large-image URL was found;
                         // otherwise the selected result is kept as it is.
-                        if (!String.IsNullOrEmpty(largeFilename))
+                        if (!String.IsNullOrEmpty(largeImageUrl))
                         {
-                                SaveImageCacheFile(saveArtTrackItem, largeFilename);
+                                SaveImageCacheFile(saveArtTrackItem, largeImageUrl);
                         }
                             
                     }
@@ -886,7 +886,7 @@ namespace DralaRo
                                 break;
 
                             case IfSongAlreadyContainsArtwork.Add:
-                                SaveAlbumArtInFile2(saveArtTrackItem, albumTrack);
+                                AddAlbumArtInFile(saveArtTrackItem, albumTrack);
                                 SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
 
@@ -970,11 +970,11 @@ namespace DralaRo
         /// <summary>
         /// Finds the tracks of the album in the iTunes library and updates them.
         /// </summary>
-        /// <param name="newTracks">AlbumTrack</param>
+        /// <param name="albumTrack">AlbumTrack</param>
         /// <param name="mayDisplayUserWarn">bool</param>
-        private void UpdateITunesLibraryTrack(AlbumTrack newTracks, bool mayDisplayUserWarn)
+        private void UpdateITunesLibraryTrack(AlbumTrack albumTrack, bool mayDisplayUserWarn)
         {
-            using (PerformanceTester tester = new PerformanceTester("Updating iTunes Library Track for " + newTracks.Tracks.Count.ToString() + " tracks"))
+            using (PerformanceTester tester = new PerformanceTester("Updating iTunes Library Track for " + albumTrack.Tracks.Count.ToString() + " tracks"))
             {
 
                 try
@@ -982,7 +982,7 @@ namespace DralaRo
                     //Don't do anything if the iTunes com interface is null or 
                     //if the setting to update tracks is disabled
                     if ((_itunesApp == null ||
-                    (String.IsNullOrEmpty(newTracks.AlbumOriginal) ||
+                    (String.IsNullOrEmpty(albumTrack.AlbumOriginal) ||
                     !Settings.Default.UpdateModifiedITunesLibraryTracks)))
                     {
                         // Returns without touching iTunes when no COM object exists, when
@@ -993,23 +993,23 @@ namespace DralaRo
                     }
 
                     //Find the tracks in the iTunes ILibrary
-                    newTracks.ResetITunesUpdatedStatus();
+                    albumTrack.ResetITunesUpdatedStatus();
 
                     //First Search by Album
-                    if (!String.IsNullOrEmpty(newTracks.AlbumOriginal))
+                    if (!String.IsNullOrEmpty(albumTrack.AlbumOriginal))
                     {
-                        iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldAlbums);
-                        FindITunesMusicFileInfo(newTracks, collector); 
+                        iTunesLib.IITTrackCollection foundTracks = _itunesApp.LibraryPlaylist.Search(albumTrack.AlbumOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldAlbums);
+                        FindITunesMusicFileInfo(albumTrack, foundTracks); 
                     }
 
                     //Then search by Album Artist
-                    if (!String.IsNullOrEmpty(newTracks.AlbumArtistOriginal))
+                    if (!String.IsNullOrEmpty(albumTrack.AlbumArtistOriginal))
                     {
                         //First check to see if these tracks were saved in the first search
-                        bool IsAvailable = true;
+                        bool searchByArtist = true;
                         // The artist search runs only when the album search marked no track other
                         // than an .mp4 one as updated; .mp4 tracks never block it.
-                        foreach (AlbumTrack track in newTracks.Tracks)
+                        foreach (AlbumTrack track in albumTrack.Tracks)
                         {
                             if (string.Equals(Path.GetExtension(track.Filename), ".mp4", StringComparison.OrdinalIgnoreCase))
                             {
@@ -1018,15 +1018,15 @@ namespace DralaRo
 
                             if (track.IsITunesInfoUpdated)
                             {
-                                IsAvailable = false;
+                                searchByArtist = false;
                                 break;
                             }
                         }
 
-                        if (IsAvailable)
+                        if (searchByArtist)
                         {
-                            iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumArtistOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldArtists);
-                            FindITunesMusicFileInfo(newTracks, collector);
+                            iTunesLib.IITTrackCollection foundTracks = _itunesApp.LibraryPlaylist.Search(albumTrack.AlbumArtistOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldArtists);
+                            FindITunesMusicFileInfo(albumTrack, foundTracks);
 
                         }
                     }
@@ -1052,7 +1052,7 @@ namespace DralaRo
                             _itunesApp = new iTunesLib.iTunesAppClass();
 
                             //And retry to update the track once more without warning again
-                            this.UpdateITunesLibraryTrack(newTracks, false);
+                            this.UpdateITunesLibraryTrack(albumTrack, false);
                         }
                         else
                         {
