@@ -37,14 +37,14 @@ namespace DralaRo
                 
         public BrowseForFoldersWinForm transparentInputWindow;
         private BrowseForFolders parent;
-        private double labellayoutHeight;
-        private double buttonMargin;
+        private double topChromeHeight;
+        private double frameThickness;
         /// <summary>
         /// Each flag is set when a Tab lands on the last control of one window, so the next Tab
         /// jumps into the other window instead of wrapping.
         /// </summary>
-        private bool concealFirstButtonAsFakeWork = false;
-        private bool concealFirstCheckBoxAsFakeWork = false;
+        private bool nextTabGoesToDialog = false;
+        private bool nextTabGoesToOverlay = false;
         
         public BrowseForFoldersOverlay()
         {
@@ -63,19 +63,19 @@ namespace DralaRo
             // Shift+Tab clears the flag so backward moves are not redirected.
             if (e.Key == Key.Tab && Keyboard.Modifiers != ModifierKeys.Shift)
             {
-                if (concealFirstButtonAsFakeWork)
+                if (nextTabGoesToDialog)
                 {
                     e.Handled = true;
-                    concealFirstButtonAsFakeWork = false;
+                    nextTabGoesToDialog = false;
 
                     Keyboard.Focus(parent.btnOK);
                 }
                 else if (Keyboard.FocusedElement is Button)
                     if ((Keyboard.FocusedElement as Button).Name == transparentInputWindow.viewStyleButton.Name)
-                        concealFirstButtonAsFakeWork = true;
+                        nextTabGoesToDialog = true;
             }
             else if(e.Key == Key.Tab && Keyboard.Modifiers == ModifierKeys.Shift)
-                concealFirstButtonAsFakeWork = false;
+                nextTabGoesToDialog = false;
             
             // While the overlay has focus, Alt shortcuts reach it instead of the dialog.
             // Automation peers press or toggle the dialog's controls as a user would.
@@ -100,20 +100,20 @@ namespace DralaRo
             // Tab moves focus into the overlay's FolderPickerShComboBox.
             if (e.Key == Key.Tab && Keyboard.Modifiers != ModifierKeys.Shift)
             {
-                if (concealFirstCheckBoxAsFakeWork)
+                if (nextTabGoesToOverlay)
                 {
                     e.Handled = true;
-                    concealFirstCheckBoxAsFakeWork = false;
+                    nextTabGoesToOverlay = false;
 
                     Keyboard.Focus(parent.folderOverlay);
                     transparentInputWindow.FolderPickerShComboBox.Focus();
                 }
                 else if (Keyboard.FocusedElement is CheckBox)
                     if ((Keyboard.FocusedElement as CheckBox).Name == parent.checkBoxOption.Name)
-                        concealFirstCheckBoxAsFakeWork = true;
+                        nextTabGoesToOverlay = true;
             }
             else if (e.Key == Key.Tab && Keyboard.Modifiers == ModifierKeys.Shift)
-                concealFirstCheckBoxAsFakeWork = false;
+                nextTabGoesToOverlay = false;
         }
 
         
@@ -180,18 +180,18 @@ namespace DralaRo
 
         private void RecalculateOverlay()
         {
-            BrowseForFolders bfs = FindParent(this);
-            FrameworkElement labelPresenter = bfs.Content as FrameworkElement;
+            BrowseForFolders dialog = FindParent(this);
+            FrameworkElement dialogContent = dialog.Content as FrameworkElement;
             Rect r = LayoutInformation.GetLayoutSlot(this);
             
             // The half width difference is taken as the frame thickness. For example, a width of
             // 516 against content of 500 gives 8, and a height of 439 against content of 400 gives
             // 439 - 400 - 8 = 31 for the top chrome.
-            buttonMargin = (bfs.ActualWidth - labelPresenter.ActualWidth) / 2;
-            labellayoutHeight = bfs.ActualHeight - labelPresenter.ActualHeight - buttonMargin;
+            frameThickness = (dialog.ActualWidth - dialogContent.ActualWidth) / 2;
+            topChromeHeight = dialog.ActualHeight - dialogContent.ActualHeight - frameThickness;
 
-            transparentInputWindow.Left = bfs.Left + r.Left + bfs.folderOverlay.Margin.Left;
-            transparentInputWindow.Top = bfs.Top + r.Top + labellayoutHeight;
+            transparentInputWindow.Left = dialog.Left + r.Left + dialog.folderOverlay.Margin.Left;
+            transparentInputWindow.Top = dialog.Top + r.Top + topChromeHeight;
             transparentInputWindow.Width = r.Width;
             transparentInputWindow.Height = r.Height;
         }

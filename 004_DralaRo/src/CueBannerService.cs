@@ -107,12 +107,12 @@ namespace DralaRo
 				ShowCueBanner(control);
 		}
 
-		private static void RemoveCueBanner(UIElement layer)
+		private static void RemoveCueBanner(UIElement element)
 		{
-			AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(layer);
+			AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(element);
 			if (adornerLayer == null)
 				return;
-			var adorners = adornerLayer.GetAdorners(layer);
+			var adorners = adornerLayer.GetAdorners(element);
 			if (adorners == null)
 				return;
 
@@ -156,8 +156,8 @@ namespace DralaRo
     {
         private readonly ContentPresenter child;
 
-        public CueBannerAdorner(UIElement layer, object cue)
-            : base(layer)
+        public CueBannerAdorner(UIElement adornedElement, object cue)
+            : base(adornedElement)
         {
             this.IsHitTestVisible = false;
 

@@ -16,10 +16,10 @@ namespace DralaRo
             AlbumTrack one = x as AlbumTrack;
             AlbumTrack two = y as AlbumTrack;
             //Note: To get the reverse order you negative the compare result in VB or C#! 
-            int com = one.Album.CompareTo(two.Album);
+            int albumComparison = one.Album.CompareTo(two.Album);
 
             //---same album, compare by album artist
-            return com == 0 ? one.AlbumArtist.CompareTo(two.AlbumArtist) : com;
+            return albumComparison == 0 ? one.AlbumArtist.CompareTo(two.AlbumArtist) : albumComparison;
         }
     }
 }

@@ -27,15 +27,15 @@ namespace DralaRo
         /// </summary>
         public static readonly DependencyProperty ItemScaleProperty =
             DependencyProperty.Register("ItemScale", typeof(double), typeof(VirtualWrapPanel),
-                new FrameworkPropertyMetadata(1.0, FrameworkPropertyMetadataOptions.AffectsMeasure), IsDoubleNotNaNAndPositve);
+                new FrameworkPropertyMetadata(1.0, FrameworkPropertyMetadataOptions.AffectsMeasure), IsDoubleNotNaNAndPositive);
 
         public static readonly DependencyProperty ItemHeightProperty =
             DependencyProperty.Register("ItemHeight", typeof(double), typeof(VirtualWrapPanel),
-                new FrameworkPropertyMetadata(150.0, FrameworkPropertyMetadataOptions.AffectsMeasure), IsDoubleNotNaNAndPositve);
+                new FrameworkPropertyMetadata(150.0, FrameworkPropertyMetadataOptions.AffectsMeasure), IsDoubleNotNaNAndPositive);
 
         public static readonly DependencyProperty ItemWidthProperty =
             DependencyProperty.Register("ItemWidth", typeof(double), typeof(VirtualWrapPanel),
-                new FrameworkPropertyMetadata(150.0, FrameworkPropertyMetadataOptions.AffectsMeasure), IsDoubleNotNaNAndPositve);
+                new FrameworkPropertyMetadata(150.0, FrameworkPropertyMetadataOptions.AffectsMeasure), IsDoubleNotNaNAndPositive);
 
         ScrollViewer owner = null;
         bool canVerticallyScroll = false;
@@ -210,7 +210,7 @@ namespace DralaRo
         /// Accepts finite positive values only. It rejects NaN, zero, negatives and positive
         /// infinity.
         /// </summary>
-        private static bool IsDoubleNotNaNAndPositve(object value)
+        private static bool IsDoubleNotNaNAndPositive(object value)
         {
             double numberToCheck = (double)value;
             if (!double.IsNaN(numberToCheck) && numberToCheck > 0 && !double.IsPositiveInfinity(numberToCheck))
@@ -464,12 +464,12 @@ namespace DralaRo
             // Nested panels measure against the outer panel's estimated viewport, ignoring
             // availableSize.
             if (IsScrolling)
-                IsScrollingScrollingSize(ps);
+                EstimateOwnScrollingSize(ps);
             else if (IsBeingScrolled)
-                IsNotScrollingScrollingSize(scrollingPanel.EstimatedViewport);
+                EstimateNestedScrollingSize(scrollingPanel.EstimatedViewport);
         }
         
-        private void IsNotScrollingScrollingSize(Size ps)
+        private void EstimateNestedScrollingSize(Size ps)
         {
             Size es = CalculateExtent(ps);
             if (extentSize != es || viewportSize != ps)
@@ -483,7 +483,7 @@ namespace DralaRo
             scrollingPanel.ScrollOwner.InvalidateScrollInfo();
         }
 
-        private void IsScrollingScrollingSize(Size ps)
+        private void EstimateOwnScrollingSize(Size ps)
         {
             Size es = CalculateExtent(ps);
             if (extentSize != es || viewportSize != ps)
@@ -526,15 +526,15 @@ namespace DralaRo
         /// NaN or negative gives 0, as does content that fits. Past the end, the offset is pinned
         /// to the last page. For example, extent 600 and viewport 400 with 250 give 200.
         /// </summary>
-        private static double FixVertical(double verticalOffset, double extentHeight, double viewportHeigth)
+        private static double FixVertical(double verticalOffset, double extentHeight, double viewportHeight)
         {
             if (Double.IsNaN(verticalOffset))
                 verticalOffset = 0;
 
-            if (verticalOffset < 0 || viewportHeigth >= extentHeight)
+            if (verticalOffset < 0 || viewportHeight >= extentHeight)
                 verticalOffset = 0;
-            else if (verticalOffset + viewportHeigth >= extentHeight)
-                verticalOffset = extentHeight - viewportHeigth;
+            else if (verticalOffset + viewportHeight >= extentHeight)
+                verticalOffset = extentHeight - viewportHeight;
 
             return verticalOffset;
         }

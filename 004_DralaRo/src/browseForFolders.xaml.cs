@@ -77,16 +77,16 @@ namespace DralaRo
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Space)
             {
-                int controlType = 0;
+                int itemPosition = 0;
 
                 foreach (LogicNP.FileViewControl.ListItem selectedItem in folderOverlay.transparentInputWindow.FolderPickerFileView.SelectedItems)
                 {
-                    if (controlType != 0)
+                    if (itemPosition != 0)
                     {
                         AddDeleteCheck(selectedItem);
                         selectedItem.Checked = selectedItem.Checked ? false : true;
                     }
-                    controlType++;
+                    itemPosition++;
                 }
             }
         }
@@ -312,10 +312,10 @@ namespace DralaRo
             {
                 if (e.OriginalSource is TreeViewItem)
                 {
-                    TreeViewItem test = (TreeViewItem)e.OriginalSource;
-                    if (test != null)
+                    TreeViewItem treeViewItem = (TreeViewItem)e.OriginalSource;
+                    if (treeViewItem != null)
                     {
-                        ContentPresenter contentPresenter = GetVisualChild<ContentPresenter>(test);
+                        ContentPresenter contentPresenter = GetVisualChild<ContentPresenter>(treeViewItem);
                         // The item's ContentTemplate must contain an element named
                         // "CheckBoxInTree".
                         CheckBox checkBox = (CheckBox)contentPresenter.ContentTemplate.FindName("CheckBoxInTree", contentPresenter);
@@ -509,9 +509,9 @@ namespace DralaRo
             int iNumRepetitions = 0, iNumSelectedItems = listBoxSelectedDirectories.SelectedItems.Count;
             // ItemsSource is the ObjectDataProvider, so the default view's SourceCollection is the
             // same CheckedDirectories instance the other handlers read from Resources.
-            CheckedDirectories ds = System.Windows.Data.CollectionViewSource.GetDefaultView(listBoxSelectedDirectories.ItemsSource).SourceCollection as CheckedDirectories;
+            CheckedDirectories checkedDirectories = System.Windows.Data.CollectionViewSource.GetDefaultView(listBoxSelectedDirectories.ItemsSource).SourceCollection as CheckedDirectories;
 
-            if (ds != null)
+            if (checkedDirectories != null)
             {
                 while (iNumRepetitions < iNumSelectedItems)
                 {
@@ -520,7 +520,7 @@ namespace DralaRo
                     CheckedDirectory dir = listBoxSelectedDirectories.SelectedItems[listBoxSelectedDirectories.SelectedItems.Count - 1] as CheckedDirectory;
                     if (dir != null)
                     {
-                        ds.Remove(dir);
+                        checkedDirectories.Remove(dir);
 
                         // Only folders visible in the current fileView folder get their check
                         // changed. Paths elsewhere just leave the list.
@@ -559,14 +559,14 @@ namespace DralaRo
 
                     // The folder is found by its last path segment within the parent folder now
                     // shown.
-                    LogicNP.FileViewControl.ListItem items =
+                    LogicNP.FileViewControl.ListItem folderItem =
                         folderOverlay.transparentInputWindow.FolderPickerFileView.GetItemFromName(new DirectoryInfo(dir.Path).Name);
-                    if (items != null)
+                    if (folderItem != null)
                     {
                         // Clears the previous selection so only the located folder ends up
                         // selected and focused.
                         folderOverlay.transparentInputWindow.FolderPickerFileView.SelectItems(LogicNP.FileViewControl.SelectTypes.None);
-                        items.State = LogicNP.FileViewControl.ItemStates.Selected | LogicNP.FileViewControl.ItemStates.Focused;
+                        folderItem.State = LogicNP.FileViewControl.ItemStates.Selected | LogicNP.FileViewControl.ItemStates.Focused;
                     }
                 }
                 catch (Exception ex)
