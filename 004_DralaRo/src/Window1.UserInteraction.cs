@@ -663,7 +663,7 @@ namespace DralaRo {
                             for (int i = 0; i < searchResults.Count; i++) {
                                 SearchResult searchResult = searchResults[i];
                                 // Only add valid images
-                                if (IsImageFile("." + searchResult.FileExtension)) {
+                                if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension)) {
                                 } else {
                                     continue;
                                 }

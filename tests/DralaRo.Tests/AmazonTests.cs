@@ -1,5 +1,5 @@
 // Tests of 001_AmazonProductAdvtApi: ItemSearch through AWSECommerceService, signed by AmazonHmacAssertion, against
-// the Product Advertising API stand-in (stubs/WebServices/Amazon.cs), as 004 calls it (Window1.SavingAndAmazonImages.cs:348-482).
+// the Product Advertising API stand-in (stubs/WebServices/Amazon.cs), as 004 calls it (Window1.SavingAndAmazonImages.cs:348-483).
 using System;
 using AmazonProductAdvtApi;
 using WebServices;
