@@ -311,7 +311,7 @@ namespace DralaRo
 
         private void BrowseForAlbumArt_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            this.BrowseForAlbumArtAmazonONLY(this.GetAlbumTrackToSearch(this.GetSelectedAlbumTrack(e.OriginalSource)), SearchType.AdditionalSources, true);
+            this.BrowseForAlbumArtOnWorker(this.GetAlbumTrackToSearch(this.GetSelectedAlbumTrack(e.OriginalSource)), SearchType.AdditionalSources, true);
             CommandManager.InvalidateRequerySuggested();
         }
 
@@ -494,7 +494,7 @@ namespace DralaRo
         /// <summary>
         /// Searches the additional sources for the queued albums on the worker (AlbumArtSearchDoWork).
         /// </summary>
-        private void BrowseForAlbumArtAmazonONLY(Queue<AlbumTrack> searchQueue, SearchType searchType, bool autoSelectArt)
+        private void BrowseForAlbumArtOnWorker(Queue<AlbumTrack> searchQueue, SearchType searchType, bool autoSelectArt)
         {
             if (this._backgroundWorker != null && this._backgroundWorker.IsBusy)
             {
@@ -651,7 +651,7 @@ namespace DralaRo
         /// <summary>
         /// Re-reads the MP4 just written, so a file TagLib cannot read back counts as failed.
         /// </summary>
-        private static bool ConvertMP4toMP4forITunesInternal(string filename)
+        private static bool ReadBackMp4Artwork(string filename)
         {
             using (TagLib.File file = TagLib.File.Create(filename, TagLib.ReadStyle.None))
             {
@@ -743,7 +743,7 @@ namespace DralaRo
         /// <summary>
         /// "Live at Wembley" gives "Live".
         /// </summary>
-        private static string DeleteAfteratIfAny(string text)
+        private static string DeleteAfterAtIfAny(string text)
         {
             int index = text.IndexOf(" at ", StringComparison.InvariantCultureIgnoreCase);
             return index > 0 ? text.Substring(0, index) : text;

@@ -270,7 +270,7 @@ namespace DralaRo
                 // latter only after conversion; other AMV files stay unsaved.
                 if ((isVideo) && (isMp4Video))
                 {
-                    ConvertMP4toMP4forITunesInternal(track.Filename);
+                    ReadBackMp4Artwork(track.Filename);
                     track.Saved = true;
                 }
                 else if (!isVideo)
@@ -321,7 +321,7 @@ namespace DralaRo
 
                 if ((isVideo) && (isMp4Video))
                 {
-                    ConvertMP4toMP4forITunesInternal(track.Filename);
+                    ReadBackMp4Artwork(track.Filename);
                     track.Saved = true;
                 }
                 else if (!isVideo)

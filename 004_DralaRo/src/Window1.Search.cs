@@ -835,9 +835,9 @@ namespace DralaRo {
                 // 21 .thb files matched in each song folder are checked, and the empty ones are
                 // deleted.
                 System.IO.DirectoryInfo di = new DirectoryInfo(A.H.TempFolderPath());
-                foreach (DirectoryInfo dirs in di.GetDirectories())
+                foreach (DirectoryInfo songFolder in di.GetDirectories())
                 {
-                    foreach (string file in System.IO.Directory.GetFiles(dirs.FullName, "*.thb").Take(21))
+                    foreach (string file in System.IO.Directory.GetFiles(songFolder.FullName, "*.thb").Take(21))
                     {
                         if (new System.IO.FileInfo(file).Length == 0)
                         {

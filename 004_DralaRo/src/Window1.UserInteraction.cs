@@ -105,7 +105,7 @@ namespace DralaRo {
             try {
                 int index = this.GetListBoxItemIndex(e.OriginalSource as DependencyObject);
                 AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
-                this.BrowseForAlbumArtAmazonONLY(this.GetAlbumTrackToSearch(albumTrack), SearchType.AdditionalSources, true);
+                this.BrowseForAlbumArtOnWorker(this.GetAlbumTrackToSearch(albumTrack), SearchType.AdditionalSources, true);
                 // Makes commands re-evaluate CanExecute now instead of waiting for the next input
                 // event.
                 System.Windows.Input.CommandManager.InvalidateRequerySuggested();
@@ -216,9 +216,9 @@ namespace DralaRo {
             if (e.Key == Key.Tab) {
                 AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
-                TextBox txtboxTemp = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
-                txtboxTemp.Focus();
-                txtboxTemp.SelectAll();
+                TextBox albumTextBox = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
+                albumTextBox.Focus();
+                albumTextBox.SelectAll();
                 e.Handled = true;
             }
         }
@@ -268,18 +268,18 @@ namespace DralaRo {
             AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromIndex(this.GetListBoxItemIndex(sender as DependencyObject));
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
-            RadioButton rdoButtonTemp = null;
+            RadioButton rdoButton = null;
             for (int i = 1; i < 11; i++) {
-                rdoButtonTemp = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
-                if (null != rdoButtonTemp) {
+                rdoButton = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
+                if (null != rdoButton) {
                 } else {
                     continue;
                 }
-                if (rdoButtonTemp.IsVisible) {
+                if (rdoButton.IsVisible) {
                 } else {
                     continue;
                 }
-                if (rdoButtonTemp.IsChecked == true) {
+                if (rdoButton.IsChecked == true) {
                     RadioButton nextRdoButton = null;
                     if (goForward) {
                         // For rdo10 this asks for "rdo11", which the template does not hold, so
@@ -325,7 +325,7 @@ namespace DralaRo {
                     }
                     lastRdoButton.IsChecked = true;
                     return;
-                } // if (rdoButtonTemp.IsChecked == true)
+                } // if (rdoButton.IsChecked == true)
             } // for (int i = 1; i < 11; i++)
         } // private void PageSelectedImageToSave(object sender, bool goForward)
         /// <summary>
@@ -613,8 +613,8 @@ namespace DralaRo {
                         artist = albumTrack.AlbumArtist.Trim();
                     }
                     string album = ToSafeString(albumTrack.Album).Trim();
-                    artist = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(artist)));
-                    album = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(album)));
+                    artist = RemoveSpecialCharacters(DeleteAfterAtIfAny(DeleteAfterDashIfAny(artist)));
+                    album = RemoveSpecialCharacters(DeleteAfterAtIfAny(DeleteAfterDashIfAny(album)));
                     // Artist and album are each put in double quotes before cleanup, e.g. artist X
                     // and album Y give "X" "Y".
                     searchTerms = "\"" + artist + "\" \"" + album + "\"";

@@ -524,7 +524,7 @@ namespace DralaRo
                 }
             };
 
-            _backgroundWorker.ProgressChanged += delegate(object pr, ProgressChangedEventArgs args)
+            _backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs args)
             {
                 // ProgressPercentage carries the running track count from
                 // SaveAllSelectedAlbumArtToTrackFiles, not a percent, which matches the
@@ -538,7 +538,7 @@ namespace DralaRo
                 }
             };
 
-            _backgroundWorker.RunWorkerCompleted += delegate(object comp, RunWorkerCompletedEventArgs args)
+            _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
                 if (!args.Cancelled)
                 {
