@@ -346,7 +346,7 @@ namespace DralaRo {
                     // Runs for every album on OK, so every album's art list is trimmed to ten and
                     // re-sorted even if nothing relevant changed.
                     TrimAndSortDownloadedAlbumArt(albumTrack);
-                    // if the SaveArtworkInFolderCheckbox was newly checked or the SaveImagesInFolderType changed, reset all images that have been saved.
+                    // if the SaveArtworkInFolderCheckbox was newly checked or the SaveArtworkInFolderType changed, reset all images that have been saved.
                     if ((!oldSaveArtworkInFolderCheckbox && Properties.Settings.Default.SaveArtworkInFolderCheckbox) || oldSaveArtworkInFolderType != Properties.Settings.Default.SaveArtworkInFolderType)
                     {
                         albumTrack.Saved = false;
@@ -429,12 +429,11 @@ namespace DralaRo {
                 Properties.Settings.Default.MainZoomLevel = mainZoomLevel; // retain zoom size
             }
 
-            // SetMainZoomSize runs for both OK and cancel, but only when the main window can be
-            // found.
+            // The zoom slider takes the stored zoom level again for both OK and cancel.
             if (window1 != null)
                 uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
         }
-        #endregion // OptionsMenuItem
+        #endregion // PreferencesBtn
 
         #region SaveArtworkInFileSecondarySourcePreference
         private void TrimAndSortDownloadedAlbumArt(AlbumTrack album)
@@ -446,7 +445,7 @@ namespace DralaRo {
             }
             // The trim above happens before sorting, so the ten kept are the first ten in the
             // current order, not the ten largest. For example, with 12 images, positions 10 and 11
-            // are dropped, and the rest are ordered by Source, then by FileSize from largest to
+            // are dropped, and the rest are ordered by Source, then by pixel area from largest to
             // smallest. ToList assigns a new list, so anything still holding the old list
             // reference does not see the new order.
             album.DownloadedAlbumArt = album.DownloadedAlbumArt.OrderBy(i => i.SearchSource).ThenByDescending(i => i.Width * i.Height).ToList();
@@ -1112,8 +1111,8 @@ namespace DralaRo {
         private void LoadCachedArtwork(List<AlbumTrack> albumTracksWithNoArtwork, AlbumTrack albumTrack)
         {
             // The search stops at the first index from 0 to 9 that has a highlighted file. Images
-            // are then loaded from that index up to index 2 only, and the file added is the one at
-            // GetArtworkDestinationFilePath, not the highlighted path that was tested.
+            // are then loaded from that index up to index 2 only, each from its own highlighted
+            // file and cached image set.
             for (int i = 0; i < 10; i++)
             {
                 if (File.Exists(GetHighlightedArtworkDestinationFilePath(albumTrack, i)))

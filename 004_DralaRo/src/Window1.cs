@@ -490,9 +490,9 @@ namespace DralaRo {
         }
         
         /// <summary>
-        /// Style index 0 picks the list layout and 1 picks the grid layout; any other index uses
-        /// DataGridGridStyle. Below 250 albums the "few" variant is used, and from 250 up the
-        /// "many" variant. A null CurrentAlbums falls back to the plain variant of the style.
+        /// Style index 0 picks the horizontal layout and 1 the vertical one; any other index shows
+        /// the details view with the track order. The album count (below or from 250) and a null
+        /// CurrentAlbums pick the same layout as the others.
         /// </summary>
         private void RefreshListBox(bool updateScroll) {
             try {
