@@ -51,14 +51,14 @@ namespace DralaRo
             searchQueue.TrimExcess();
 
             btnSearchForAlbumArt.IsEnabled = true;
-            DisableThingsForModal.IsEnabled = false;
+            btnCancel.IsEnabled = false;
             progressBar1.Value = 0d;
             progressBar1.IsIndeterminate = false;
             progressBar1.Visibility = Visibility.Collapsed;
-            textBlockTrialMode.Visibility = Visibility.Collapsed;
-            textBlockTrialMode.Text = string.Empty;
+            textBlockProgress.Visibility = Visibility.Collapsed;
+            textBlockProgress.Text = string.Empty;
             gridImages.Visibility = Visibility.Visible;
-            stackPanelWarning.Visibility = Visibility.Collapsed;
+            stackPanelProgress.Visibility = Visibility.Collapsed;
 
             // Zero found shows no message.
             if (albumsWithArtwork == 1)

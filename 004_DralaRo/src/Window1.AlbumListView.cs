@@ -256,7 +256,7 @@ namespace DralaRo
 
         private void Window_CommandLineReceived(object sender, CommandLineEventArgs e)
         {
-            if (this.DisableThingsForModal != null && !this.DisableThingsForModal.IsEnabled)
+            if (this.btnCancel != null && !this.btnCancel.IsEnabled)
             {
                 var paths = e.CommandLine.Split('|').ToList<string>();
                 OpenAndProcessFiles(paths);

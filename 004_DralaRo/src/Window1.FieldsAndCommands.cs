@@ -122,11 +122,11 @@ namespace DralaRo
                 }
             };
             this.btnChooseFolder.IsEnabled = false;
-            this.DisableThingsForModal.IsEnabled = true;
+            this.btnCancel.IsEnabled = true;
             this.progressBar1.Maximum = 100;
             this.progressBar1.Value = 0;
             this.progressBar1.Visibility = Visibility.Visible;
-            this.stackPanelWarning.Visibility = Visibility.Visible;
+            this.stackPanelProgress.Visibility = Visibility.Visible;
             worker.RunWorkerAsync();
         }
         #endregion
@@ -140,9 +140,9 @@ namespace DralaRo
             this.btnChooseFolder.IsEnabled = true;
             this.btnSearchForAlbumArt.IsEnabled = true;
             this.btnSaveAlbumArtToFile.IsEnabled = true;
-            this.DisableThingsForModal.IsEnabled = false;
-            this.stackPanelWarning.Visibility = Visibility.Collapsed;
-            this.textBlockTrialMode.Visibility = Visibility.Hidden;
+            this.btnCancel.IsEnabled = false;
+            this.stackPanelProgress.Visibility = Visibility.Collapsed;
+            this.textBlockProgress.Visibility = Visibility.Hidden;
             this.progressBar1.IsIndeterminate = false;
             this.progressBar1.Visibility = Visibility.Hidden;
             this._taskbarItem.ProgressState = TaskbarItemProgressState.None;
@@ -169,7 +169,7 @@ namespace DralaRo
         /// </summary>
         private void AlbumItemsInList_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = this.imageListBox != null && this.imageListBox.Items.Count > 0 && this.DisableThingsForModal != null && !this.DisableThingsForModal.IsEnabled;
+            e.CanExecute = this.imageListBox != null && this.imageListBox.Items.Count > 0 && this.btnCancel != null && !this.btnCancel.IsEnabled;
         }
 
         /// <summary>
@@ -506,12 +506,12 @@ namespace DralaRo
             this._backgroundWorker.DoWork += (s, e) => this.AlbumArtSearchDoWork(searchQueue, searchType, autoSelectArt);
             this._backgroundWorker.RunWorkerCompleted += (s, e) => this.AlbumArtSearchCompleted(searched, e);
             this.btnSearchForAlbumArt.IsEnabled = false;
-            this.DisableThingsForModal.IsEnabled = true;
+            this.btnCancel.IsEnabled = true;
             this.progressBar1.IsIndeterminate = true;
             this.progressBar1.Visibility = Visibility.Visible;
-            this.textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt;
-            this.textBlockTrialMode.Visibility = Visibility.Visible;
-            this.stackPanelWarning.Visibility = Visibility.Visible;
+            this.textBlockProgress.Text = Globals.Constants.FindingAdditionalAlbumArt;
+            this.textBlockProgress.Visibility = Visibility.Visible;
+            this.stackPanelProgress.Visibility = Visibility.Visible;
             this._backgroundWorker.RunWorkerAsync();
         }
 

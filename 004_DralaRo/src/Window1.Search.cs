@@ -585,7 +585,7 @@ namespace DralaRo {
             // Progress is counted in albums, not percent. The bar's maximum and the "n of total"
             // texts both use this count.
             int totalAlbumTracks = albumTrackQueue.Count;
-            textBlockTrialMode.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
+            textBlockProgress.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
             // A new worker replaces the field on every call. CancelFindAlbumArtSearch acts only on
             // the most recent one.
             _backgroundWorker = new BackgroundWorker();
@@ -648,7 +648,7 @@ namespace DralaRo {
                         }
                         else
                         {
-                            textBlockTrialMode.Visibility = Visibility.Hidden;
+                            textBlockProgress.Visibility = Visibility.Hidden;
                         }
                     }));
 
@@ -796,15 +796,15 @@ namespace DralaRo {
                     // precedence over the search type.
                     if(searchSelectedAlbumTracksQueue.Count > 0)
                     {
-                        textBlockTrialMode.Text = Globals.Constants.ReloadingImages + albumsSearched + " of " + totalAlbumTracks;
+                        textBlockProgress.Text = Globals.Constants.ReloadingImages + albumsSearched + " of " + totalAlbumTracks;
                     }
                     else if (searchType == SearchType.AdditionalSources)
                     {
-                        textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt + albumsSearched + " of " + totalAlbumTracks;
+                        textBlockProgress.Text = Globals.Constants.FindingAdditionalAlbumArt + albumsSearched + " of " + totalAlbumTracks;
                     }
                     else
                     {
-                        textBlockTrialMode.Text = Globals.Constants.FindingAlbumArt + albumsSearched + " of " + totalAlbumTracks;
+                        textBlockProgress.Text = Globals.Constants.FindingAlbumArt + albumsSearched + " of " + totalAlbumTracks;
                     }
                     if (TaskbarManager.IsPlatformSupported)
                     {
@@ -886,12 +886,12 @@ namespace DralaRo {
             // because those wait for the UI thread, which is still inside this method.
             stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
             btnSearchForAlbumArt.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnCancel.IsEnabled = true;
             progressBar1.Value = 0;
             progressBar1.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
-            stackPanelWarning.Visibility = Visibility.Visible;
-            Keyboard.Focus(DisableThingsForModal);
+            textBlockProgress.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            Keyboard.Focus(btnCancel);
         }
         #endregion // DownloadArtwork
 

@@ -792,7 +792,7 @@ namespace DralaRo {
             }
         }
         /// <summary>
-        /// CanExecute stays false unless an album is selected, DisableThingsForModal is not enabled, and that album
+        /// CanExecute stays false unless an album is selected, btnCancel is not enabled, and that album
         /// has at least one downloaded image.
         /// </summary>
         private void ClearSearchResults_CanExecute(object sender, CanExecuteRoutedEventArgs e) {
@@ -804,8 +804,8 @@ namespace DralaRo {
                 if (this.imageListBox.SelectedIndex == -1) {
                     return;
                 }
-                if (null != this.DisableThingsForModal) {
-                    if (this.DisableThingsForModal.IsEnabled) {
+                if (null != this.btnCancel) {
+                    if (this.btnCancel.IsEnabled) {
                     } else {
                         try {
                             AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];

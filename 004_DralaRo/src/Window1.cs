@@ -85,14 +85,14 @@ namespace DralaRo {
         }
         
         /// <summary>
-        /// This command is enabled only when imageListBox and DisableThingsForModal exist, DisableThingsForModal is disabled, and at least one item
+        /// This command is enabled only when imageListBox and btnCancel exist, btnCancel is disabled, and at least one item
         /// has a non-empty Picture. The loop stops at the first such item.
         /// </summary>
         private void DeleteAlbumArtworkFromFilesAlbumOptions_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && (this.DisableThingsForModal != null)) 
-                        && (this.DisableThingsForModal.IsEnabled == false)) {
+                        && (this.btnCancel != null)) 
+                        && (this.btnCancel.IsEnabled == false)) {
                 if ((this.imageListBox.Items.Count > 0)) {
                     foreach(AlbumTrack albumTrack in this.imageListBox.Items) {
                         if (((albumTrack.Picture != null) 
@@ -150,13 +150,13 @@ namespace DralaRo {
 
         /// <summary>
         /// Searching is enabled only when some item's search terms changed since its last search,
-        /// under the same imageListBox/DisableThingsForModal gate as the other album commands.
+        /// under the same imageListBox/btnCancel gate as the other album commands.
         /// </summary>
         private void SearchForAlbumArtMultiple_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && ((this.DisableThingsForModal != null) 
-                            && ((this.DisableThingsForModal.IsEnabled == false) 
+                        && ((this.btnCancel != null) 
+                            && ((this.btnCancel.IsEnabled == false) 
                             && (this.imageListBox.Items.Count > 0))))) {
                 foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.SearchTermsChangedSinceLastSearch) {
@@ -174,8 +174,8 @@ namespace DralaRo {
         private void SaveImages_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if (((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && (this.DisableThingsForModal != null)) 
-                        && (this.DisableThingsForModal.IsEnabled == false))) {
+                        && (this.btnCancel != null)) 
+                        && (this.btnCancel.IsEnabled == false))) {
                 foreach(AlbumTrack at in this.imageListBox.Items) {
                     if ((((at.DownloadedAlbumArt != null) 
                                 && (at.DownloadedAlbumArt.Count > 0)) 
@@ -188,7 +188,7 @@ namespace DralaRo {
         }
 
         /// <summary>
-        /// Select-to-save is always available, with no gate on DisableThingsForModal.
+        /// Select-to-save is always available, with no gate on btnCancel.
         /// </summary>
         private void SelectToSave_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             e.CanExecute = true;
@@ -200,8 +200,8 @@ namespace DralaRo {
         private void ClearSavedAlbums_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && ((this.DisableThingsForModal != null) 
-                        && (this.DisableThingsForModal.IsEnabled == false)))) {
+                        && ((this.btnCancel != null) 
+                        && (this.btnCancel.IsEnabled == false)))) {
                 foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.Saved) {
                         e.CanExecute = true;

@@ -469,11 +469,11 @@ namespace DralaRo
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
                 
-                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockProgress.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBlockTrialMode.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
+                textBlockProgress.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
             }
 
 
@@ -563,17 +563,17 @@ namespace DralaRo
             // handler. Those are posted back to this UI thread and only run after this method
             // returns, so resetting the bar to zero below cannot overwrite a reported value.
             btnSaveAlbumArtToFile.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnCancel.IsEnabled = true;
 
             // Resetting
             progressBar1.Value = 0;
 
-            stackPanelWarning.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            textBlockProgress.Visibility = Visibility.Visible;
             progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(DisableThingsForModal);
+            Keyboard.Focus(btnCancel);
         }
 
         /// <summary>
@@ -649,18 +649,18 @@ namespace DralaRo
             // Disable other stuff.
             btnSearchForAlbumArt.IsEnabled = false;
             btnSaveAlbumArtToFile.IsEnabled = false;
-            btnSearchAlbumArt.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnBrowseForAlbumArt.IsEnabled = false;
+            btnCancel.IsEnabled = true;
 
             // Resetting
             progressBar1.Value = 0;
 
-            stackPanelWarning.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            textBlockProgress.Visibility = Visibility.Visible;
             progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(DisableThingsForModal);
+            Keyboard.Focus(btnCancel);
         }
 
         /// <summary>
@@ -698,11 +698,11 @@ namespace DralaRo
 
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
-                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockProgress.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBlockTrialMode.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
+                textBlockProgress.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
             }
 
             _backgroundWorker.DoWork += delegate(object s, DoWorkEventArgs args)
@@ -743,19 +743,19 @@ namespace DralaRo
             // Disable other buttons and screens
             btnSearchForAlbumArt.IsEnabled = false;
             btnSaveAlbumArtToFile.IsEnabled = false;
-            btnSearchAlbumArt.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnBrowseForAlbumArt.IsEnabled = false;
+            btnCancel.IsEnabled = true;
 
             // Clear the progress bar
             progressBar1.Value = 0;
 
             // Show the progress bar UI
-            stackPanelWarning.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            textBlockProgress.Visibility = Visibility.Visible;
             progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(DisableThingsForModal);
+            Keyboard.Focus(btnCancel);
         }
 
         /// <summary>
