@@ -318,8 +318,6 @@ namespace DralaRo {
 
             string oldAlbumSortOrder = Properties.Settings.Default.AlbumListSortedBy;
 
-            Window1 window1 = this;
-
             bool albumListHasItems = false;
             if (imageListBox != null && imageListBox.Items != null && imageListBox.Items.Count > 0)
             {
@@ -430,8 +428,7 @@ namespace DralaRo {
             }
 
             // The zoom slider takes the stored zoom level again for both OK and cancel.
-            if (window1 != null)
-                uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
+            uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
         }
         #endregion // PreferencesBtn
 

@@ -41,8 +41,7 @@ namespace DralaRo
             // command bindings are copied in for the menu's commands to find their handlers.
             foreach (var item in this.CommandBindings)
             {
-                var newItem = item as CommandBinding;
-                menu.CommandBindings.Add(newItem);
+                menu.CommandBindings.Add(item as CommandBinding);
             }
 
             MenuItem findAlbumArtItem = new MenuItem();
