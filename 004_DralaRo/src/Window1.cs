@@ -21,11 +21,11 @@ namespace DralaRo {
                 // rebuild after clearing.
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                     // At DataBind priority the rebuild runs before the next render pass.
-                    System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                    this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                        this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, new System.Threading.ThreadStart(delegate { }));
@@ -85,18 +85,18 @@ namespace DralaRo {
         }
         
         /// <summary>
-        /// This command is enabled only when imageListBox and DisableThingsForModal exist, DisableThingsForModal is disabled, and at least one item
+        /// This command is enabled only when imageListBox and btnCancel exist, btnCancel is disabled, and at least one item
         /// has a non-empty Picture. The loop stops at the first such item.
         /// </summary>
         private void DeleteAlbumArtworkFromFilesAlbumOptions_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && (this.DisableThingsForModal != null)) 
-                        && (this.DisableThingsForModal.IsEnabled == false)) {
+                        && (this.btnCancel != null)) 
+                        && (this.btnCancel.IsEnabled == false)) {
                 if ((this.imageListBox.Items.Count > 0)) {
-                    foreach(AlbumTrack ati in this.imageListBox.Items) {
-                        if (((ati.Picture != null) 
-                                    && (ati.Picture.Length != 0))) {
+                    foreach(AlbumTrack albumTrack in this.imageListBox.Items) {
+                        if (((albumTrack.Picture != null) 
+                                    && (albumTrack.Picture.Length != 0))) {
                             e.CanExecute = true;
                             return;
                         }
@@ -111,8 +111,8 @@ namespace DralaRo {
             // picture.
             if (MessageBoxWPF.Show("Usually, you should not need to do this. MuvUnderCover deletes automatically the single picture that is embedded in MP3s (if there is one), before adding new artwork downloaded.\r\n\r\nThis function deletes all pictures embedded in the files, even if there is more than one.", "Are you sure?", MessageBoxButtonsWPF.YesNo, MessageBoxIconWPF.Critical).Value) {
                 System.Collections.Generic.Queue<AlbumTrack> tracksWithPicturesToDelete = new System.Collections.Generic.Queue<AlbumTrack>();
-                foreach(AlbumTrack ati in this.imageListBox.Items) {
-                    tracksWithPicturesToDelete.Enqueue(ati);
+                foreach(AlbumTrack albumTrack in this.imageListBox.Items) {
+                    tracksWithPicturesToDelete.Enqueue(albumTrack);
                 }
                 this.DeleteArtwork(tracksWithPicturesToDelete);
             }
@@ -150,13 +150,13 @@ namespace DralaRo {
 
         /// <summary>
         /// Searching is enabled only when some item's search terms changed since its last search,
-        /// under the same imageListBox/DisableThingsForModal gate as the other album commands.
+        /// under the same imageListBox/btnCancel gate as the other album commands.
         /// </summary>
         private void SearchForAlbumArtMultiple_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && ((this.DisableThingsForModal != null) 
-                            && ((this.DisableThingsForModal.IsEnabled == false) 
+                        && ((this.btnCancel != null) 
+                            && ((this.btnCancel.IsEnabled == false) 
                             && (this.imageListBox.Items.Count > 0))))) {
                 foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.SearchTermsChangedSinceLastSearch) {
@@ -174,8 +174,8 @@ namespace DralaRo {
         private void SaveImages_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if (((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && (this.DisableThingsForModal != null)) 
-                        && (this.DisableThingsForModal.IsEnabled == false))) {
+                        && (this.btnCancel != null)) 
+                        && (this.btnCancel.IsEnabled == false))) {
                 foreach(AlbumTrack at in this.imageListBox.Items) {
                     if ((((at.DownloadedAlbumArt != null) 
                                 && (at.DownloadedAlbumArt.Count > 0)) 
@@ -188,7 +188,7 @@ namespace DralaRo {
         }
 
         /// <summary>
-        /// Select-to-save is always available, with no gate on DisableThingsForModal.
+        /// Select-to-save is always available, with no gate on btnCancel.
         /// </summary>
         private void SelectToSave_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             e.CanExecute = true;
@@ -200,8 +200,8 @@ namespace DralaRo {
         private void ClearSavedAlbums_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e) {
             if ((((this.imageListBox != null) 
                         && (this.imageListBox.Items != null)) 
-                        && ((this.DisableThingsForModal != null) 
-                        && (this.DisableThingsForModal.IsEnabled == false)))) {
+                        && ((this.btnCancel != null) 
+                        && (this.btnCancel.IsEnabled == false)))) {
                 foreach(AlbumTrack at in this.imageListBox.Items) {
                     if (at.Saved) {
                         e.CanExecute = true;
@@ -478,9 +478,9 @@ namespace DralaRo {
         /// previous index is copied for undo before that overwrite. Setting Saved to false lets
         /// SaveImages_CanExecute enable Save when the item is selected to save.
         /// </summary>
-        private void AddSelectedTrack(AlbumTrack at, string imageLocation, string searchSource, int downloadSize, int actualSize) {
+        private void AddChosenImage(AlbumTrack at, string imageLocation, string imageDimensions, int width, int height) {
             at.SearchingStatus = SearchStatus.Default;
-            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, searchSource, ((AmazonProductAdvtApi.ImageSet)(null)), downloadSize, actualSize));
+            at.DownloadedAlbumArt.Insert(0, new DownloadedAlbumArtProperties(imageLocation, SearchSource.Clipboard, imageDimensions, null, width, height));
             this.RefreshAlbumTrack(at);
             at.Saved = false;
             at.ImageIndexSelectedToSaveUndo = at.ImageIndexSelectedToSave;
@@ -490,41 +490,41 @@ namespace DralaRo {
         }
         
         /// <summary>
-        /// Style index 0 picks the list layout and 1 picks the grid layout; any other index uses
-        /// DataGridGridStyle. Below 250 albums the "few" variant is used, and from 250 up the
-        /// "many" variant. A null CurrentAlbums falls back to the plain variant of the style.
+        /// Style index 0 picks the horizontal layout and 1 the vertical one; any other index shows
+        /// the details view with the track order. The album count (below or from 250) and a null
+        /// CurrentAlbums pick the same layout as the others.
         /// </summary>
         private void RefreshListBox(bool updateScroll) {
             try {
                 if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 0)) {
                     if ((this.CurrentAlbums != null)) {
                         if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
+                        this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeHorizontalSettings));
                     }
                 }
                 else {
                     if ((DralaRo.Properties.Settings.Default.ListBoxStyleIndex == 1)) {
                         if ((this.CurrentAlbums != null)) {
                             if ((this.CurrentAlbums.NumberOfAlbums < 250)) {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                             else {
-                                System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                             }
                         }
                         else {
-                            System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
+                            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._setViewTypeVerticalSettings));
                         }
                     }
                     else {
-                        System.Windows.Threading.DispatcherOperation dispatcherOperation = this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._albumListView_DisplayDetailsViewWithTrackOrder));
+                        this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.DataBind, new System.Threading.ThreadStart(this._albumListView_DisplayDetailsViewWithTrackOrder));
                     }
                 }
             }

@@ -41,8 +41,7 @@ namespace DralaRo
             // command bindings are copied in for the menu's commands to find their handlers.
             foreach (var item in this.CommandBindings)
             {
-                var newItem = item as CommandBinding;
-                menu.CommandBindings.Add(newItem);
+                menu.CommandBindings.Add(item as CommandBinding);
             }
 
             MenuItem findAlbumArtItem = new MenuItem();
@@ -298,7 +297,7 @@ namespace DralaRo
                         MenuItem fpItem = new MenuItem();
                         string fpName = String.Empty;
                         // The key comes from Keys, so this lookup always finds a value.
-                        bool gotValue = sourceFileDirectories.TryGetValue(key, out fpName);
+                        sourceFileDirectories.TryGetValue(key, out fpName);
                         fpItem.Tag = fpName;
                         fpItem.Header = key;
                         fpItem.Background = System.Windows.Media.Brushes.White;
@@ -333,8 +332,7 @@ namespace DralaRo
             menu.Items.Add(copyItem);
             menu.Items.Add(pasteItem);
 
-            Separator lastSeparator = new Separator();
-            menu.Items.Add(lastSeparator);
+            menu.Items.Add(new Separator());
 
             menu.Items.Add(undoItem);
             menu.Items.Add(redoItem);
@@ -358,18 +356,18 @@ namespace DralaRo
         {
             try
             {
-                MenuItem mI = lastSelectedContextMenuItem as MenuItem;
+                MenuItem menuItem = lastSelectedContextMenuItem as MenuItem;
 
                 // Explorer's /select switch opens the containing folder with the named file
                 // highlighted. A MenuItem without a Tag, or a failed start, shows the error box
                 // instead.
-                string folderPath = @"/Select," + mI.Tag.ToString() + "";
+                string folderPath = @"/Select," + menuItem.Tag.ToString() + "";
                 Process.Start("Explorer.exe", folderPath);
 
             }
             catch
             {
-                bool? result = MessageBoxWPF.Show(DralaRo.Properties.Resources.errWhileOpeningFilename, DralaRo.Properties.Resources.errOpeningFile, MessageBoxButtonsWPF.OK);
+                MessageBoxWPF.Show(DralaRo.Properties.Resources.errWhileOpeningFilename, DralaRo.Properties.Resources.errOpeningFile, MessageBoxButtonsWPF.OK);
             }
         }
 
@@ -400,7 +398,7 @@ namespace DralaRo
             }
         }
 
-        private string NewFilenameWithTrailingBackslash(string directory, string sourceFilename)
+        private string DirectoryWithTrailingBackslash(string directory, string sourceFilename)
         {
             // The directory gets a backslash only when it ends in neither '/' nor '\\'; otherwise
             // it is returned unchanged.
@@ -470,11 +468,11 @@ namespace DralaRo
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
                 
-                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockProgress.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBlockTrialMode.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
+                textBlockProgress.Text = DralaRo.Properties.Resources.gridTitleProgress + ": " + progressItemsCurrent.ToString();
             }
 
 
@@ -525,21 +523,21 @@ namespace DralaRo
                 }
             };
 
-            _backgroundWorker.ProgressChanged += delegate(object pr, ProgressChangedEventArgs args)
+            _backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs args)
             {
                 // ProgressPercentage carries the running track count from
                 // SaveAllSelectedAlbumArtToTrackFiles, not a percent, which matches the
                 // track-count maximum set above.
-                progressBar1.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = args.ProgressPercentage;
 
                 //Taskbar Icon progress text
                 if (Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported)
                 {
-                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue((int)args.ProgressPercentage, (int)progressBar1.Maximum);
+                    Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance.SetProgressValue(args.ProgressPercentage, (int)progressBar1.Maximum);
                 }
             };
 
-            _backgroundWorker.RunWorkerCompleted += delegate(object comp, RunWorkerCompletedEventArgs args)
+            _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
                 if (!args.Cancelled)
                 {
@@ -564,17 +562,17 @@ namespace DralaRo
             // handler. Those are posted back to this UI thread and only run after this method
             // returns, so resetting the bar to zero below cannot overwrite a reported value.
             btnSaveAlbumArtToFile.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnCancel.IsEnabled = true;
 
             // Resetting
             progressBar1.Value = 0;
 
-            stackPanelWarning.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            textBlockProgress.Visibility = Visibility.Visible;
             progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(DisableThingsForModal);
+            Keyboard.Focus(btnCancel);
         }
 
         /// <summary>
@@ -632,7 +630,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object sender, ProgressChangedEventArgs e)
             {
-                progressBar1.Value = (int)e.ProgressPercentage;
+                progressBar1.Value = e.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e)
             {
@@ -650,18 +648,18 @@ namespace DralaRo
             // Disable other stuff.
             btnSearchForAlbumArt.IsEnabled = false;
             btnSaveAlbumArtToFile.IsEnabled = false;
-            btnSearchAlbumArt.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnBrowseForAlbumArt.IsEnabled = false;
+            btnCancel.IsEnabled = true;
 
             // Resetting
             progressBar1.Value = 0;
 
-            stackPanelWarning.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            textBlockProgress.Visibility = Visibility.Visible;
             progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(DisableThingsForModal);
+            Keyboard.Focus(btnCancel);
         }
 
         /// <summary>
@@ -699,11 +697,11 @@ namespace DralaRo
 
             if (Settings.Default.UpdateModifiedITunesLibraryTracks)
             {
-                textBlockTrialMode.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
+                textBlockProgress.Text = DralaRo.Properties.Resources.updatingITunesTracksTitle;
             }
             else
             {
-                textBlockTrialMode.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
+                textBlockProgress.Text = "Albums with artwork: " + albumsWithArtwork.ToString();
             }
 
             _backgroundWorker.DoWork += delegate(object s, DoWorkEventArgs args)
@@ -729,7 +727,7 @@ namespace DralaRo
             };
             _backgroundWorker.ProgressChanged += delegate(object s, ProgressChangedEventArgs args)
             {
-                progressBar1.Value = (int)args.ProgressPercentage;
+                progressBar1.Value = args.ProgressPercentage;
             };
             _backgroundWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
@@ -744,19 +742,19 @@ namespace DralaRo
             // Disable other buttons and screens
             btnSearchForAlbumArt.IsEnabled = false;
             btnSaveAlbumArtToFile.IsEnabled = false;
-            btnSearchAlbumArt.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnBrowseForAlbumArt.IsEnabled = false;
+            btnCancel.IsEnabled = true;
 
             // Clear the progress bar
             progressBar1.Value = 0;
 
             // Show the progress bar UI
-            stackPanelWarning.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            textBlockProgress.Visibility = Visibility.Visible;
             progressBar1.Visibility = Visibility.Visible;
 
             // Get key events while background workers are running
-            Keyboard.Focus(DisableThingsForModal);
+            Keyboard.Focus(btnCancel);
         }
 
         /// <summary>
@@ -812,14 +810,13 @@ namespace DralaRo
                     if (saveArtTrackItem.DownloadedAlbumArt[saveArtTrackItem.ImageIndexSelectedToSave].SearchSource == SearchSource.Amazon)
                     {
                         //Just for Amazon results which are either medium or small images, get their large images instead for every image of this album
-                        string largeFilename = string.Empty;
-                        largeFilename = GetVideoLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
+                        string largeImageUrl = GetLargestImageURL(saveArtTrackItem, ImageSize.LargeImage);
                         
                         // The stored link is replaced only when a large-image URL was found;
                         // otherwise the selected result is kept as it is.
-                        if (!String.IsNullOrEmpty(largeFilename))
+                        if (!String.IsNullOrEmpty(largeImageUrl))
                         {
-                                SaveImageCacheFile(saveArtTrackItem, largeFilename);
+                                SaveImageCacheFile(saveArtTrackItem, largeImageUrl);
                         }
                             
                     }
@@ -888,7 +885,7 @@ namespace DralaRo
                                 break;
 
                             case IfSongAlreadyContainsArtwork.Add:
-                                SaveAlbumArtInFile2(saveArtTrackItem, albumTrack);
+                                AddAlbumArtInFile(saveArtTrackItem, albumTrack);
                                 SaveAlbumArtInFolder(saveArtTrackItem, albumTrack);
                                 break;
 
@@ -972,11 +969,11 @@ namespace DralaRo
         /// <summary>
         /// Finds the tracks of the album in the iTunes library and updates them.
         /// </summary>
-        /// <param name="newTracks">AlbumTrack</param>
+        /// <param name="albumTrack">AlbumTrack</param>
         /// <param name="mayDisplayUserWarn">bool</param>
-        private void UpdateITunesLibraryTrack(AlbumTrack newTracks, bool mayDisplayUserWarn)
+        private void UpdateITunesLibraryTrack(AlbumTrack albumTrack, bool mayDisplayUserWarn)
         {
-            using (PerformanceTester tester = new PerformanceTester("Updating iTunes Library Track for " + newTracks.Tracks.Count.ToString() + " tracks"))
+            using (PerformanceTester tester = new PerformanceTester("Updating iTunes Library Track for " + albumTrack.Tracks.Count.ToString() + " tracks"))
             {
 
                 try
@@ -984,7 +981,7 @@ namespace DralaRo
                     //Don't do anything if the iTunes com interface is null or 
                     //if the setting to update tracks is disabled
                     if ((_itunesApp == null ||
-                    (String.IsNullOrEmpty(newTracks.AlbumOriginal) ||
+                    (String.IsNullOrEmpty(albumTrack.AlbumOriginal) ||
                     !Settings.Default.UpdateModifiedITunesLibraryTracks)))
                     {
                         // Returns without touching iTunes when no COM object exists, when
@@ -995,23 +992,23 @@ namespace DralaRo
                     }
 
                     //Find the tracks in the iTunes ILibrary
-                    newTracks.ResetITunesUpdatedStatus();
+                    albumTrack.ResetITunesUpdatedStatus();
 
                     //First Search by Album
-                    if (!String.IsNullOrEmpty(newTracks.AlbumOriginal))
+                    if (!String.IsNullOrEmpty(albumTrack.AlbumOriginal))
                     {
-                        iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldAlbums);
-                        FindITunesMusicFileInfo(newTracks, collector); 
+                        iTunesLib.IITTrackCollection foundTracks = _itunesApp.LibraryPlaylist.Search(albumTrack.AlbumOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldAlbums);
+                        FindITunesMusicFileInfo(albumTrack, foundTracks); 
                     }
 
                     //Then search by Album Artist
-                    if (!String.IsNullOrEmpty(newTracks.AlbumArtistOriginal))
+                    if (!String.IsNullOrEmpty(albumTrack.AlbumArtistOriginal))
                     {
                         //First check to see if these tracks were saved in the first search
-                        bool IsAvailable = true;
+                        bool searchByArtist = true;
                         // The artist search runs only when the album search marked no track other
                         // than an .mp4 one as updated; .mp4 tracks never block it.
-                        foreach (AlbumTrack track in newTracks.Tracks)
+                        foreach (AlbumTrack track in albumTrack.Tracks)
                         {
                             if (string.Equals(Path.GetExtension(track.Filename), ".mp4", StringComparison.OrdinalIgnoreCase))
                             {
@@ -1020,15 +1017,15 @@ namespace DralaRo
 
                             if (track.IsITunesInfoUpdated)
                             {
-                                IsAvailable = false;
+                                searchByArtist = false;
                                 break;
                             }
                         }
 
-                        if (IsAvailable)
+                        if (searchByArtist)
                         {
-                            iTunesLib.IITTrackCollection collector = _itunesApp.LibraryPlaylist.Search(newTracks.AlbumArtistOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldArtists);
-                            FindITunesMusicFileInfo(newTracks, collector);
+                            iTunesLib.IITTrackCollection foundTracks = _itunesApp.LibraryPlaylist.Search(albumTrack.AlbumArtistOriginal, iTunesLib.ITPlaylistSearchField.ITPlaylistSearchFieldArtists);
+                            FindITunesMusicFileInfo(albumTrack, foundTracks);
 
                         }
                     }
@@ -1054,7 +1051,7 @@ namespace DralaRo
                             _itunesApp = new iTunesLib.iTunesAppClass();
 
                             //And retry to update the track once more without warning again
-                            this.UpdateITunesLibraryTrack(newTracks, false);
+                            this.UpdateITunesLibraryTrack(albumTrack, false);
                         }
                         else
                         {

@@ -77,16 +77,16 @@ namespace DralaRo
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Space)
             {
-                int controlType = 0;
+                int itemPosition = 0;
 
                 foreach (LogicNP.FileViewControl.ListItem selectedItem in folderOverlay.transparentInputWindow.FolderPickerFileView.SelectedItems)
                 {
-                    if (controlType != 0)
+                    if (itemPosition != 0)
                     {
                         AddDeleteCheck(selectedItem);
                         selectedItem.Checked = selectedItem.Checked ? false : true;
                     }
-                    controlType++;
+                    itemPosition++;
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace DralaRo
             }
             else
             {
-                bool result = RemoveDirectory(checkedDirectories, newDir);
+                RemoveDirectory(checkedDirectories, newDir);
             }
             // Requery makes the Check All, Uncheck All and Remove buttons re-run their CanExecute
             // handlers after the collection changed.
@@ -254,7 +254,7 @@ namespace DralaRo
                     if (child is T)
                     {
                         // return the object we found
-                        return (T)(object)child;
+                        return (T)child;
                     }
                 }
 
@@ -312,10 +312,10 @@ namespace DralaRo
             {
                 if (e.OriginalSource is TreeViewItem)
                 {
-                    TreeViewItem test = (TreeViewItem)e.OriginalSource;
-                    if (test != null)
+                    TreeViewItem treeViewItem = (TreeViewItem)e.OriginalSource;
+                    if (treeViewItem != null)
                     {
-                        ContentPresenter contentPresenter = GetVisualChild<ContentPresenter>(test);
+                        ContentPresenter contentPresenter = GetVisualChild<ContentPresenter>(treeViewItem);
                         // The item's ContentTemplate must contain an element named
                         // "CheckBoxInTree".
                         CheckBox checkBox = (CheckBox)contentPresenter.ContentTemplate.FindName("CheckBoxInTree", contentPresenter);
@@ -417,7 +417,7 @@ namespace DralaRo
 
                 CheckedDirectory newDir = new CheckedDirectory(item.Path);
 
-                bool result = RemoveDirectory(checkedDirectories, newDir);
+                RemoveDirectory(checkedDirectories, newDir);
 
                 CommandManager.InvalidateRequerySuggested();
             }
@@ -509,9 +509,9 @@ namespace DralaRo
             int iNumRepetitions = 0, iNumSelectedItems = listBoxSelectedDirectories.SelectedItems.Count;
             // ItemsSource is the ObjectDataProvider, so the default view's SourceCollection is the
             // same CheckedDirectories instance the other handlers read from Resources.
-            CheckedDirectories ds = System.Windows.Data.CollectionViewSource.GetDefaultView(listBoxSelectedDirectories.ItemsSource).SourceCollection as CheckedDirectories;
+            CheckedDirectories checkedDirectories = System.Windows.Data.CollectionViewSource.GetDefaultView(listBoxSelectedDirectories.ItemsSource).SourceCollection as CheckedDirectories;
 
-            if (ds != null)
+            if (checkedDirectories != null)
             {
                 while (iNumRepetitions < iNumSelectedItems)
                 {
@@ -520,8 +520,7 @@ namespace DralaRo
                     CheckedDirectory dir = listBoxSelectedDirectories.SelectedItems[listBoxSelectedDirectories.SelectedItems.Count - 1] as CheckedDirectory;
                     if (dir != null)
                     {
-                        bool result;
-                        result = ds.Remove(dir);
+                        checkedDirectories.Remove(dir);
 
                         // Only folders visible in the current fileView folder get their check
                         // changed. Paths elsewhere just leave the list.
@@ -555,19 +554,19 @@ namespace DralaRo
 
                     folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder = newPath;
                     // Keeps the overlay's control pointed at the same folder as the fileView.
-                    bool returnVal = folderOverlay.transparentInputWindow.FolderPickerShComboBox.SetPath(folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder);
-                    bool testVar = folderOverlay.transparentInputWindow.FolderPickerFileView.Focus();
+                    folderOverlay.transparentInputWindow.FolderPickerShComboBox.SetPath(folderOverlay.transparentInputWindow.FolderPickerFileView.CurrentFolder);
+                    folderOverlay.transparentInputWindow.FolderPickerFileView.Focus();
 
                     // The folder is found by its last path segment within the parent folder now
                     // shown.
-                    LogicNP.FileViewControl.ListItem items =
+                    LogicNP.FileViewControl.ListItem folderItem =
                         folderOverlay.transparentInputWindow.FolderPickerFileView.GetItemFromName(new DirectoryInfo(dir.Path).Name);
-                    if (items != null)
+                    if (folderItem != null)
                     {
                         // Clears the previous selection so only the located folder ends up
                         // selected and focused.
                         folderOverlay.transparentInputWindow.FolderPickerFileView.SelectItems(LogicNP.FileViewControl.SelectTypes.None);
-                        items.State = LogicNP.FileViewControl.ItemStates.Selected | LogicNP.FileViewControl.ItemStates.Focused;
+                        folderItem.State = LogicNP.FileViewControl.ItemStates.Selected | LogicNP.FileViewControl.ItemStates.Focused;
                     }
                 }
                 catch (Exception ex)

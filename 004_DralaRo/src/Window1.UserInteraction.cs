@@ -72,7 +72,7 @@ namespace DralaRo {
                     System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName);
                     // Size text is width, "x", height, e.g. 600 by 400 gives "600x400".
                     string size = img.Width.ToString() + "x" + img.Height.ToString();
-                    this.AddSelectedTrack(albumTrack, destinationFileName, size, img.Width, img.Height);
+                    this.AddChosenImage(albumTrack, destinationFileName, size, img.Width, img.Height);
                     if (null != img) {
                         img.Dispose();
                     }
@@ -105,7 +105,7 @@ namespace DralaRo {
             try {
                 int index = this.GetListBoxItemIndex(e.OriginalSource as DependencyObject);
                 AlbumTrack albumTrack = this.imageListBox.Items[index] as AlbumTrack;
-                this.BrowseForAlbumArtAmazonONLY(this.GetAlbumTrackToSearch(albumTrack), SearchType.AdditionalSources, true);
+                this.BrowseForAlbumArtOnWorker(this.GetAlbumTrackToSearch(albumTrack), SearchType.AdditionalSources, true);
                 // Makes commands re-evaluate CanExecute now instead of waiting for the next input
                 // event.
                 System.Windows.Input.CommandManager.InvalidateRequerySuggested();
@@ -216,9 +216,9 @@ namespace DralaRo {
             if (e.Key == Key.Tab) {
                 AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(this.imageListBox.Items.CurrentItem);
                 ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
-                TextBox txtboxTemp = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
-                bool isfocussed = txtboxTemp.Focus();
-                txtboxTemp.SelectAll();
+                TextBox albumTextBox = (TextBox)contentPresenterMain.ContentTemplate.FindName("uiTextboxAlbum", contentPresenterMain);
+                albumTextBox.Focus();
+                albumTextBox.SelectAll();
                 e.Handled = true;
             }
         }
@@ -236,7 +236,7 @@ namespace DralaRo {
                     return;
                 }
                 TextBox txtboxSender = sender as TextBox;
-                bool isfocussed = (sender as TextBox).Focus();
+                txtboxSender.Focus();
                 txtboxSender.SelectAll();
                 e.Handled = true;
             }
@@ -268,18 +268,18 @@ namespace DralaRo {
             AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromIndex(this.GetListBoxItemIndex(sender as DependencyObject));
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
-            RadioButton rdoButtonTemp = null;
+            RadioButton rdoButton = null;
             for (int i = 1; i < 11; i++) {
-                rdoButtonTemp = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
-                if (null != rdoButtonTemp) {
+                rdoButton = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
+                if (null != rdoButton) {
                 } else {
                     continue;
                 }
-                if (rdoButtonTemp.IsVisible) {
+                if (rdoButton.IsVisible) {
                 } else {
                     continue;
                 }
-                if (rdoButtonTemp.IsChecked == true) {
+                if (rdoButton.IsChecked == true) {
                     RadioButton nextRdoButton = null;
                     if (goForward) {
                         // For rdo10 this asks for "rdo11", which the template does not hold, so
@@ -325,20 +325,20 @@ namespace DralaRo {
                     }
                     lastRdoButton.IsChecked = true;
                     return;
-                } // if (rdoButtonTemp.IsChecked == true)
+                } // if (rdoButton.IsChecked == true)
             } // for (int i = 1; i < 11; i++)
         } // private void PageSelectedImageToSave(object sender, bool goForward)
         /// <summary>
         /// Every one of rdo1 to rdo10 is unchecked, so afterwards no image is picked. All ten names
         /// must exist in the template, because a missing one would be null on the next line.
         /// </summary>
-        private void page_CheckRadioButtonOne(AlbumTrack albumTrack) {
+        private void UncheckImageRadioButtons(AlbumTrack albumTrack) {
             AlbumListBoxItem myItem = (AlbumListBoxItem)this.imageListBox.ItemContainerGenerator.ContainerFromItem(albumTrack);
             ContentPresenter contentPresenterMain = this.FindVisualChild<ContentPresenter>(myItem);
             DataTemplate dataTemplate = contentPresenterMain.ContentTemplate;
             for (int i = 1; i < 11; i++) {
-                RadioButton firstRdoButton = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
-                firstRdoButton.IsChecked = false;
+                RadioButton rdoButton = (RadioButton)dataTemplate.FindName("rdo" + i.ToString(), contentPresenterMain);
+                rdoButton.IsChecked = false;
             }
         }
         #region Album Art Display
@@ -380,7 +380,7 @@ namespace DralaRo {
             this.AddTracksToCollection();
             // TagLib# writes ID3v2.3 tags instead of its default v2.4, and ForceDefaultVersion
             // makes tags read in another version also be written back as v2.3.
-            TagLib.Id3v2.Tag.DefaultVersion = (byte)3;
+            TagLib.Id3v2.Tag.DefaultVersion = 3;
             TagLib.Id3v2.Tag.ForceDefaultVersion = true;
             if (!this.m_licenseVerificationObj.IsTrial) {
                 this.btnBuyNow.Visibility = Visibility.Collapsed;
@@ -585,7 +585,7 @@ namespace DralaRo {
                 // object has nothing to release.
                 if (null != this._itunesApp) {
                     if (Marshal.IsComObject(this._itunesApp)) {
-                        int result = System.Runtime.InteropServices.Marshal.ReleaseComObject(this._itunesApp);
+                        Marshal.ReleaseComObject(this._itunesApp);
                     }
                     this._itunesApp = null;
                     GC.Collect();
@@ -600,7 +600,7 @@ namespace DralaRo {
             this.popupHelp.IsOpen = false;
         }
         private void popupMainListBoxButtons_Closed(object sender, EventArgs e) {
-            System.Windows.IInputElement isKeyBoardFocussed = System.Windows.Input.Keyboard.Focus(this.btnAlbumOptions2);
+            System.Windows.Input.Keyboard.Focus(this.btnAlbumOptions2);
         }
         #region MANUAL SINGLE ALBUM SEARCH METHODS
         private void BrowseForAlbumArt(List<AlbumTrack> albumTracks, bool updateUI, AdditionalSearchType additionalSearchType) {
@@ -613,8 +613,8 @@ namespace DralaRo {
                         artist = albumTrack.AlbumArtist.Trim();
                     }
                     string album = ToSafeString(albumTrack.Album).Trim();
-                    artist = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(artist)));
-                    album = RemoveSpecialCharacters(DeleteAfteratIfAny(DeleteAfterDashIfAny(album)));
+                    artist = RemoveSpecialCharacters(DeleteAfterAtIfAny(DeleteAfterDashIfAny(artist)));
+                    album = RemoveSpecialCharacters(DeleteAfterAtIfAny(DeleteAfterDashIfAny(album)));
                     // Artist and album are each put in double quotes before cleanup, e.g. artist X
                     // and album Y give "X" "Y".
                     searchTerms = "\"" + artist + "\" \"" + album + "\"";
@@ -646,10 +646,10 @@ namespace DralaRo {
                     }
                     if (useGoogle) {
                         try {
-                            List<SearchResult> googleSearchresults = SearchService.SearchImages(searchTerms,
+                            List<SearchResult> googleSearchResults = SearchService.SearchImages(searchTerms,
                                 0, 4, false, SafeSearchFiltering.Moderate);
-                            if (googleSearchresults.Count > 0) {
-                                searchResults.AddRange(googleSearchresults);
+                            if (googleSearchResults.Count > 0) {
+                                searchResults.AddRange(googleSearchResults);
                             }
                         } catch (Exception) {
                         }
@@ -663,7 +663,7 @@ namespace DralaRo {
                             for (int i = 0; i < searchResults.Count; i++) {
                                 SearchResult searchResult = searchResults[i];
                                 // Only add valid images
-                                if (IsImageFile("." + searchResult.FileExtension)) {
+                                if (IsImageFile(Globals.Constants.FileExtensionPrefix + searchResult.FileExtension)) {
                                 } else {
                                     continue;
                                 }
@@ -792,7 +792,7 @@ namespace DralaRo {
             }
         }
         /// <summary>
-        /// CanExecute stays false unless an album is selected, DisableThingsForModal is not enabled, and that album
+        /// CanExecute stays false unless an album is selected, btnCancel is not enabled, and that album
         /// has at least one downloaded image.
         /// </summary>
         private void ClearSearchResults_CanExecute(object sender, CanExecuteRoutedEventArgs e) {
@@ -804,8 +804,8 @@ namespace DralaRo {
                 if (this.imageListBox.SelectedIndex == -1) {
                     return;
                 }
-                if (null != this.DisableThingsForModal) {
-                    if (this.DisableThingsForModal.IsEnabled) {
+                if (null != this.btnCancel) {
+                    if (this.btnCancel.IsEnabled) {
                     } else {
                         try {
                             AlbumTrack albumTrack = (AlbumTrack)this.imageListBox.Items[this.imageListBox.SelectedIndex];

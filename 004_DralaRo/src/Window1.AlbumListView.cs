@@ -62,11 +62,11 @@ namespace DralaRo
                 item.IsSelected = true;
                 ContentPresenter contentPresenter = FindVisualChild<ContentPresenter>(item);
                 Image imageAlbumArt = (Image)contentPresenter.ContentTemplate.FindName("imageAlbumArt", contentPresenter);
-                var blah = imageAlbumArt.CaptureMouse();
+                imageAlbumArt.CaptureMouse();
 
-                DispatcherTimer sampleTimer = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(250) };
-                sampleTimer.Tick += new EventHandler(timerImagePopup_Tick);
-                sampleTimer.Start();
+                DispatcherTimer popupTimer = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(250) };
+                popupTimer.Tick += new EventHandler(timerImagePopup_Tick);
+                popupTimer.Start();
             }
         }
 
@@ -87,7 +87,7 @@ namespace DralaRo
             // The press captured the mouse (PreviewMouseLeftButtonDown); the release gives it back
             ((UIElement)sender).ReleaseMouseCapture();
 
-            bool returnValue = ThreadPool.QueueUserWorkItem(new WaitCallback(DelayedLeftMouseUp));
+            ThreadPool.QueueUserWorkItem(new WaitCallback(DelayedLeftMouseUp));
         }
 
         private void DelayedLeftMouseUp(object data)
@@ -109,16 +109,16 @@ namespace DralaRo
         private void OpenImagePopup()
         {
             //Open Popup
-            if (imagePopup() != null)
+            if (GetImagePopup() != null)
             {
-                if (imagePopup().IsOpen == false)
+                if (GetImagePopup().IsOpen == false)
                 {
-                    imagePopup().IsOpen = true;
+                    GetImagePopup().IsOpen = true;
                 }
             }
         }
 
-        private Popup imagePopup()
+        private Popup GetImagePopup()
         {
             ListBoxItem item = (ListBoxItem)imageListBox.ItemContainerGenerator.ContainerFromItem(imageListBox.Items.CurrentItem);
             if (item != null)
@@ -133,11 +133,11 @@ namespace DralaRo
         private void ClosePopup()
         {
             //Close Popup
-            if (imagePopup() != null)
+            if (GetImagePopup() != null)
             {
-                if (imagePopup().IsOpen == true)
+                if (GetImagePopup().IsOpen == true)
                 {
-                    imagePopup().IsOpen = false;
+                    GetImagePopup().IsOpen = false;
                 }
             }
         }
@@ -166,10 +166,10 @@ namespace DralaRo
 
         private void WindowBase_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            AdjustFreezing();
+            BringSelectionIntoView();
         }
 
-        private void AdjustFreezing()
+        private void BringSelectionIntoView()
         {
             if (imageListBox != null)
             {
@@ -202,7 +202,7 @@ namespace DralaRo
                 {
                     uiZoomFactor.Text = (roundDouble).ToString();
                     SetAlbumListSortOrderAndFilters();
-                    AdjustFreezing();
+                    BringSelectionIntoView();
                 }
             }
         }
@@ -211,9 +211,7 @@ namespace DralaRo
         {
             try
             {
-                var selectedButton = e.OriginalSource; //as Button
-
-                AlbumTrack selectedAlbum = GetSelectedAlbumTrack(selectedButton);
+                AlbumTrack selectedAlbum = GetSelectedAlbumTrack(e.OriginalSource);
                 AddLocalAlbumArtwork(selectedAlbum);
 
             }
@@ -239,8 +237,7 @@ namespace DralaRo
                     Settings.Default.Save();
                 }
 
-                var selectedButton = e.OriginalSource; //as Button
-                AlbumTrack albumTrack = GetSelectedAlbumTrack(selectedButton);
+                AlbumTrack albumTrack = GetSelectedAlbumTrack(e.OriginalSource);
                 string url = albumTrack.DownloadedAlbumArt[albumTrack.ImageIndexSelectedToSave].ProductDetailPageURL;
 
                 //DO NOT ADD "http" to url string (can't open that option)
@@ -252,25 +249,25 @@ namespace DralaRo
             }
             catch (Exception exc)
             {
-                var blah = MessageBoxWPF.Show("No Info", "Amazon Product Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
+                MessageBoxWPF.Show("No Info", "Amazon Product Search", MessageBoxButtonsWPF.OK, MessageBoxIconWPF.Information);
                 A.H.LogError("btnInfoAlbumWebsite_Click", exc);
             }
         }
 
         private void Window_CommandLineReceived(object sender, CommandLineEventArgs e)
         {
-            if (this.DisableThingsForModal != null && !this.DisableThingsForModal.IsEnabled)
+            if (this.btnCancel != null && !this.btnCancel.IsEnabled)
             {
-                var dStrings = e.CommandLine.Split('|').ToList<string>();
-                OpenandProcessFiles(dStrings);
+                var paths = e.CommandLine.Split('|').ToList<string>();
+                OpenAndProcessFiles(paths);
             }
             
         }
-        private void OpenandProcessFiles(List<string> pathList)
+        private void OpenAndProcessFiles(List<string> pathList)
         {
             if (pathList.Count > 0)
             {
-                List<string> fileList = new List<string>(); ;
+                List<string> fileList = new List<string>();
                 foreach (string path in pathList)
                 {
                     string item = path.Trim('"');

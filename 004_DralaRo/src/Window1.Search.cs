@@ -61,13 +61,13 @@ namespace DralaRo {
         /// Saves the current list of search results to disk as JSON.
         /// </summary>
         /// <param name="albumTrack"></param>
-        private void SaveSearchResultsToDisk(List<SearchResult> SearchResults, AlbumTrack albumTrack, AdditionalSearchSources additionalsource) {
+        private void SaveSearchResultsToDisk(List<SearchResult> searchResults, AlbumTrack albumTrack, AdditionalSearchSources additionalsource) {
             try {
                 // FileMode.Create truncates an existing cache, so each save fully replaces that
                 // source's file. Failures are only logged and the search carries on.
                 using (Stream stream = File.Open(GetAlbumTrackTempSearchResultPath(albumTrack, additionalsource), FileMode.Create))
                 using (StreamWriter writer = new StreamWriter(stream)) {
-                    writer.Write(JsonConvert.SerializeObject(SearchResults));
+                    writer.Write(JsonConvert.SerializeObject(searchResults));
                 }
             }
             catch (Exception ex) {
@@ -213,11 +213,11 @@ namespace DralaRo {
 
         private int DownloadSampleArtworkSearchResults(AlbumTrack albumTrack)
         {
-            // The single album is wrapped in a one-element list for PrepareSearch, and its result
+            // The single album is wrapped in a one-element list for StartSearchingForAlbumArt, and its result
             // is passed back unchanged.
             List<AlbumTrack> albumTracks = new List<AlbumTrack>();
             albumTracks.Add(albumTrack);
-            return startSearchingForAlbumArt(albumTracks);
+            return StartSearchingForAlbumArt(albumTracks);
         }
         #endregion // FindButtonClick
 
@@ -318,8 +318,6 @@ namespace DralaRo {
 
             string oldAlbumSortOrder = Properties.Settings.Default.AlbumListSortedBy;
 
-            Window1 window1 = this;
-
             bool albumListHasItems = false;
             if (imageListBox != null && imageListBox.Items != null && imageListBox.Items.Count > 0)
             {
@@ -345,8 +343,8 @@ namespace DralaRo {
                 {
                     // Runs for every album on OK, so every album's art list is trimmed to ten and
                     // re-sorted even if nothing relevant changed.
-                    SortSortableTracksByFileSizeSaveType(albumTrack);
-                    // if the SaveArtworkInFolderCheckbox was newly checked or the SaveImagesInFolderType changed, reset all images that have been saved.
+                    TrimAndSortDownloadedAlbumArt(albumTrack);
+                    // if the SaveArtworkInFolderCheckbox was newly checked or the SaveArtworkInFolderType changed, reset all images that have been saved.
                     if ((!oldSaveArtworkInFolderCheckbox && Properties.Settings.Default.SaveArtworkInFolderCheckbox) || oldSaveArtworkInFolderType != Properties.Settings.Default.SaveArtworkInFolderType)
                     {
                         albumTrack.Saved = false;
@@ -429,15 +427,13 @@ namespace DralaRo {
                 Properties.Settings.Default.MainZoomLevel = mainZoomLevel; // retain zoom size
             }
 
-            // SetMainZoomSize runs for both OK and cancel, but only when the main window can be
-            // found.
-            if (window1 != null)
-                uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
+            // The zoom slider takes the stored zoom level again for both OK and cancel.
+            uiZoomSlider.Value = Properties.Settings.Default.MainZoomLevel;
         }
-        #endregion // OptionsMenuItem
+        #endregion // PreferencesBtn
 
         #region SaveArtworkInFileSecondarySourcePreference
-        private void SortSortableTracksByFileSizeSaveType(AlbumTrack album)
+        private void TrimAndSortDownloadedAlbumArt(AlbumTrack album)
         {
             // DownloadedAlbumArt must not be null here; Count would throw.
             if (album.DownloadedAlbumArt.Count > 10)
@@ -446,7 +442,7 @@ namespace DralaRo {
             }
             // The trim above happens before sorting, so the ten kept are the first ten in the
             // current order, not the ten largest. For example, with 12 images, positions 10 and 11
-            // are dropped, and the rest are ordered by Source, then by FileSize from largest to
+            // are dropped, and the rest are ordered by Source, then by pixel area from largest to
             // smallest. ToList assigns a new list, so anything still holding the old list
             // reference does not see the new order.
             album.DownloadedAlbumArt = album.DownloadedAlbumArt.OrderBy(i => i.SearchSource).ThenByDescending(i => i.Width * i.Height).ToList();
@@ -586,7 +582,7 @@ namespace DralaRo {
             // Progress is counted in albums, not percent. The bar's maximum and the "n of total"
             // texts both use this count.
             int totalAlbumTracks = albumTrackQueue.Count;
-            textBlockTrialMode.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
+            textBlockProgress.Text = Globals.Constants.BeginningSearch + totalAlbumTracks.ToString();
             // A new worker replaces the field on every call. CancelFindAlbumArtSearch acts only on
             // the most recent one.
             _backgroundWorker = new BackgroundWorker();
@@ -649,7 +645,7 @@ namespace DralaRo {
                         }
                         else
                         {
-                            textBlockTrialMode.Visibility = Visibility.Hidden;
+                            textBlockProgress.Visibility = Visibility.Hidden;
                         }
                     }));
 
@@ -668,7 +664,7 @@ namespace DralaRo {
                             case FindAlbumArtStatus.RemovedDiacritics:
                             case FindAlbumArtStatus.RemoveNonAlphanumeric:
                                 // Throttling comes before each store search. The MP3Downloads step
-                                // goes through PrepareSearch instead and is not throttled here.
+                                // goes through StartSearchingForAlbumArt instead and is not throttled here.
                                 ThrottleWebRequests(1000);
 
                                 AlbumArtSources.SearchResultsFacade searchResultsFacade = new AlbumArtSources.SearchResultsFacade(request, GetAlbumTrackTempSearchResultPath(albumTrack, AdditionalSearchSources.AKAMAI), Properties.Settings.Default.AmazonLocaleIndex);
@@ -791,26 +787,26 @@ namespace DralaRo {
                 this.Dispatcher.Invoke(DispatcherPriority.Send, new ThreadStart(() => {
                     // ProgressPercentage carries a count of albums here, so it is shown as "n of
                     // total" and passed to the taskbar as a value against the album total.
-                    int percentComplete = ((int)e.ProgressPercentage);
+                    int albumsSearched = e.ProgressPercentage;
                     progressBar1.Value = e.ProgressPercentage;
                     // While selected albums are queued for a new search, the reloading text takes
                     // precedence over the search type.
                     if(searchSelectedAlbumTracksQueue.Count > 0)
                     {
-                        textBlockTrialMode.Text = Globals.Constants.ReloadingImages + percentComplete + " of " + totalAlbumTracks;
+                        textBlockProgress.Text = Globals.Constants.ReloadingImages + albumsSearched + " of " + totalAlbumTracks;
                     }
                     else if (searchType == SearchType.AdditionalSources)
                     {
-                        textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockProgress.Text = Globals.Constants.FindingAdditionalAlbumArt + albumsSearched + " of " + totalAlbumTracks;
                     }
                     else
                     {
-                        textBlockTrialMode.Text = Globals.Constants.FindingAlbumArt + percentComplete + " of " + totalAlbumTracks;
+                        textBlockProgress.Text = Globals.Constants.FindingAlbumArt + albumsSearched + " of " + totalAlbumTracks;
                     }
                     if (TaskbarManager.IsPlatformSupported)
                     {
-                        TaskbarManager.Instance.SetProgressValue(percentComplete, totalAlbumTracks);
-                        _taskbarItem.ProgressValue = (double)percentComplete / totalAlbumTracks;
+                        TaskbarManager.Instance.SetProgressValue(albumsSearched, totalAlbumTracks);
+                        _taskbarItem.ProgressValue = (double)albumsSearched / totalAlbumTracks;
                     }
                         // The window flashes on every progress report unless the setting disables
                         // it.
@@ -820,7 +816,7 @@ namespace DralaRo {
                             FlashWindow(interopHelper.Handle, true);
                         }
                         RefreshListBox(true);
-                        DisplayTotalSearchProgress(percentComplete, totalAlbumTracks);
+                        DisplayTotalSearchProgress(albumsSearched, totalAlbumTracks);
                         RefreshTheListView();
                 }));
             };
@@ -835,9 +831,9 @@ namespace DralaRo {
                 // 21 .thb files matched in each song folder are checked, and the empty ones are
                 // deleted.
                 System.IO.DirectoryInfo di = new DirectoryInfo(A.H.TempFolderPath());
-                foreach (DirectoryInfo dirs in di.GetDirectories())
+                foreach (DirectoryInfo songFolder in di.GetDirectories())
                 {
-                    foreach (string file in System.IO.Directory.GetFiles(dirs.FullName, "*.thb").Take(21))
+                    foreach (string file in System.IO.Directory.GetFiles(songFolder.FullName, "*.thb").Take(21))
                     {
                         if (new System.IO.FileInfo(file).Length == 0)
                         {
@@ -887,12 +883,12 @@ namespace DralaRo {
             // because those wait for the UI thread, which is still inside this method.
             stackPanelImageButtonsAlbumOptions.Visibility = Visibility.Hidden;
             btnSearchForAlbumArt.IsEnabled = false;
-            DisableThingsForModal.IsEnabled = true;
+            btnCancel.IsEnabled = true;
             progressBar1.Value = 0;
             progressBar1.Visibility = Visibility.Visible;
-            textBlockTrialMode.Visibility = Visibility.Visible;
-            stackPanelWarning.Visibility = Visibility.Visible;
-            Keyboard.Focus(DisableThingsForModal);
+            textBlockProgress.Visibility = Visibility.Visible;
+            stackPanelProgress.Visibility = Visibility.Visible;
+            Keyboard.Focus(btnCancel);
         }
         #endregion // DownloadArtwork
 
@@ -1080,7 +1076,7 @@ namespace DralaRo {
             // Art is cleared before the selected index is reset to 0, so index 0 never points at
             // old art.
             albumTrack.DownloadedAlbumArt.Clear();
-            SortSortableTracksByFileSizeSaveType(albumTrack);
+            TrimAndSortDownloadedAlbumArt(albumTrack);
             albumTrack.ImageIndexSelectedToSave = 0;
         }
 
@@ -1112,8 +1108,8 @@ namespace DralaRo {
         private void LoadCachedArtwork(List<AlbumTrack> albumTracksWithNoArtwork, AlbumTrack albumTrack)
         {
             // The search stops at the first index from 0 to 9 that has a highlighted file. Images
-            // are then loaded from that index up to index 2 only, and the file added is the one at
-            // GetArtworkDestinationFilePath, not the highlighted path that was tested.
+            // are then loaded from that index up to index 2 only, each from its own highlighted
+            // file and cached image set.
             for (int i = 0; i < 10; i++)
             {
                 if (File.Exists(GetHighlightedArtworkDestinationFilePath(albumTrack, i)))

@@ -54,7 +54,7 @@ namespace DralaRo
         {
             if (this._arguments != null && this._arguments.Files != null)
             {
-                this.OpenandProcessFiles(this._arguments.Files.Cast<string>().ToList());
+                this.OpenAndProcessFiles(this._arguments.Files.Cast<string>().ToList());
             }
         }
 
@@ -122,11 +122,11 @@ namespace DralaRo
                 }
             };
             this.btnChooseFolder.IsEnabled = false;
-            this.DisableThingsForModal.IsEnabled = true;
+            this.btnCancel.IsEnabled = true;
             this.progressBar1.Maximum = 100;
             this.progressBar1.Value = 0;
             this.progressBar1.Visibility = Visibility.Visible;
-            this.stackPanelWarning.Visibility = Visibility.Visible;
+            this.stackPanelProgress.Visibility = Visibility.Visible;
             worker.RunWorkerAsync();
         }
         #endregion
@@ -140,9 +140,9 @@ namespace DralaRo
             this.btnChooseFolder.IsEnabled = true;
             this.btnSearchForAlbumArt.IsEnabled = true;
             this.btnSaveAlbumArtToFile.IsEnabled = true;
-            this.DisableThingsForModal.IsEnabled = false;
-            this.stackPanelWarning.Visibility = Visibility.Collapsed;
-            this.textBlockTrialMode.Visibility = Visibility.Hidden;
+            this.btnCancel.IsEnabled = false;
+            this.stackPanelProgress.Visibility = Visibility.Collapsed;
+            this.textBlockProgress.Visibility = Visibility.Hidden;
             this.progressBar1.IsIndeterminate = false;
             this.progressBar1.Visibility = Visibility.Hidden;
             this._taskbarItem.ProgressState = TaskbarItemProgressState.None;
@@ -169,7 +169,7 @@ namespace DralaRo
         /// </summary>
         private void AlbumItemsInList_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = this.imageListBox != null && this.imageListBox.Items.Count > 0 && this.DisableThingsForModal != null && !this.DisableThingsForModal.IsEnabled;
+            e.CanExecute = this.imageListBox != null && this.imageListBox.Items.Count > 0 && this.btnCancel != null && !this.btnCancel.IsEnabled;
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace DralaRo
         }
 
         /// <summary>
-        /// Takes back the image added last (AddSelectedTrack) and restores the earlier choice.
+        /// Takes back the image added last (AddChosenImage) and restores the earlier choice.
         /// </summary>
         private void UndoCmdExecuted(object sender, ExecutedRoutedEventArgs e)
         {
@@ -311,7 +311,7 @@ namespace DralaRo
 
         private void BrowseForAlbumArt_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            this.BrowseForAlbumArtAmazonONLY(this.GetAlbumTrackToSearch(this.GetSelectedAlbumTrack(e.OriginalSource)), SearchType.AdditionalSources, true);
+            this.BrowseForAlbumArtOnWorker(this.GetAlbumTrackToSearch(this.GetSelectedAlbumTrack(e.OriginalSource)), SearchType.AdditionalSources, true);
             CommandManager.InvalidateRequerySuggested();
         }
 
@@ -485,7 +485,7 @@ namespace DralaRo
             File.Copy(path, destinationFileName, true);
             using (System.Drawing.Image img = System.Drawing.Image.FromFile(destinationFileName))
             {
-                this.AddSelectedTrack(albumTrack, destinationFileName, img.Width + "x" + img.Height, img.Width, img.Height);
+                this.AddChosenImage(albumTrack, destinationFileName, img.Width + "x" + img.Height, img.Width, img.Height);
             }
         }
         #endregion
@@ -494,7 +494,7 @@ namespace DralaRo
         /// <summary>
         /// Searches the additional sources for the queued albums on the worker (AlbumArtSearchDoWork).
         /// </summary>
-        private void BrowseForAlbumArtAmazonONLY(Queue<AlbumTrack> searchQueue, SearchType searchType, bool autoSelectArt)
+        private void BrowseForAlbumArtOnWorker(Queue<AlbumTrack> searchQueue, SearchType searchType, bool autoSelectArt)
         {
             if (this._backgroundWorker != null && this._backgroundWorker.IsBusy)
             {
@@ -506,12 +506,12 @@ namespace DralaRo
             this._backgroundWorker.DoWork += (s, e) => this.AlbumArtSearchDoWork(searchQueue, searchType, autoSelectArt);
             this._backgroundWorker.RunWorkerCompleted += (s, e) => this.AlbumArtSearchCompleted(searched, e);
             this.btnSearchForAlbumArt.IsEnabled = false;
-            this.DisableThingsForModal.IsEnabled = true;
+            this.btnCancel.IsEnabled = true;
             this.progressBar1.IsIndeterminate = true;
             this.progressBar1.Visibility = Visibility.Visible;
-            this.textBlockTrialMode.Text = Globals.Constants.FindingAdditionalAlbumArt;
-            this.textBlockTrialMode.Visibility = Visibility.Visible;
-            this.stackPanelWarning.Visibility = Visibility.Visible;
+            this.textBlockProgress.Text = Globals.Constants.FindingAdditionalAlbumArt;
+            this.textBlockProgress.Visibility = Visibility.Visible;
+            this.stackPanelProgress.Visibility = Visibility.Visible;
             this._backgroundWorker.RunWorkerAsync();
         }
 
@@ -638,7 +638,7 @@ namespace DralaRo
         /// <summary>
         /// Video files: their art is written, but they count as saved only as MP4 video.
         /// </summary>
-        private static bool IsAmvFileFormat(string filename)
+        private static bool IsVideoFileFormat(string filename)
         {
             return new string[] { ".mp4", ".m4v", ".mov", ".amv" }.Contains(Path.GetExtension(filename).ToLowerInvariant());
         }
@@ -651,7 +651,7 @@ namespace DralaRo
         /// <summary>
         /// Re-reads the MP4 just written, so a file TagLib cannot read back counts as failed.
         /// </summary>
-        private static bool ConvertMP4toMP4forITunesInternal(string filename)
+        private static bool ReadBackMp4Artwork(string filename)
         {
             using (TagLib.File file = TagLib.File.Create(filename, TagLib.ReadStyle.None))
             {
@@ -743,7 +743,7 @@ namespace DralaRo
         /// <summary>
         /// "Live at Wembley" gives "Live".
         /// </summary>
-        private static string DeleteAfteratIfAny(string text)
+        private static string DeleteAfterAtIfAny(string text)
         {
             int index = text.IndexOf(" at ", StringComparison.InvariantCultureIgnoreCase);
             return index > 0 ? text.Substring(0, index) : text;
