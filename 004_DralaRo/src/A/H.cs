@@ -514,7 +514,7 @@ namespace A
             {
                 // create a shining effect
                 Storyboard ShineEffect = ((Storyboard)Application.Current.Resources["StoryShineIcon"]).Clone();
-                ShineEffect.Begin(myWindow.iiCanvas, HandoffBehavior.SnapshotAndReplace);
+                ShineEffect.Begin(myWindow.iconCanvas, HandoffBehavior.SnapshotAndReplace);
             }
 
             return myWindow;
@@ -543,7 +543,7 @@ namespace A
             {
                 // stop the shining effect
                 Storyboard ShineEffect = ((Storyboard)Application.Current.Resources["StoryStopIcon"]).Clone();
-                ShineEffect.Begin(myWindow.iiCanvas, HandoffBehavior.SnapshotAndReplace);
+                ShineEffect.Begin(myWindow.iconCanvas, HandoffBehavior.SnapshotAndReplace);
             }
         }
         #endregion
