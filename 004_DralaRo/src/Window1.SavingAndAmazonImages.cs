@@ -266,8 +266,8 @@ namespace DralaRo
 
                 tfile.Dispose();
 
-                // Saved is set for non-AMV files and for AMV files that are also MP4 video, the
-                // latter only after conversion; other AMV files stay unsaved.
+                // Saved is set for non-video files and for video files that are also MP4 video, the
+                // latter after the MP4 read-back; other video files stay unsaved.
                 if ((isVideo) && (isMp4Video))
                 {
                     ReadBackMp4Artwork(track.Filename);
@@ -467,7 +467,7 @@ namespace DralaRo
             {
                 // Any failure, including a null response, sends every album in the batch through
                 // SaveMyAlbumArt, so each falls back to the other sources or the image search.
-                A.H.LogError("StartSearchingForAlbumArt Exception", ex);
+                A.H.LogError("startSearchingForAlbumArt Exception", ex);
                 foreach (AlbumTrack at in albums)
                 {
                     this.SaveMyAlbumArt(at);
